@@ -1,0 +1,730 @@
+using RalnoVio.ZenroNia;
+using RalnoVio.Frm;
+using TorsaNor.Ds;
+using TorsaNor.Gr;
+using TorsaNor.Sys;
+using TorsaNor.Tools;
+using TorsaNor.Uti;
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.IO.Compression;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+
+namespace RalnoVio
+{
+  public partial class MainForm : Form
+  {
+    /// <summary>
+    /// This copies the current display colours and wireframe opacities of each part type into
+    /// Config so they can be saved. Model has no stripped or cut colour, and Exp has selected and
+    /// changed colours in place of excluded and contact.
+    /// </summary>
+    private void PushColorConfiguration()
+    {
+      TorsaNor.Sys.Config.UiColorModelFree = GEngine.PartMod.ColorFree;
+      TorsaNor.Sys.Config.UiColorModelFixed = GEngine.PartMod.ColorFixed;
+      TorsaNor.Sys.Config.UiColorModelExcluded = GEngine.PartMod.ColorExcluded;
+      TorsaNor.Sys.Config.UiColorModelContact = GEngine.PartMod.ColorContact;
+      TorsaNor.Sys.Config.UiColorModelInner = GEngine.PartMod.ColorInner;
+      TorsaNor.Sys.Config.UiColorModelHighlight = GEngine.PartMod.ColorHighlight;
+      TorsaNor.Sys.Config.UiColorModelLoads = GEngine.PartMod.ColorLoads;
+      TorsaNor.Sys.Config.UiColorModelSupports = GEngine.PartMod.ColorSupports;
+      TorsaNor.Sys.Config.UiColorModelRNodes = GEngine.PartMod.ColorReferenceNode;
+      TorsaNor.Sys.Config.UiColorModelWire = GEngine.PartMod.ColorWire;
+      TorsaNor.Sys.Config.UiColorModelOpacityWire = GEngine.PartMod.OpacityWire;
+      TorsaNor.Sys.Config.UiColorCfgFree = GEngine.PartCfg.ColorFree;
+      TorsaNor.Sys.Config.UiColorCfgFixed = GEngine.PartCfg.ColorFixed;
+      TorsaNor.Sys.Config.UiColorCfgExcluded = GEngine.PartCfg.ColorExcluded;
+      TorsaNor.Sys.Config.UiColorCfgContact = GEngine.PartCfg.ColorContact;
+      TorsaNor.Sys.Config.UiColorCfgStripped = GEngine.PartCfg.ColorStripped;
+      TorsaNor.Sys.Config.UiColorCfgCut = GEngine.PartCfg.ColorCut;
+      TorsaNor.Sys.Config.UiColorCfgInner = GEngine.PartCfg.ColorInner;
+      TorsaNor.Sys.Config.UiColorCfgWire = GEngine.PartCfg.ColorWire;
+      TorsaNor.Sys.Config.UiColorCfgOpacityWire = GEngine.PartCfg.OpacityWire;
+      TorsaNor.Sys.Config.UiColorAnaFree = GEngine.PartAna.ColorFree;
+      TorsaNor.Sys.Config.UiColorAnaFixed = GEngine.PartAna.ColorFixed;
+      TorsaNor.Sys.Config.UiColorAnaExcluded = GEngine.PartAna.ColorExcluded;
+      TorsaNor.Sys.Config.UiColorAnaContact = GEngine.PartAna.ColorContact;
+      TorsaNor.Sys.Config.UiColorAnaStripped = GEngine.PartAna.ColorStripped;
+      TorsaNor.Sys.Config.UiColorAnaCut = GEngine.PartAna.ColorCut;
+      TorsaNor.Sys.Config.UiColorAnaInner = GEngine.PartAna.ColorInner;
+      TorsaNor.Sys.Config.UiColorAnaWire = GEngine.PartAna.ColorWire;
+      TorsaNor.Sys.Config.UiColorAnaOpacityWire = GEngine.PartAna.OpacityWire;
+      TorsaNor.Sys.Config.UiColorOptFree = GEngine.PartOpt.ColorFree;
+      TorsaNor.Sys.Config.UiColorOptFixed = GEngine.PartOpt.ColorFixed;
+      TorsaNor.Sys.Config.UiColorOptExcluded = GEngine.PartOpt.ColorExcluded;
+      TorsaNor.Sys.Config.UiColorOptContact = GEngine.PartOpt.ColorContact;
+      TorsaNor.Sys.Config.UiColorOptStripped = GEngine.PartOpt.ColorStripped;
+      TorsaNor.Sys.Config.UiColorOptCut = GEngine.PartOpt.ColorCut;
+      TorsaNor.Sys.Config.UiColorOptInner = GEngine.PartOpt.ColorInner;
+      TorsaNor.Sys.Config.UiColorOptWire = GEngine.PartOpt.ColorWire;
+      TorsaNor.Sys.Config.UiColorOptOpacityWire = GEngine.PartOpt.OpacityWire;
+      TorsaNor.Sys.Config.UiColorExpFree = GEngine.PartExp.ColorFree;
+      TorsaNor.Sys.Config.UiColorExpFixed = GEngine.PartExp.ColorFixed;
+      TorsaNor.Sys.Config.UiColorExpStripped = GEngine.PartExp.ColorStripped;
+      TorsaNor.Sys.Config.UiColorExpCut = GEngine.PartExp.ColorCut;
+      TorsaNor.Sys.Config.UiColorExpInner = GEngine.PartExp.ColorInner;
+      TorsaNor.Sys.Config.UiColorExpSelected = GEngine.PartExp.ColorSelected;
+      TorsaNor.Sys.Config.UiColorExpChanged = GEngine.PartExp.ColorChanged;
+      TorsaNor.Sys.Config.UiColorExpWire = GEngine.PartExp.ColorWire;
+      TorsaNor.Sys.Config.UiColorExpOpacityWire = GEngine.PartExp.OpacityWire;
+    }
+
+    /// <summary>
+    /// This is paired with SetFormIdleAsync or SetFormIdle. Every path that calls it must reach one
+    /// of those, or the tool ribbons stay locked.
+    /// </summary>
+    private Task SetFormBusyAsync()
+    {
+      this.SetLockedToolState();
+      this.UseWaitCursor = true;
+      return Task.Run(() => Thread.Sleep(30));
+    }
+
+    private Task SetFormIdleAsync()
+    {
+      this.SetUnLockedToolState();
+      this.UseWaitCursor = false;
+      return Task.Run(() => Thread.Sleep(30));
+    }
+
+    /// <summary>
+    /// This is the synchronous form, for use in catch and finally blocks where awaiting is not
+    /// wanted.
+    /// </summary>
+    private void SetFormIdle()
+    {
+      this.SetUnLockedToolState();
+      this.UseWaitCursor = false;
+    }
+
+    /// <summary>
+    /// The design is recorded before the minimized check, so a minimized window still records the
+    /// step and only skips the PNG capture. Any failure is swallowed so a recording problem cannot
+    /// stop the optimization.
+    /// </summary>
+    private void RecordOptimizationStep()
+    {
+      try
+      {
+        Session.RecordCurrentDesign();
+        if (this.WindowState == FormWindowState.Minimized)
+          return;
+        this.gdcMain.CaptureCurrentToPNG(Session.RecordGraphicsFileName());
+      }
+      catch
+      {
+      }
+    }
+
+    private void SetProjectPanelSelected()
+    {
+      if (Session.IsStateModeledMin())
+        this.tvProject.SelectSession();
+      else
+        this.tvProject.SelectProject();
+    }
+
+    /// <summary>
+    /// Each part type is loaded from its own folder before the redraw: analysis from the reporting
+    /// directory, the others from the session directory. Model only switches the draw mode.
+    /// </summary>
+    private void tvGraphics_RequestAction(object sender, UEventArgs e)
+    {
+      if (e.RequestType == UEventArgs.RequestTypes.SelectPartMod)
+      {
+        GEngine.DrawPartType = GEngine.DrawPartTypes.Model;
+        GEngine.DrawPartModMode = GEngine.DrawPartModModes.All;
+      }
+      else if (e.RequestType == UEventArgs.RequestTypes.SelectPartCfg)
+      {
+        GEngine.PartCfgLoad(Session.SessionDirectory);
+      }
+      else if (e.RequestType == UEventArgs.RequestTypes.SelectPartAna)
+      {
+        GEngine.PartAnaLoad(Session.ReportingDirectory);
+      }
+      else if (e.RequestType == UEventArgs.RequestTypes.SelectPartOpt)
+      {
+        GEngine.PartOptLoadDefault(Session.SessionDirectory);
+      }
+      else if (e.RequestType == UEventArgs.RequestTypes.SelectPartExp)
+      {
+        GEngine.PartExpLoad(Session.SessionDirectory);
+      }
+      this.gdcMain.RefreshDisplay();
+    }
+
+    /// <summary>
+    /// Only the Analysis and Optimization parts depend on the chosen field and are reloaded; the
+    /// other part types ignore the change.
+    /// </summary>
+    private void gdcMain_DisplayFieldChanged(object sender, EventArgs e)
+    {
+      if (GEngine.DrawPartType == GEngine.DrawPartTypes.Analysis)
+      {
+        GEngine.PartAnaLoad(Session.ReportingDirectory);
+        this.gdcMain.RefreshDisplay();
+      }
+      else
+      {
+        if (GEngine.DrawPartType != GEngine.DrawPartTypes.Optimization)
+          return;
+        // With the response window open, the update goes through its handler so the display
+        // follows that window's data and not the default optimization result.
+        if (RunRespFrm.IsNull)
+        {
+          GEngine.PartOptLoadDefault(Session.SessionDirectory);
+          this.gdcMain.RefreshDisplay();
+        }
+        else
+        {
+          this.resfrm_RequestAction(this, TEventArgs.UpdateNeeded());
+        }
+      }
+    }
+
+    private void gdcMain_ObjectClicked(object sender, EventArgs e)
+    {
+      // At most one window handles a click, and the coordinate system window comes first when both
+      // are open.
+      if (!FeaCSysFrm.IsNull)
+        FeaCSysFrm.AddCSysAtClickedNode();
+      else if (!OptRNodFrm.IsNull)
+        OptRNodFrm.AddRNodeAtClickedNode();
+    }
+
+    private void tsbDrawScalePanel_Click(object sender, EventArgs e)
+    {
+      this.tsbDrawScalePanel.Checked = !this.tsbDrawScalePanel.Checked;
+      this.gdcMain.DrawerShowScalePanel(this.tsbDrawScalePanel.Checked);
+    }
+
+    private void tsbDrawBackground_Click(object sender, EventArgs e)
+    {
+      // Only one background window may be open. Its static values are seeded from Config before
+      // the window is built, so it starts from the saved colours.
+      if (!BackgroundFrm.IsNull)
+        return;
+      BackgroundFrm.WhiteBackground = TorsaNor.Sys.Config.UiWhiteBackground;
+      BackgroundFrm.TopColor = TorsaNor.Sys.Config.UiColorBgwTop;
+      BackgroundFrm.MiddleColor = TorsaNor.Sys.Config.UiColorBgwMiddle;
+      BackgroundFrm.BottomColor = TorsaNor.Sys.Config.UiColorBgwBottom;
+      BackgroundFrm backgroundFrm = new BackgroundFrm();
+      backgroundFrm.ApplyChanges += new EventHandler(this.bgfrm_ApplyChanges);
+      backgroundFrm.Show(this);
+    }
+
+    /// <summary>
+    /// The values are written back to Config first and then to the drawer, so the stored
+    /// preferences and the view stay the same.
+    /// </summary>
+    private void bgfrm_ApplyChanges(object sender, EventArgs e)
+    {
+      TorsaNor.Sys.Config.UiWhiteBackground = BackgroundFrm.WhiteBackground;
+      TorsaNor.Sys.Config.UiColorBgwTop = BackgroundFrm.TopColor;
+      TorsaNor.Sys.Config.UiColorBgwMiddle = BackgroundFrm.MiddleColor;
+      TorsaNor.Sys.Config.UiColorBgwBottom = BackgroundFrm.BottomColor;
+      this.gdcMain.DrawerSetBgwParams(BackgroundFrm.WhiteBackground, BackgroundFrm.TopColor, BackgroundFrm.MiddleColor, BackgroundFrm.BottomColor);
+      this.gdcMain.RefreshDisplay();
+    }
+
+    private void tsbDrawGrid_Click(object sender, EventArgs e)
+    {
+      if (!DrawGridFrm.IsNull)
+        return;
+      DrawGridFrm drawGridFrm = new DrawGridFrm();
+      drawGridFrm.ApplyChanges += new EventHandler(this.dgfrm_ApplyChanges);
+      drawGridFrm.Show(this);
+    }
+
+    private void dgfrm_ApplyChanges(object sender, EventArgs e)
+    {
+      this.gdcMain.DrawerSetGridParams(DrawGridFrm.RasterShow, DrawGridFrm.RasterSize, DrawGridFrm.RasterThickness, DrawGridFrm.RasterAngle, DrawGridFrm.RasterColor);
+      this.gdcMain.RefreshDisplay();
+    }
+
+    private void tsbDrawViewDefault_Click(object sender, EventArgs e)
+    {
+      this.gdcMain.DrawerDefaultView();
+    }
+
+    private void tsbDrawViewFront_Click(object sender, EventArgs e)
+    {
+      this.gdcMain.DrawerFrontView();
+    }
+
+    private void tsbDrawViewBack_Click(object sender, EventArgs e)
+    {
+      this.gdcMain.DrawerBackView();
+    }
+
+    private void tsbDrawViewLeft_Click(object sender, EventArgs e)
+    {
+      this.gdcMain.DrawerLeftView();
+    }
+
+    private void tsbDrawViewRight_Click(object sender, EventArgs e)
+    {
+      this.gdcMain.DrawerRightView();
+    }
+
+    private void tsbDrawViewTop_Click(object sender, EventArgs e)
+    {
+      this.gdcMain.DrawerTopView();
+    }
+
+    private void tsbDrawViewBottom_Click(object sender, EventArgs e)
+    {
+      this.gdcMain.DrawerBottomView();
+    }
+
+    private void tsbDrawNoCrossSec_Click(object sender, EventArgs e)
+    {
+      this.gdcMain.DrawerHideCrossSec();
+    }
+
+    private void tsbDrawPartCrossSec_Click(object sender, EventArgs e)
+    {
+      this.gdcMain.DrawerShowCrossSec(1);
+    }
+
+    private void tsbDrawScreenCrossSec_Click(object sender, EventArgs e)
+    {
+      this.gdcMain.DrawerShowCrossSec(2);
+    }
+
+    /// <summary>
+    /// Undocking is needed before a fixed size takes effect; Fill docking would resize the control
+    /// again to fill its parent.
+    /// </summary>
+    private void tsbDrawSize800x600_Click(object sender, EventArgs e)
+    {
+      this.gdcMain.Dock = DockStyle.None;
+      this.gdcMain.Size = new System.Drawing.Size(800, 600);
+    }
+
+    private void tsbDrawSize1280x720_Click(object sender, EventArgs e)
+    {
+      this.gdcMain.Dock = DockStyle.None;
+      this.gdcMain.Size = new System.Drawing.Size(1280, 720);
+    }
+
+    private void tsbDrawSize1920x1080_Click(object sender, EventArgs e)
+    {
+      this.gdcMain.Dock = DockStyle.None;
+      this.gdcMain.Size = new System.Drawing.Size(1920, 1080);
+    }
+
+    /// <summary>
+    /// Re-docking with Fill undoes any fixed size set by the size buttons.
+    /// </summary>
+    private void tsbDrawSizeRestore_Click(object sender, EventArgs e)
+    {
+      this.gdcMain.Dock = DockStyle.Fill;
+    }
+
+    private void tsbRecordSnapshot_Click(object sender, EventArgs e)
+    {
+      using (SaveFileDialog saveFileDialog = new SaveFileDialog())
+      {
+        saveFileDialog.Title = "Save Model Graphics As ...";
+        saveFileDialog.Filter = "Portable Network Graphics (*.png)|*.png";
+        saveFileDialog.InitialDirectory = Session.ReportingDirectory;
+        if (saveFileDialog.ShowDialog() != DialogResult.OK)
+          return;
+        try
+        {
+          this.gdcMain.CaptureCurrentToPNG(saveFileDialog.FileName);
+          MessageBox.Show("Graphics has been captured to PNG file: " + Path.GetFileName(saveFileDialog.FileName), "RalnoVio", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+        }
+        catch (Exception ex)
+        {
+          MessageBox.Show("Error during PNG export. " + ex.Message, "RalnoVio", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        }
+      }
+    }
+
+    private void tsbSaveToXobj_Click(object sender, EventArgs e)
+    {
+      this.TrySaveXobjFile();
+    }
+
+    private async void TrySaveXobjFile()
+    {
+      using (SaveFileDialog sfd = new SaveFileDialog())
+      {
+        sfd.Title = "Save Xobj Model As ...";
+        sfd.Filter = "Xobj Zip Files (*.xobj.zip)|*.xobj.zip|Xobj Files (*.xobj)|*.xobj";
+        sfd.InitialDirectory = Session.ReportingDirectory;
+        sfd.SupportMultiDottedExtensions = true;
+        if (sfd.ShowDialog() != DialogResult.OK)
+            return;
+        try
+        {
+            // The busy state locks the tools and shows the wait cursor; the short background sleep
+            // that is awaited gives the form a moment to repaint before the export blocks the UI
+            // thread.
+            await SetFormBusyAsync();
+            // A false result means there was nothing to export, not that writing failed; failures
+            // arrive as exceptions.
+            bool success = gdcMain.SaveCurrentToXobj(sfd.FileName);
+            await SetFormIdleAsync();
+            if (success)
+            {
+                if (MessageBox.Show("Model state has been saved to XOBJ file. Do you want to run the viewer?", "RalnoVio", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    TryRunXobyViewer(sfd.FileName);
+            }
+            else
+            {
+                MessageBox.Show("Nothing to export. Operation was canceled.", "RalnoVio", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+        }
+        catch (Exception ex)
+        {
+            // An exception skips the awaited idle call, so the tools are unlocked here without
+            // waiting, before the message box appears.
+            SetFormIdle();
+            MessageBox.Show("Error during XOBJ export. " + ex.Message, "RalnoVio", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        }
+      }
+    }
+
+    private void tsbRunXobjViewer_Click(object sender, EventArgs e)
+    {
+      this.TryRunXobyViewer(string.Empty);
+    }
+
+    private void TryRunXobyViewer(string xobjfile)
+    {
+      try
+      {
+        string fileName = Path.Combine(Global.ApplicationExecutableFolder, Global.FieldViewerFileName);
+        Process process = new Process();
+        process.StartInfo.FileName = fileName;
+        // With an empty path the viewer starts with no arguments. The path is wrapped in quotes so
+        // a name with spaces reaches the viewer as one argument.
+        if (xobjfile != string.Empty)
+          process.StartInfo.Arguments = "\"" + xobjfile + "\"";
+        process.Start();
+      }
+      catch (Exception ex)
+      {
+        MessageBox.Show("Field viewer start failed. " + ex.Message, "RalnoVio", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+      }
+    }
+
+    private void tsbRecordAnimation_Click(object sender, EventArgs e)
+    {
+      if (!AnimateFrm.IsNull)
+        return;
+      AnimateFrm animateFrm = new AnimateFrm();
+      animateFrm.AnimationEvent += new EventHandler(this.dgfrm_AnimationEvent);
+      animateFrm.Show(this);
+    }
+
+    private async void dgfrm_AnimationEvent(object sender, EventArgs e)
+    {
+      AnimateFrm animfrm = sender as AnimateFrm;
+      float tx = AnimateFrm.Rx;
+      float ty = AnimateFrm.Ry;
+      float tz = AnimateFrm.Rz;
+      // Angle and zoom are split evenly across the steps, with the sign taken from AnimDirection;
+      // e.g. a total of 360 over 36 steps with direction 1 turns 10 per step. NumberSteps is not
+      // checked here for zero before dividing.
+      float dang = AnimateFrm.TotalAngle / AnimateFrm.NumberSteps * AnimateFrm.AnimDirection;
+      // TotalZoom is divided by 100 as well as by the step count, so 50 over 10 steps with
+      // direction 1 gives 0.05 per step.
+      float dzoom = AnimateFrm.TotalZoom / AnimateFrm.NumberSteps / 100f * AnimateFrm.AnimDirection;
+      // Step 0 is the untouched starting view, so a recorded run saves NumberSteps + 1 frames.
+      animfrm.SetCurrentStep(0);
+      // The wait lets the view redraw before frame 0 is captured, so the first PNG shows the
+      // starting pose.
+      await WaitMng.WaitAsync();
+      if (AnimateFrm.RecordFrames)
+        this.gdcMain.CaptureCurrentToPNG(Session.AnimGraphicsFileName());
+      for (int i = 0; i < AnimateFrm.NumberSteps; ++i)
+      {
+        animfrm.SetCurrentStep(i + 1);
+        this.gdcMain.AnimRotateZoom(tx, ty, tz, dang, dzoom);
+        // Yielding after each step lets the view repaint and the animation window handle input, so
+        // the captured frame holds this step's pose.
+        await WaitMng.WaitAsync(0);
+        if (AnimateFrm.RecordFrames)
+          this.gdcMain.CaptureCurrentToPNG(Session.AnimGraphicsFileName());
+        // AnimDirection is read again on every pass, so setting it to 0 while the loop runs ends
+        // the animation after the current frame.
+        if (AnimateFrm.AnimDirection == 0)
+          break;
+      }
+      // The finished flag is reached whether the loop ran every step or was cut short by a zero
+      // direction.
+      animfrm.FlagFinished();
+    }
+
+    private void tsbDrawSolid_Click(object sender, EventArgs e)
+    {
+      this.tsbDrawSolid.Checked = !this.tsbDrawSolid.Checked;
+      this.gdcMain.DrawerShowSolid(this.tsbDrawSolid.Checked);
+      this.gdcMain.RefreshDisplay();
+    }
+
+    private void tsbDrawWireframe_Click(object sender, EventArgs e)
+    {
+      this.tsbDrawWireframe.Checked = !this.tsbDrawWireframe.Checked;
+      this.gdcMain.DrawerShowWire(this.tsbDrawWireframe.Checked);
+      this.gdcMain.RefreshDisplay();
+    }
+
+    private void tsbDrawWireSkipp_Click(object sender, EventArgs e)
+    {
+      this.tsbDrawWireSkipp.Checked = !this.tsbDrawWireSkipp.Checked;
+      this.gdcMain.DrawerWireFast(this.tsbDrawWireSkipp.Checked);
+      this.gdcMain.RefreshDisplay();
+    }
+
+    private void tsbDrawWireTransform_Click(object sender, EventArgs e)
+    {
+      this.tsbDrawWireTransform.Checked = !this.tsbDrawWireTransform.Checked;
+      this.gdcMain.DrawerWireTransform(this.tsbDrawWireTransform.Checked);
+    }
+
+    private void tsbDrawSetCenter_Click(object sender, EventArgs e)
+    {
+      this.tsbDrawSetCenter.Checked = !this.tsbDrawSetCenter.Checked;
+      this.gdcMain.DrawerSetCenter(this.tsbDrawSetCenter.Checked);
+    }
+
+    private void tsbMenuFile_DropDownOpening(object sender, EventArgs e)
+    {
+            this.tsbMenuFileNew.Enabled = this.tabControlTools.Enabled;
+      this.tsbMenuFileOpen.Enabled = this.tabControlTools.Enabled;
+      // Clean needs a non-empty project with at least a modeled session. Close needs a non-empty
+      // project while the tools are enabled, which keeps both from being used while a task holds
+      // the tools locked.
+      this.tsbMenuFileCleanProject.Enabled = TorsaNor.Ds.Project.IsStateNotEmpty() & TorsaNor.Ds.Session.IsStateModeledMin();
+      this.tsbMenuFileCloseProject.Enabled = TorsaNor.Ds.Project.IsStateNotEmpty() & this.tabControlTools.Enabled;
+    }
+
+    private async void tsbMenuFileCleanProject_Click(object sender, EventArgs e)
+    {
+      // No is the default button because this command deletes results and cannot be undone.
+      if (MessageBox.Show("This command will DELETE ALL project results. Do you want to proceed?", "RalnoVio", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.No)
+        return;
+      try
+      {
+        await this.SetFormBusyAsync();
+        Logger.AddInfoRecord("Deleting all project results.");
+        // The results are deleted before Clear(true) and the in-memory reset, and the project name
+        // is logged before Empty() resets it.
+        TorsaNor.Ds.Project.CleanSessions();
+        Logger.AddInfoRecord("Updating project data.");
+        TorsaNor.Ds.Project.Clear(true);
+        Logger.AddInfoRecord("Closing project:  " + TorsaNor.Ds.Project.ProjectName);
+        TorsaNor.Ds.Project.Empty();
+        TorsaNor.Ds.Session.Empty();
+        // The project, the session and the graphics engine are emptied together so none of them
+        // keeps data from the closed project.
+        GEngine.Empty();
+        this.ResetInterface();
+        this.tabControlTools.SelectedTab = this.tabPageHome;
+        this.SetToolRibbons(this.tabPageHome);
+      }
+      catch (Exception ex)
+      {
+        this.PostError(ex);
+      }
+      finally
+      {
+        // The finally block always unlocks the form, even when cleaning fails partway.
+        this.SetFormIdle();
+      }
+    }
+
+    private void tsbMenuFileCloseProject_Click(object sender, EventArgs e)
+    {
+      // The save runs outside the try block, so an exception from it leaves the project open and
+      // the interface unchanged.
+      this.SaveProjectAndSession();
+      try
+      {
+        Logger.AddInfoRecord("Closing project:  " + TorsaNor.Ds.Project.ProjectName);
+        TorsaNor.Ds.Project.Empty();
+        TorsaNor.Ds.Session.Empty();
+        GEngine.Empty();
+        this.ResetInterface();
+        this.tabControlTools.SelectedTab = this.tabPageHome;
+        this.SetToolRibbons(this.tabPageHome);
+      }
+      catch (Exception ex)
+      {
+        this.PostError(ex);
+      }
+    }
+
+    private void tsbMenuFilePreferences_Click(object sender, EventArgs e)
+    {
+      new PreferencesFrm().ShowDialog();
+      // Running this after the modal dialog closes makes any language change in preferences apply
+      // straight away.
+      this.LocalizeComponent();
+    }
+
+    private void tsbMenuFileExit_Click(object sender, EventArgs e)
+    {
+      this.Close();
+    }
+
+    private void tsbMenuLicenseLic_Click(object sender, EventArgs e)
+    {
+      // The ticket timer is stopped while the license dialog is open and started again after it
+      // closes, so it does not fire during license changes.
+      this.StopTicketTimer();
+      LicenseFrm licenseFrm = new LicenseFrm();
+      licenseFrm.RefreshGraphicDisplay += new EventHandler(this.licfrm_RefreshGraphicDisplay);
+      licenseFrm.ShowDialog();
+      this.StartTicketTimer();
+    }
+
+    private void licfrm_RefreshGraphicDisplay(object sender, EventArgs e)
+    {
+      this.RefreshLicDisplay();
+    }
+
+    private void tsbMenuLicenseLicManager_Click(object sender, EventArgs e)
+    {
+      try
+      {
+        // The service manager is looked up next to the application folder, one level above it, not
+        // inside it.
+        string fileName = Path.Combine(Directory.GetParent(Global.ApplicationExecutableFolder).FullName, "VelbeZo\\RalbeNia.exe");
+        Process process = new Process();
+        process.StartInfo.FileName = fileName;
+        process.Start();
+      }
+      catch (Exception ex)
+      {
+        MessageBox.Show("Service manager start failed. " + ex.Message, "RalnoVio", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+      }
+    }
+
+    private void tsbMenuHelpDoc_Click(object sender, EventArgs e)
+    {
+      DocsViewFrm docsViewFrm = new DocsViewFrm(Global.ApplicationToolDocFolder);
+      docsViewFrm.Show(this);
+    }
+
+    private void tsbMenuHelpDlg_Click(object sender, EventArgs e)
+    {
+      DlgsViewFrm dlgsViewFrm = new DlgsViewFrm(Global.ApplicationToolHelpFolder);
+      dlgsViewFrm.Show(this);
+    }
+
+    private void tsbMenuHelpVideo_Click(object sender, EventArgs e)
+    {
+      using (OpenFileDialog dialog = new OpenFileDialog())
+      {
+        dialog.Title = "Open video file";
+        dialog.Filter = "Video Files (*.mp4)|*.mp4";
+        dialog.Multiselect = false;
+        dialog.CheckFileExists = true;
+        dialog.InitialDirectory = Global.ApplicationToolVideoFolder;
+        if (dialog.ShowDialog() != DialogResult.OK)
+          return;
+        Sistem.OpenVideoFile(dialog.FileName);
+      }
+    }
+
+    private void tsbMenuHelpCenter_Click(object sender, EventArgs e)
+    {
+      try
+      {
+        string fileName = Path.Combine(Global.ApplicationExecutableFolder, Global.HelpReaderFileName);
+        Process process = new Process();
+        process.StartInfo.FileName = fileName;
+        process.Start();
+      }
+      catch (Exception ex)
+      {
+        MessageBox.Show("Help reader start failed. " + ex.Message, "RalnoVio", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+      }
+    }
+
+    private void tsbMenuHelpMachine_Click(object sender, EventArgs e)
+    {
+      try
+      {
+        new MachineFrm().ShowDialog();
+      }
+      catch (Exception ex)
+      {
+        this.PostError(ex);
+      }
+    }
+
+    private void tsbMenuHelpWebResources_Click(object sender, EventArgs e)
+    {
+      Process.Start("http://www.vendor.example/site/Software-Download.html");
+    }
+
+    private void tsbMenuHelpAbout_Click(object sender, EventArgs e)
+    {
+      AboutFrm aboutFrm = new AboutFrm();
+      aboutFrm.ShowDialog(this);
+    }
+
+    private void tsbMenuProject_Click(object sender, EventArgs e)
+    {
+      // The new visibility is saved to Config so the layout stays the same next time. The command
+      // tabs, just below, are not saved.
+      this.panelProject.Visible = !this.panelProject.Visible;
+      TorsaNor.Sys.Config.UiPanelProjectVisible = this.panelProject.Visible;
+    }
+
+    private void tsbMenuCommands_Click(object sender, EventArgs e)
+    {
+      this.tabControlTools.Visible = !this.tabControlTools.Visible;
+    }
+
+    private void tsbMenuGraphics_Click(object sender, EventArgs e)
+    {
+      this.panelGraphics.Visible = !this.panelGraphics.Visible;
+      TorsaNor.Sys.Config.UiPanelGraphicsVisible = this.panelGraphics.Visible;
+    }
+
+    private void tsbMenuToOrigin_Click(object sender, EventArgs e)
+    {
+      HomeSMngFrm.MoveToOrigin();
+      HomeImpFrm.MoveToOrigin();
+      FeaCSysFrm.MoveToOrigin();
+      FeaMatFrm.MoveToOrigin();
+      FeaSrfFrm.MoveToOrigin();
+      FeaLCaseFrm.MoveToOrigin();
+      FeaCnvFrm.MoveToOrigin();
+      FeaCutFrm.MoveToOrigin();
+      FeaRefineFrm.MoveToOrigin();
+      FeaImproveFrm.MoveToOrigin();
+      OptVRegFrm.MoveToOrigin();
+      OptSRegFrm.MoveToOrigin();
+      OptCfgFrm.MoveToOrigin();
+      OptTConFrm.MoveToOrigin();
+      OptDsgFrm.MoveToOrigin();
+      RunTOpFrm.MoveToOrigin();
+      RunSetupFrm.MoveToOrigin();
+      RunLCasesFrm.MoveToOrigin();
+      RunCutFrm.MoveToOrigin();
+      RunRefineFrm.MoveToOrigin();
+      RunCleanFrm.MoveToOrigin();
+      RunSOpFrm.MoveToOrigin();
+      RunRespFrm.MoveToOrigin();
+      ExpMExpFrm.MoveToOrigin();
+      ExpRegFrm.MoveToOrigin();
+      ExpSmtFrm.MoveToOrigin();
+      ExpSExpFrm.MoveToOrigin();
+    }
+  }
+}

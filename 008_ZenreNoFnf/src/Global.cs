@@ -1,0 +1,9 @@
+namespace ZenreNo.Fnf
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public class Global
+    {
+    }
+}
