@@ -476,7 +476,7 @@ namespace ZenreNo.Dat
                     Model femmModel = new Model();
                     femmModel.Name = "LC_" + item.Name;
                     // Starts as OK; the catch block below downgrades it to Invalid.
-                    femmModel.ModelStatus = Model.ModelStatusTypes.OK;
+                    femmModel.ModelStatus = Model.ModelStatusTypes.Ok;
 
 
                     try
@@ -510,7 +510,7 @@ namespace ZenreNo.Dat
                     }
                     catch (Exception ex)
                     {
-                        femmModel.ModelStatus = Model.ModelStatusTypes.Invalid;
+                        femmModel.ModelStatus = Model.ModelStatusTypes.Error;
                         ImpLog.AddWarning("Problematic import of load case: " + subcaseCounter.ToString() + ".");
                         ImpLog.AddWarning(ex.Message);
                     }

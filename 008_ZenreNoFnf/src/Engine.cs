@@ -310,7 +310,7 @@ namespace ZenreNo.Fnf
 
                     FEMM.Model femmCase = new FEMM.Model();
                     femmCase.Name = "LC_" + fnfModel.ConCaseList[i].Name;
-                    femmCase.ModelStatus = FEMM.Model.ModelStatusTypes.mtOK;
+                    femmCase.ModelStatus = FEMM.Model.ModelStatusTypes.Ok;
                     string caseFileName;
 
                     // A failing load case is logged as a warning and its partial model is still
@@ -322,7 +322,7 @@ namespace ZenreNo.Fnf
                     }
                     catch (Exception e)
                     {
-                        femmCase.ModelStatus = FEMM.Model.ModelStatusTypes.mtProblematic;
+                        femmCase.ModelStatus = FEMM.Model.ModelStatusTypes.Error;
                         ImpLog.AddWarning("Problematic import of load case: " + lcidx.ToString() + ".");
                         ImpLog.AddWarning(e.Message);
                     }

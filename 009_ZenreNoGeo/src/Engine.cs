@@ -459,7 +459,7 @@ namespace ZenreNo.Geo
                 Femm.FEMM.Model femmModel = new Femm.FEMM.Model();
                 femmModel.Name = "LC_" + this.currentFileName;
                 // Stays good unless one of the steps below throws.
-                femmModel.ModelStatus = Femm.FEMM.Model.ModelStatusTypes.LoadcaseIsGood; //default
+                femmModel.ModelStatus = Femm.FEMM.Model.ModelStatusTypes.Ok; //default
                 try
                 {
                     // The order matters only for what is already in the file when a step throws;
@@ -473,7 +473,7 @@ namespace ZenreNo.Geo
                 {
                     // A failure is kept in the file's status and as a warning instead of stopping
                     // the import.
-                    femmModel.ModelStatus = Femm.FEMM.Model.ModelStatusTypes.LoadcaseProblematic;
+                    femmModel.ModelStatus = Femm.FEMM.Model.ModelStatusTypes.Error;
                     ImpLog.AddWarning("Problematic import of load case: " + this.loadCaseCounter.ToString() + ".");
                     ImpLog.AddWarning(ex.Message);
                 }

@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using System.IO;
 using Model = ZenreNo.Femm.FEMM.Model;
 using XMaterial = ZenreNo.Femm.FEMM.XMaterial;
+using XNode = ZenreNo.Femm.FEMM.XNode;
+using XElement = ZenreNo.Femm.FEMM.XElement;
 
 namespace ZenreNo.Inp
 {
@@ -334,7 +336,7 @@ namespace ZenreNo.Inp
           loadCaseCounter += 1;
           Model m = new Model();
           m.Name = "LC_" + sp.Name;
-          m.ModelStatus = Model.ModelStatusTypes.Active;
+          m.ModelStatus = Model.ModelStatusTypes.Ok;
           try
           {
             ProcessBoundary(m, sp);
@@ -347,7 +349,7 @@ namespace ZenreNo.Inp
           {
             // A failure inside a load case disables only that case; its file is still written and
             // listed.
-            m.ModelStatus = Model.ModelStatusTypes.Disabled;
+            m.ModelStatus = Model.ModelStatusTypes.Error;
             ImpLog.AddWarning("Problematic import of load case: " + loadCaseCounter.ToString() + ".");
             ImpLog.AddWarning(e.Message);
           }

@@ -9,8 +9,8 @@ namespace ZenreNo.Inp
   internal class FileReader
   {
     internal const int LineStatusEOF = 0;
-    internal const int LineStatusKey = 1;
-    internal const int LineStatusData = 2;
+    internal const int NEW_KEYWORD = 1;
+    internal const int NEW_DATAROW = 2;
 
     /* List character in ABAQUS files. */
     private static char ListSeparator = ',';
@@ -131,12 +131,12 @@ namespace ZenreNo.Inp
           currentAttributes = string.Empty;
         }
 
-        currentLineStatus = LineStatusKey;
+        currentLineStatus = NEW_KEYWORD;
         return currentLineStatus;
       }
       else /* Data line. */
       {
-        currentLineStatus = LineStatusData;
+        currentLineStatus = NEW_DATAROW;
         return currentLineStatus;
       }
     }

@@ -210,15 +210,16 @@ namespace ZenreNo.Dat.Util
                     ImpLog.AddErrorEx("Continued Nastran FREE data format is not supported.");
                 }
 
+                // The name stays in field 0 and blank fields fill the line's ten, as in the fixed format.
                 string[] s = _dataLines[_currentLineId].ToUpperInvariant().Split(separator);
-                string[] t = new string[(s.Length - 1)];
+                string[] t = new string[System.Math.Max(s.Length, 10)];
 
-                for (int i = 0; i < s.Length - 1; i++)
+                for (int i = 0; i < t.Length; i++)
                 {
-                    t[i] = s[i + 1];
+                    t[i] = i < s.Length ? s[i].Trim() : string.Empty;
                 }
 
-                record = new DataRecord(_currentLineId, s[0], t);
+                record = new DataRecord(_currentLineId, t[0], t);
             }
             else // assume fixed 10 x 8 format
             {

@@ -1,0 +1,89 @@
+using System;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+// The importers keep their log and readers in static state: one import at a time.
+[CollectionDefinition("Import", DisableParallelization = true)]
+public class ImportCollection { }
+
+[Collection("Import")]
+public class ImportTests : IDisposable
+{
+    readonly string dir = Path.Combine(Path.GetTempPath(), "imp" + Guid.NewGuid().ToString("N"));
+
+    public ImportTests() { Directory.CreateDirectory(dir); }
+    public void Dispose() { Directory.Delete(dir, true); }
+
+    string Deck(string name, string text = null)
+    {
+        string p = Path.Combine(dir, name);
+        if (text == null) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "decks", name), p);
+        else File.WriteAllText(p, text);
+        return p;
+    }
+
+    string Femm(string name) { return File.ReadAllText(Path.Combine(dir, name)); }
+
+    static void AssertTetra(string mesh, string material)
+    {
+        Assert.Contains("#Nodes {Num=4}", mesh);
+        Assert.Contains("#Elements {Num=1}", mesh);
+        Assert.Contains("Code=TTH4S", mesh);
+        Assert.Contains("Name=" + material, mesh);
+        Assert.Contains("ElaM=210000", mesh);
+    }
+
+    [Fact]
+    public void Dat_ImportsDeck()
+    {
+        var eng = new ZenreNo.Dat.Engine(Deck("tiny.dat"), dir);
+        eng.ImportToFemm();
+        AssertTetra(Femm("ModelMesh.femm"), "Mat_1");
+        Assert.True(File.Exists(Path.Combine(dir, "ModelGeo1.femm")));
+        string lc = Femm("ModelLCase0001.femm");
+        Assert.Contains("Name=LC_0001", lc);
+        Assert.Contains("Status=0", lc);
+        Assert.Contains("#CLoads {Num=1}", lc);
+        Assert.Contains("1,-1,1,1,0,5,0,0,0", lc);
+        Assert.Empty(eng.GetWarningMessages());
+        Assert.Contains("END OF IMPORT.", File.ReadAllText(Path.Combine(dir, "tiny.dat.implog.txt")));
+    }
+
+    [Fact]
+    public void Fnf_ImportsDeck()
+    {
+        new ZenreNo.Fnf.Engine(Deck("tiny.fnf"), dir).ImportToFemm();
+        AssertTetra(Femm("ModelMesh.femm"), "STEEL");
+        string lc = Femm("ModelLCase0001.femm");
+        Assert.Contains("Name=LC_CASE1", lc);
+        Assert.Contains("Code=P", lc);
+        Assert.Contains("#DSLoads {Num=1}", lc);
+    }
+
+    [Fact]
+    public void Geo_ImportsDeckWithCoordinateSystem()
+    {
+        new ZenreNo.Geo.Engine(Deck("cs.geo"), dir).ImportToFemm();
+        string mesh = Femm("ModelMesh.femm");
+        AssertTetra(mesh, "Mat_1");
+        Assert.Contains("#CSystem {Num=1}", mesh);
+        Assert.Contains("Origin=5,0,0", mesh);
+        string lc = Femm("ModelLCase0001.femm");
+        Assert.Contains("Name=LC_cs.geo", lc);
+        Assert.Contains("Code=Acc", lc);
+        Assert.Contains("DVec=0,0,-1", lc);
+        Assert.False(File.Exists(Path.Combine(dir, "ModelGeo1.femm")));
+    }
+
+    [Fact]
+    public void Inp_ImportsDeck()
+    {
+        new ZenreNo.Inp.Engine(Deck("tiny.inp"), dir).ImportToFemm();
+        AssertTetra(Femm("ModelMesh.femm"), "STEEL");
+        string lc = Femm("ModelLCase0001.femm");
+        Assert.Contains("Name=LC_LC1", lc);
+        Assert.Contains("1,-1,1,1,0,5,0,0,0", lc);
+        Assert.Contains("#BCDisp {Num=3}", lc);
+    }
+}
