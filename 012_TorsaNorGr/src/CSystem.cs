@@ -363,24 +363,24 @@ namespace TorsaNor.Gr
             // in a single triangle batch with their own colours.
             gl.Material(
 
-                SharpGL.Enumerations.FaceMode.Front,
-                SharpGL.Enumerations.MaterialParameter.AmbientAndDiffuse,
+                OpenGL.GL_FRONT,
+                OpenGL.GL_AMBIENT_AND_DIFFUSE,
                 this.AxisColorX);
 
             this.DrawQuadArrow(gl, this.ex);
 
             gl.Material(
 
-                SharpGL.Enumerations.FaceMode.Front,
-                SharpGL.Enumerations.MaterialParameter.AmbientAndDiffuse,
+                OpenGL.GL_FRONT,
+                OpenGL.GL_AMBIENT_AND_DIFFUSE,
                 this.AxisColorY);
 
             this.DrawQuadArrow(gl, this.ey);
 
             gl.Material(
 
-                SharpGL.Enumerations.FaceMode.Front,
-                SharpGL.Enumerations.MaterialParameter.AmbientAndDiffuse,
+                OpenGL.GL_FRONT,
+                OpenGL.GL_AMBIENT_AND_DIFFUSE,
                 this.AxisColorZ);
 
             this.DrawQuadArrow(gl, this.ez);
@@ -443,7 +443,7 @@ namespace TorsaNor.Gr
             {
                 gl.Disable(OpenGL.GL_LIGHTING);
                 gl.BlendFunc(SharpGL.Enumerations.BlendingSourceFactor.SourceAlpha, SharpGL.Enumerations.BlendingDestinationFactor.OneMinusSourceAlpha);
-                gl.Enable(SharpGL.Enumerations.Enable.Blend);
+                gl.Enable(OpenGL.GL_BLEND);
                 // An alpha of 0.25 with SourceAlpha / OneMinusSourceAlpha blending makes the plane
                 // translucent. Lighting is off, so gl.Color sets the colour directly.
                 gl.Color(0.0f, 0.0f, 0.667f, 0.25f);
@@ -467,7 +467,7 @@ namespace TorsaNor.Gr
                 }
 
                 gl.End();
-                gl.Disable(SharpGL.Enumerations.Enable.Blend);
+                gl.Disable(OpenGL.GL_BLEND);
                 gl.Enable(OpenGL.GL_LIGHTING);
             }
         }

@@ -24,6 +24,12 @@ namespace TorsaNor.Gr
 			if(DisplayFieldChanged != null) DisplayFieldChanged(this, EventArgs.Empty);
 		}
 
+		public event EventHandler ObjectClicked;
+		protected virtual void OnObjectClicked(EventArgs e)
+		{
+			if(ObjectClicked != null) ObjectClicked(this, EventArgs.Empty);
+		}
+
 		#endregion
 
 		#region FIELDS
@@ -55,6 +61,8 @@ namespace TorsaNor.Gr
 
 		float gridRaster = 1.0f;
 		float gridThickness = 1.0f;
+		float gridAngle = 0.0f;
+		bool flagShowSolid = true, flagShowWire = true, flagWireFast = true, flagWireTransform = true, flagSetCenter;
 		/// <summary> fast draw mode sets if the display is only wire frame </summary>
 		bool fastDrawMode;
 
@@ -92,8 +100,8 @@ namespace TorsaNor.Gr
 		{
 			// The display-field event is raised only while an analysis or optimization part is
 			// shown.
-			bool analysis = (GEngine.DrawPartType == GEngine.DrawPartTypes.PartAna ||
-				GEngine.DrawPartType == GEngine.DrawPartTypes.PartOpt);
+			bool analysis = (GEngine.DrawPartType == GEngine.DrawPartTypes.Analysis ||
+				GEngine.DrawPartType == GEngine.DrawPartTypes.Optimization);
             if (e.IsChangedField()) {
                 SetDrawFieldMode(e.FieldId);
                 if (analysis)
@@ -164,14 +172,37 @@ namespace TorsaNor.Gr
 			BgColorBottom[2] = bot.B / 255.0f;
 		}
 
-		public void DrawerSetGridParams(bool showgrid, float raster, int thick, Color rascol)
+		public void DrawerSetGridParams(bool showgrid, float raster, int thick, float angle, Color rascol)
 		{
 			flagShowGrid = showgrid;
 			gridRaster = raster;
 			gridThickness = thick;
+			gridAngle = angle;
 			GridColor[0] = rascol.R / 255.0f;
 			GridColor[1] = rascol.G / 255.0f;
 			GridColor[2] = rascol.B / 255.0f;
+		}
+
+		public void DrawerShowSolid(bool show) { flagShowSolid = show; }
+		public void DrawerShowWire(bool show) { flagShowWire = show; }
+		/// <summary> decimated wire (every n-th face of large meshes) while the view is dragged </summary>
+		public void DrawerWireFast(bool fast) { flagWireFast = fast; }
+		/// <summary> wire only while the view is dragged </summary>
+		public void DrawerWireTransform(bool wireonly) { flagWireTransform = wireonly; }
+		/// <summary> Alt+click on a vertex makes it the rotation centre; off puts the centre back to the origin </summary>
+		public void DrawerSetCenter(bool setcenter)
+		{
+			flagSetCenter = setcenter;
+			if (!setcenter) view.SetRotationCenter(0f, 0f, 0f);
+			openGLControl.Refresh();
+		}
+
+		/// <summary>
+		/// Writes the shown part to .xobj or .xobj.zip; false when nothing is shown.
+		/// </summary>
+		public bool SaveCurrentToXobj(string filename)
+		{
+			return GEngine.SaveCurrentToXobj(filename);
 		}
 
 		public void DrawerHideCrossSec()
@@ -268,11 +299,14 @@ namespace TorsaNor.Gr
 			FormTransformationMatrix(gl);
 
 			if (fastDrawMode)
-				DrawWireFast(gl);
+			{
+				if (flagWireFast) DrawWireFast(gl);
+				else DrawWire(gl);
+			}
 			else
 			{
-				DrawSolid(gl);
-				DrawWire(gl);
+				if (flagShowSolid) DrawSolid(gl);
+				if (flagShowWire) DrawWire(gl);
 			}
 			// Clipping is switched off here so the grid, axis gizmo and text are never cut by the
 			// section plane.
@@ -454,6 +488,7 @@ namespace TorsaNor.Gr
 			gl.Ortho(-w, w, -h, h, -30.0, 30.0);
 			gl.MatrixMode(OpenGL.GL_MODELVIEW);
 			gl.LoadIdentity();
+			gl.Rotate(gridAngle, 0.0f, 0.0f, 1.0f);
 
 			gl.Disable(OpenGL.GL_DEPTH_TEST);
 
@@ -588,8 +623,9 @@ namespace TorsaNor.Gr
 
 			gl.MatrixMode(OpenGL.GL_MODELVIEW);
 			gl.LoadIdentity();
-			gl.Translate(view.DisVecX, view.DisVecY, 0.0);
+			gl.Translate(view.DisVecX + view.RotCenX, view.DisVecY + view.RotCenY, view.RotCenZ);
 			gl.Rotate(view.RotAngle, view.RotVecX, view.RotVecY, view.RotVecZ);
+			gl.Translate(-view.RotCenX, -view.RotCenY, -view.RotCenZ);
 			if (flagShowCrossSections && clippingMode == 1)
 			{
 				// The plane is passed after the model-view is set up, so OpenGL fixes it to the
@@ -685,6 +721,7 @@ namespace TorsaNor.Gr
 			mouseY = e.Y;
 			bool ctrl = (Control.ModifierKeys & Keys.Control) == Keys.Control;
 			bool shift = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
+			bool alt = (Control.ModifierKeys & Keys.Alt) == Keys.Alt;
 			if (e.Button == MouseButtons.Left)
 			{
 				// Ctrl+Shift with the left button only aligns the rotation; with the right button
@@ -694,6 +731,8 @@ namespace TorsaNor.Gr
 					view.AlignRotMatrix();
 					openGLControl.Refresh();
 				}
+				else if (alt)
+					PickObject(e.X, e.Y);
 			}
 			else if (e.Button == MouseButtons.Right)
 			{
@@ -734,7 +773,7 @@ namespace TorsaNor.Gr
 				view.IncrRotMatrix(tx, ty);
 				// Dragging draws wireframe only unless Shift is held; MouseUp restores full
 				// drawing.
-				fastDrawMode = !shift;
+				fastDrawMode = flagWireTransform & !shift;
 				openGLControl.Refresh();
 			}
 			else if (e.Button == MouseButtons.Right)
@@ -745,7 +784,7 @@ namespace TorsaNor.Gr
 				tx *= sensitivity;
 				ty *= sensitivity;
 				view.DisplaceXY(tx, ty);
-				fastDrawMode = !shift;
+				fastDrawMode = flagWireTransform & !shift;
 				openGLControl.Refresh();
 			}
 		}
@@ -801,6 +840,29 @@ namespace TorsaNor.Gr
 			}
 		}
 
+		/// <summary>
+		/// Alt+click: the ray through the pixel, from the far to the near plane of the current
+		/// view, picks the nearest vertex of the model; a hit raises ObjectClicked.
+		/// </summary>
+		void PickObject(int x, int y)
+		{
+			OpenGL gl = openGLControl.OpenGL;
+			FormTransformationMatrix(gl);
+			gl.Disable(OpenGL.GL_CLIP_PLANE0);
+			double ywin = openGLControl.Height - y;
+			double[] near = gl.UnProject(x, ywin, 0.0);
+			double[] far = gl.UnProject(x, ywin, 1.0);
+			if (!GEngine.TryGetClickedObject(far, near, view.Scale)) return;
+			if (flagSetCenter)
+			{
+				float cx, cy, cz;
+				GEngine.GetClickedVtxCoordinates(out cx, out cy, out cz);
+				view.SetRotationCenter(cx, cy, cz);
+			}
+			openGLControl.Refresh();
+			OnObjectClicked(EventArgs.Empty);
+		}
+
 		// animated rotation
 		//
 		public void AnimRotateZoom(float tx, float ty, float tz, float angleinc, float scaleinc)
@@ -826,9 +888,9 @@ namespace TorsaNor.Gr
 
 		public void RefreshDisplay()
 		{
-			if (GEngine.DrawPartType == GEngine.DrawPartTypes.PartAna)
+			if (GEngine.DrawPartType == GEngine.DrawPartTypes.Analysis)
 				scalePanel.SetFieldAndRange(GEngine.PartAna.FieldValueMin, GEngine.PartAna.FieldValueMax, GEngine.PartAna.ScaleValueMin, GEngine.PartAna.ScaleValueMax);
-			else if (GEngine.DrawPartType == GEngine.DrawPartTypes.PartOpt)
+			else if (GEngine.DrawPartType == GEngine.DrawPartTypes.Optimization)
 				scalePanel.SetFieldAndRange(GEngine.PartOpt.FieldValueMin, GEngine.PartOpt.FieldValueMax, GEngine.PartOpt.ScaleValueMin, GEngine.PartOpt.ScaleValueMax);
 
 			openGLControl.Refresh();

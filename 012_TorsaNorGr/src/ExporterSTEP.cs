@@ -84,7 +84,7 @@ namespace TorsaNor.Gr
       sw.WriteLine("FILE_NAME(");
       sw.WriteLine("/* name */ '" + Path.GetFileName(filename) + "',");
 
-      sw.WriteLine("/* time_stamp */ '" + DateTime.Now.ToString(CultureInfo.InvariantCulture) + "',");
+      sw.WriteLine("/* time_stamp */ '" + DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "',");
       sw.WriteLine("/* author */ (''),");
       sw.WriteLine("/* organization */ (''),");
       sw.WriteLine("/* preprocessor_version */ '',");

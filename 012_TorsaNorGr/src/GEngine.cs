@@ -3,17 +3,9 @@ namespace TorsaNor.Gr
 	using System.Linq;
 	using System.IO;
 	using SharpGL;
-	using SharpGL.SceneGraph;
-	using SharpGL.SceneGraph.Lighting;
-	using SharpGL.SceneGraph.Primitives;
-	using SharpGL.SceneGraph.Quadrics;
-	using SharpGL.SceneGraph.Shaders;
-	using SharpGL.SceneGraph.Raytracing;
-	using SharpGL.SceneGraph.Transformations;
 	using System.Drawing.Imaging;
 	using System.Globalization;
 	using Form = System.Windows.Forms.Form;
-	using WinFormsHelper = SharpGL.WinForms.OpenGLControl;
 	using TorsaNor.Ds;
 
 	/// <summary>
@@ -26,15 +18,15 @@ namespace TorsaNor.Gr
 		public enum DrawPartTypes
 		{
 			None,
-			PartMod,
+			Model,
 			PartCfg,
-			PartAna,
-			PartOpt,
+			Analysis,
+			Optimization,
 			PartExp
 		}
 		public enum DrawPartModModes
 		{
-			Part,
+			All,
 			LCase,
 			VRegion,
 			SRegion,
@@ -83,7 +75,7 @@ namespace TorsaNor.Gr
 		public static CSystem					CSys = new CSystem();
 
 		public static DrawPartTypes				DrawPartType = DrawPartTypes.None;
-		public static DrawPartModModes			DrawPartModMode = DrawPartModModes.Part;
+		public static DrawPartModModes			DrawPartModMode = DrawPartModModes.All;
 		public static DrawPartCfgModes			DrawPartCfgMode = DrawPartCfgModes.Part;
 		public static DrawPartAnaModes			DrawPartAnaMode = DrawPartAnaModes.Geometry;
 		public static DrawPartOptModes			DrawPartOptMode = DrawPartOptModes.Geometry;
@@ -136,7 +128,7 @@ namespace TorsaNor.Gr
 		public static void Clear()
 		{
 			DrawPartType = DrawPartTypes.None;
-			DrawPartModMode = DrawPartModModes.Part;
+			DrawPartModMode = DrawPartModModes.All;
 			feaAnaVolumePart = 0f;
 			feaAnaMaxRBStress = 0f;
 			feaAnaMaxMaxDisp = 0f;
@@ -147,6 +139,7 @@ namespace TorsaNor.Gr
 			feaOptMaxMaxDisp = 0f;
 			feaOptMinLowEigFrq = 0f;
 			CSys.Empty();
+			Tracer.Clear();
 			PartMod.Empty();
 			PartCfg.Empty();
 			PartAna.Empty();
@@ -174,14 +167,30 @@ namespace TorsaNor.Gr
 			get { return metrics.ScF; }
 		}
 
+		// centre of the model in model units (normalised = (x - Cx) * ScF)
+		public static float ModelMetricsCx
+		{
+			get { return metrics.Cx; }
+		}
+
+		public static float ModelMetricsCy
+		{
+			get { return metrics.Cy; }
+		}
+
+		public static float ModelMetricsCz
+		{
+			get { return metrics.Cz; }
+		}
+
 		public static void PartModLoad(string workdirectory)
 		{
 			// DrawPartType is set before loading. If loading fails, the view still points at this
 			// stage, which the catch has just emptied.
 			try
 			{
-				DrawPartType = DrawPartTypes.PartMod;
-				DrawPartModMode = DrawPartModModes.Part;
+				DrawPartType = DrawPartTypes.Model;
+				DrawPartModMode = DrawPartModModes.All;
 				PartMod.LoadGeo(workdirectory);
 				PartMod.ApplyMetrics(metrics);
 			}
@@ -226,21 +235,21 @@ namespace TorsaNor.Gr
 		public static void PartModIndexMaterials()
 		{
 			PartMod.IndexMaterials();
-			DrawPartType = DrawPartTypes.PartMod;
-			DrawPartModMode = DrawPartModModes.Part;
+			DrawPartType = DrawPartTypes.Model;
+			DrawPartModMode = DrawPartModModes.All;
 		}
 
 		public static void PartModFlagLCases(string modeldirectory, int lcinx, int expcode)
 		{
 			PartMod.FlagLCases(modeldirectory, lcinx, expcode);
-			DrawPartType = DrawPartTypes.PartMod;
+			DrawPartType = DrawPartTypes.Model;
 			DrawPartModMode = DrawPartModModes.LCase;
 		}
 
 		public static void PartModFlagVReg(string modeldirectory, long mflags)
 		{
 			PartMod.FlagVReg(mflags);
-			DrawPartType = DrawPartTypes.PartMod;
+			DrawPartType = DrawPartTypes.Model;
 			DrawPartModMode = DrawPartModModes.VRegion;
 		}
 
@@ -248,7 +257,7 @@ namespace TorsaNor.Gr
 		{
 			PartMod.FlagVReg(mflags);
 			PartMod.FlagPatches(modeldirectory, sflags, invert);
-			DrawPartType = DrawPartTypes.PartMod;
+			DrawPartType = DrawPartTypes.Model;
 			DrawPartModMode = DrawPartModModes.SRegion;
 		}
 
@@ -260,7 +269,7 @@ namespace TorsaNor.Gr
 		{
 			if (PartMod.HasData())
 				CSys.Nalozi(metrics, rw);
-			DrawPartType = DrawPartTypes.PartMod;
+			DrawPartType = DrawPartTypes.Model;
 			DrawPartModMode = DrawPartModModes.CSystem;
 		}
 
@@ -311,7 +320,7 @@ namespace TorsaNor.Gr
 		{
 			try
 			{
-				DrawPartType = DrawPartTypes.PartAna;
+				DrawPartType = DrawPartTypes.Analysis;
 				PartAna.LoadGeo(workdirectory);
 				// Results are loaded for the current DrawPartAnaMode. Changing the mode afterwards
 				// needs a reload to bring matching data.
@@ -349,11 +358,11 @@ namespace TorsaNor.Gr
 			feaAnaMinLowEigFrq = Session.CurrentMinLowEigFrq;
 		}
 
-		public static void PartOptLoad(string workdirectory)
+		public static void PartOptLoadDefault(string workdirectory)
 		{
 			try
 			{
-				DrawPartType = DrawPartTypes.PartOpt;
+				DrawPartType = DrawPartTypes.Optimization;
 				// Geometry and FEA results are both read for DrawLoadCaseId, so set it before
 				// calling this.
 				PartOpt.LoadGeo(workdirectory, DrawLoadCaseId);
@@ -416,11 +425,11 @@ namespace TorsaNor.Gr
 		/// </summary>
 		internal static bool NeedSpecularLighting()
 		{
-			if (DrawPartType == DrawPartTypes.PartAna)
+			if (DrawPartType == DrawPartTypes.Analysis)
 				if (DrawPartAnaMode != DrawPartAnaModes.Geometry)
 					return false;
 				else;
-			else if(DrawPartType == DrawPartTypes.PartOpt)
+			else if(DrawPartType == DrawPartTypes.Optimization)
 				if (DrawPartOptMode != DrawPartOptModes.Geometry)
 					return false;
 				else;
@@ -429,9 +438,9 @@ namespace TorsaNor.Gr
 
 		internal static void DrawSolid(OpenGL gl, bool crossSecView)
 		{
-			if (DrawPartType == DrawPartTypes.PartMod)
+			if (DrawPartType == DrawPartTypes.Model)
 			{
-				if (DrawPartModMode == DrawPartModModes.Part)
+				if (DrawPartModMode == DrawPartModModes.All)
 				{
 					 // Culling simulates cut-off plane (model slice)...
 					if (crossSecView)
@@ -511,7 +520,7 @@ namespace TorsaNor.Gr
 				gl.Enable(OpenGL.GL_CULL_FACE);
 				gl.LightModel(OpenGL.GL_LIGHT_MODEL_TWO_SIDE, 0);
 			}
-			else if (DrawPartType == DrawPartTypes.PartAna)
+			else if (DrawPartType == DrawPartTypes.Analysis)
 			{
 				// Culling simulates cut-off plane (model slice)...
 				if (crossSecView)
@@ -531,7 +540,7 @@ namespace TorsaNor.Gr
 				gl.Enable(OpenGL.GL_CULL_FACE);
 				gl.LightModel(OpenGL.GL_LIGHT_MODEL_TWO_SIDE, 0);
 			}
-			else if (DrawPartType == DrawPartTypes.PartOpt)
+			else if (DrawPartType == DrawPartTypes.Optimization)
 			{
 				// Culling simulates cut-off plane (model slice)...
 				if (crossSecView)
@@ -572,9 +581,9 @@ namespace TorsaNor.Gr
 
 		internal static void DrawWire(OpenGL gl, float scaling, bool crossSecView)
 		{
-			if (DrawPartType == DrawPartTypes.PartMod)
+			if (DrawPartType == DrawPartTypes.Model)
 			{
-				if (DrawPartModMode == DrawPartModModes.Part)
+				if (DrawPartModMode == DrawPartModModes.All)
 				{
 					PartMod.DrawWirePart(gl, scaling);
 					// In a cross-section view the wire is drawn a second time with the scaling
@@ -610,13 +619,13 @@ namespace TorsaNor.Gr
 				if (crossSecView)
 					PartCfg.DrawWirePart(gl, -scaling);
 			}
-			else if (DrawPartType == DrawPartTypes.PartAna)
+			else if (DrawPartType == DrawPartTypes.Analysis)
 			{
 				PartAna.DrawWirePart(gl, scaling);
 				if (crossSecView)
 					PartAna.DrawWirePart(gl, -scaling);
 			}
-			else if (DrawPartType == DrawPartTypes.PartOpt)
+			else if (DrawPartType == DrawPartTypes.Optimization)
 			{
 				PartOpt.DrawWirePart(gl, scaling);
 				if (crossSecView)
@@ -641,7 +650,7 @@ namespace TorsaNor.Gr
 
 		internal static void DrawWireFast(OpenGL gl)
 		{
-			if (DrawPartType == DrawPartTypes.PartMod)
+			if (DrawPartType == DrawPartTypes.Model)
 			{
 				PartMod.DrawWireFast(gl);
 			}
@@ -649,11 +658,11 @@ namespace TorsaNor.Gr
 			{
 				PartCfg.DrawWireFast(gl);
 			}
-			else if (DrawPartType == DrawPartTypes.PartAna)
+			else if (DrawPartType == DrawPartTypes.Analysis)
 			{
 				PartAna.DrawWireFast(gl);
 			}
-			else if (DrawPartType == DrawPartTypes.PartOpt)
+			else if (DrawPartType == DrawPartTypes.Optimization)
 			{
 				PartOpt.DrawWireFast(gl);
 			}
@@ -665,7 +674,7 @@ namespace TorsaNor.Gr
 
 		internal static void DrawCSys(OpenGL gl)
 		{
-			if (DrawPartType == DrawPartTypes.PartMod)
+			if (DrawPartType == DrawPartTypes.Model)
 			{
 				// CSystem mode always draws all axes. VRegionCSystem follows DrawAxisMode.
 				if (DrawPartModMode == DrawPartModModes.CSystem)
@@ -697,7 +706,7 @@ namespace TorsaNor.Gr
 
 		internal static string FeaStateInfoTxt()
 		{
-			if (DrawPartType == DrawPartTypes.PartAna)
+			if (DrawPartType == DrawPartTypes.Analysis)
 			{
 				// VolPrt uses the current culture with at least two integer digits, so 7.5 gives
 				// "07.5". The other values use the invariant culture in exponent form, so 12345
@@ -710,7 +719,7 @@ namespace TorsaNor.Gr
 						+ "  EigFrq=" + feaAnaMinLowEigFrq.ToString("0.00e+00", CultureInfo.InvariantCulture);
 				return stateTxt;
 			}
-			else if (DrawPartType == DrawPartTypes.PartOpt)
+			else if (DrawPartType == DrawPartTypes.Optimization)
 			{
 				string stateTxt = projectName
 						+ "  Cycle=" + feaOptCycle.ToString()
@@ -756,6 +765,69 @@ namespace TorsaNor.Gr
 		public static void ExportShellToOBJ(string filename)
 		{
 			PartExp.ExportShellToOBJ(filename, metrics);
+		}
+
+		/// <summary>
+		/// Writes the shown stage to .xobj or .xobj.zip for the field viewer, with the shown field
+		/// of the analysed and optimised stages. False when no stage with data is shown.
+		/// </summary>
+		public static bool SaveCurrentToXobj(string filename)
+		{
+			if (DrawPartType == DrawPartTypes.Model)
+				return PartMod.ExportToXobj(filename, metrics, projectName);
+			if (DrawPartType == DrawPartTypes.PartCfg)
+				return PartCfg.ExportToXobj(filename, metrics, projectName);
+			if (DrawPartType == DrawPartTypes.Analysis)
+				return PartAna.ExportToXobj(filename, metrics, projectName,
+					DrawPartAnaMode == DrawPartAnaModes.Geometry ? string.Empty : DrawPartAnaMode.ToString());
+			if (DrawPartType == DrawPartTypes.Optimization)
+				return PartOpt.ExportToXobj(filename, metrics, projectName,
+					DrawPartOptMode == DrawPartOptModes.Geometry ? string.Empty : DrawPartOptMode.ToString());
+			if (DrawPartType == DrawPartTypes.PartExp)
+				return PartExp.ExportToXobj(filename, metrics, projectName);
+			return false;
+		}
+
+		/// <summary>
+		/// Picks the model vertex nearest the viewer within the tracer's tolerance of the ray from
+		/// farpoint to nearpoint (display coordinates). Only the model stage is picked.
+		/// </summary>
+		public static bool TryGetClickedObject(double[] farpoint, double[] nearpoint, float viewscale)
+		{
+			Tracer.Initialize(farpoint, nearpoint, viewscale);
+			if (DrawPartType == DrawPartTypes.Model)
+				PartMod.TraceVertices();
+			return Tracer.HaveHit();
+		}
+
+		// index of the picked vertex of the model stage, -1 for none
+		public static int ClickedObjectIndex()
+		{
+			return Tracer.ObjectIndex;
+		}
+
+		// 1-based node number (mx.nodes) of the picked vertex, -1 for none
+		public static int ClickedObjectId()
+		{
+			return Tracer.ObjectId;
+		}
+
+		// picked vertex in display (normalised) coordinates; zeros when nothing is picked
+		internal static void GetClickedVtxCoordinates(out float x, out float y, out float z)
+		{
+			x = 0f; y = 0f; z = 0f;
+			if (!Tracer.HaveHit()) return;
+			var v = PartMod.GetVertex(Tracer.ObjectIndex);
+			x = v.x; y = v.y; z = v.z;
+		}
+
+		// picked vertex in model (world) units; zeros when nothing is picked
+		public static void GetClickedVtxWcsCoordinates(out float x, out float y, out float z)
+		{
+			x = 0f; y = 0f; z = 0f;
+			if (!Tracer.HaveHit()) return;
+			var v = new Vertex(PartMod.GetVertex(Tracer.ObjectIndex), metrics);
+			x = v.x; y = v.y; z = v.z;
 		}
 
 		private static bool IsBitSet(short flags, int ibit)

@@ -40,6 +40,24 @@ public static class MColors
 
     public static float[] White = { 1f, 1f, 1f };
 
+    // Field viewer (005) surface colours by region class of the XOBJ faces, and the wire colour
+    // whose alpha is the wire opacity.
+    public static float[] SoColorCad = { 0.70f, 0.70f, 0.72f };
+    public static float[] SoColorFree = { 0.27f, 0.43f, 0.71f };
+    public static float[] SoColorFixed = { 0.43f, 0.47f, 0.55f };
+    public static float[] SoColorContact = { 0.20f, 0.20f, 0.31f };
+    public static float[] SoColorExcluded = { 0.35f, 0.31f, 0.27f };
+    public static float[] SoColorStripped = { 0.27f, 0.55f, 0.51f };
+    public static float[] SoColorCut = { 0.82f, 0.43f, 0.16f };
+    public static float[] SoColorInner = { 0.27f, 0.24f, 0.27f };
+    public static float[] SoColorWire = { 0f, 0f, 0f, 0.15f };
+
+    public static float WireOpacity
+    {
+        get { return SoColorWire[3]; }
+        set { SoColorWire[3] = value; }
+    }
+
     public static void SetScaleMode(ScaleColorModes mode)
     {
         switch (mode)

@@ -76,6 +76,17 @@ namespace TorsaNor.Gr
     File.Delete(filename);
   }
 
+  internal bool ExportToXobj(string filename, BodyMetrics metrics, string projname)
+  {
+   if (tfaces.Length == 0) return false;
+   ExporterXOBJ exp = new ExporterXOBJ();
+   exp.PushVertices(metrics, vtx, null);
+   exp.PushFaces(tfaces, solidColorsInx);
+   exp.RemoveRedundant();
+   exp.Export(filename, projname, string.Empty);
+   return true;
+  }
+
   internal void IndexMaterials()
   {
    SDataSetEx ds = Session.DsMain;

@@ -375,6 +375,17 @@ namespace TorsaNor.Gr
     return 1;  // defalt is "free"
   }
 
+  internal bool ExportToXobj(string filename, BodyMetrics metrics, string projname)
+  {
+   if (tfaces.Length == 0) return false;
+   ExporterXOBJ exp = new ExporterXOBJ();
+   exp.PushVertices(metrics, vtx, null);
+   exp.PushFaces(tfaces);
+   exp.RemoveRedundant();
+   exp.Export(filename, projname, string.Empty);
+   return true;
+  }
+
   internal void ExportShellToSTLBinary(string filename, BodyMetrics metrics)
   {
    // Exports use the geometry as loaded and do not depend on showSolid or the colours.

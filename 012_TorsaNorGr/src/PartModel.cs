@@ -63,6 +63,7 @@ namespace TorsaNor.Gr
 		private Color colorSolidContact = Color.FromArgb(50, 50, 80);
 		private Color colorSolidInner = Color.FromArgb(70, 60, 70);
 		private Color colorSolidHighlight = Color.FromArgb(20, 180, 100);
+		private Color colorReferenceNode = Color.FromArgb(20, 180, 100);
 
 		private Color colorWireframe = Color.FromArgb(0, 0, 0);
 		private float opacityWireframe = 0.15f;
@@ -202,6 +203,14 @@ namespace TorsaNor.Gr
 			set { colorSolidHighlight = value; }
 		}
 
+		[DisplayName("Reference nodes"), Category("D  Loads and supports")]
+		[Description("Color of reference nodes.")]
+		public Color ColorReferenceNode
+		{
+			get { return colorReferenceNode; }
+			set { colorReferenceNode = value; }
+		}
+
 		// print section - wireframe
 		[DisplayName("Color"), Category("E  Wireframe")]
 		[Description("Wireframe color with variable opacity.")]
@@ -304,6 +313,46 @@ namespace TorsaNor.Gr
 				if (dataset.IsExcludedMaterial(row))
 					solidColorsInx[id] = 4;
 			}
+		}
+
+		/// <summary>
+		/// A reference node stays valid while vertex vtxInx is still node nodeId (1-based, as in
+		/// mx.nodes) of the loaded model.
+		/// </summary>
+		public bool IsRNodeDataInvalid(int vtxInx, int nodeId)
+		{
+			if (vtxInx < 0 || vtxInx >= vtx.Length) return true;
+			if (nodeId < 1 || nodeId > nodemap.Length) return true;
+			return nodemap[nodeId - 1] != vtxInx + 1;
+		}
+
+		// picking: every used node with its vertex index and 1-based node number
+		internal void TraceVertices()
+		{
+			for (int i = 0; i < nodemap.Length; ++i)
+			{
+				if (nodemap[i] > 0)
+				{
+					var v = vtx[nodemap[i] - 1];
+					Tracer.TestObject(nodemap[i] - 1, i + 1, v.x, v.y, v.z);
+				}
+			}
+		}
+
+		internal Vertex GetVertex(int inx)
+		{
+			return vtx[inx];
+		}
+
+		internal bool ExportToXobj(string filename, BodyMetrics metrics, string projname)
+		{
+			if (tfaces.Length == 0) return false;
+			var exp = new ExporterXOBJ();
+			exp.PushVertices(metrics, vtx, null);
+			exp.PushFaces(tfaces, solidColorsInx);
+			exp.RemoveRedundant();
+			exp.Export(filename, projname, string.Empty);
+			return true;
 		}
 
 		// feature flag masking
