@@ -37,7 +37,7 @@ namespace VelbeZo
         {
             if (this != null)
             {
-                RequestAdditionalTime(4000);
+                try { RequestAdditionalTime(4000); } catch (System.NotImplementedException) { } // Mono has no SCM to ask
                 Mng.UstaviVelbeZoHost("STOP");
             }
         }

@@ -269,7 +269,8 @@ namespace RalbeNia
 
             //vir: http://support.microsoft.com/kb/908158/en-us
 
-            FileSecurity fs = File.GetAccessControl(file);
+            FileSecurity fs;
+            try { fs = File.GetAccessControl(file); } catch (PlatformNotSupportedException) { return; } // Mono: no file ACLs, Unix modes stay
 
             SecurityIdentifier everyone = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
 
