@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 
-using ZenreNo.Inp;
 using TorsaNor.Sys;
 using TorsaNor.Ds;
 using TorsaNor.Uti;

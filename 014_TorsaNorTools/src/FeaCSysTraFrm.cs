@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using TorsaNor.Sys;
 using TorsaNor.Ds;
 using TorsaNor.Uti;
-using ZenroNia = TorsaNor.Tools.ZenroNia;
 
 namespace TorsaNor.Tools {
 	public class FeaCSysTraFrm : Form {

@@ -8,7 +8,6 @@ using TorsaNor.Sys;
 using TorsaNor.Ds;
 using TorsaNor.Gr;
 using TorsaNor.Uti;
-using TorsaNor.Gr.Plant;
 using TorsaNor.Tools.ZenroNia;
 
 using static TorsaNor.Ds.SDataSetEx;

@@ -7,8 +7,6 @@ namespace TorsaNor.Tools
     using TorsaNor.Sys;
     using TorsaNor.Ds;
     using TorsaNor.Uti;
-    using ZenroNia = TorsaNor.Tools.ZenroNia;
-    using ZenreNo.Fnf;
 
     /// <summary>
     /// Provides the form for editing optimization materials.
@@ -187,7 +185,7 @@ namespace TorsaNor.Tools
 
             // Only the utility commands and the info bar are shown. Paging, reload, update and
             // delete stay hidden.
-            this.cmg.ShowCommands(paginator: false, reload: false, settings: false, update: false, delete: false, utility: true, infobar: true, info: false);
+            this.cmg.ShowCommands(addnew: false, addcopy: false, suppress: false, sort: false, deleterow: false, setdata: true, toclipboard: true, fromclipboard: true);
 
             this.cmg.Grid.DodajImageStolpec("Status");
             this.cmg.Grid.DodajKeyStolpec("IdKey");
@@ -520,7 +518,7 @@ namespace TorsaNor.Tools
             // Pošljemo event
             try 
             {
-                TEventArgs arg = TEventArgs.UpdateDrawNeeded();
+                TEventArgs arg = TEventArgs.UpdateDrawNeeded(null);
                 arg.CommandCode = code;
                 arg.CommandMFlags = gridmaxflags;
                 this.OnRequestAction(arg);

@@ -5,13 +5,8 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing.Design;
 using TorsaNor.Sys;
-using TorsaNor.Sys.KeyWords;
-using TorsaNor.Sys.Math3d;
 using TorsaNor.Ds;
 using TorsaNor.Gr;
-using TorsaNor.Gr.Settings;
-using TorsaNor.Gr.Shapes;
-using TorsaNor.Gr.Teches;
 using TorsaNor.Uti;
 
 using TorsaNor.Tools.Properties;

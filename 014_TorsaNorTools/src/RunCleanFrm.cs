@@ -4,7 +4,6 @@ using TorsaNor.Ds;
 using TorsaNor.Gr;
 using TorsaNor.Sys;
 using TorsaNor.Uti;
-using ZenreNo.Fnf;
 using RalnoVio.ZenroNia;
 using TorsaNor.Tools.ZenroNia;
 using System;
@@ -367,10 +366,10 @@ namespace TorsaNor.Tools {
                 PrcMng.AddToCmdList("Set.FixBcDispNodes=" + ToStr(chbFixDisBc.Checked));
                 PrcMng.AddToCmdList("Set.FixBcForceNodes=" + ToStr(chbFixForBc.Checked));
                 PrcMng.AddToCmdList("Set.FixNonFreeNodes=" + ToStr(chbFixNonFree.Checked));
-                PrcMng.AddToCmdList("Set.RelShortEdgeLimit=" + spSmall.ValueFlt.ToString());
-                PrcMng.AddToCmdList("Set.MaxRelDegrad=" + spMaxDeg.ValueFlt.ToString());
-                PrcMng.AddToCmdList("Set.BadQualityLimit=" + spBad.ValueFlt.ToString());
-                PrcMng.AddToCmdList("Set.EdgeLimitAngle=" + spEdgeAngle.ValueFlt.ToString());
+                PrcMng.AddToCmdList("Set.RelShortEdgeLimit=" + spSmall.ValueFlt.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                PrcMng.AddToCmdList("Set.MaxRelDegrad=" + spMaxDeg.ValueFlt.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                PrcMng.AddToCmdList("Set.BadQualityLimit=" + spBad.ValueFlt.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                PrcMng.AddToCmdList("Set.EdgeLimitAngle=" + spEdgeAngle.ValueFlt.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 PrcMng.WriteCmdListToFile();
                 Exception exc = await PrcMng.RunToolAsync();
                 // Helper log records are copied before the exception is rethrown, so a failed step
@@ -533,7 +532,7 @@ namespace TorsaNor.Tools {
         Label labelQuaThres;
         EngSpinFlt spSmall;
         EngSpinFlt spBad;
-        EngPropGrid pgResults;
+        TorsaNor.Uc.EngPropGrid pgResults;
         ToolStripDropDownButton tsbAdditional;
         ToolStripButton tsbAnalyze;
         ToolStripMenuItem tsbUndo;
@@ -596,7 +595,7 @@ namespace TorsaNor.Tools {
             this.chbTryRemShort = new CheckBoxEng();
             this.chbFixNonFree = new CheckBoxEng();
             this.chbFixDisBc = new CheckBoxEng();
-            this.pgResults = new EngPropGrid();
+            this.pgResults = new TorsaNor.Uc.EngPropGrid();
             this.tsMain = new ToolStripEng();
             this.tsbAnalyze = new ToolStripButton();
             this.tsbClean = new ToolStripButton();

@@ -321,7 +321,7 @@ namespace TorsaNor.Tools
                     PrcMng.AddArgument(Session.SessionDirectory);
                     PrcMng.AddToCmdList("Set.OperationMode=2");
                     PrcMng.AddToCmdList("Set.SelectionMode=0");
-                    PrcMng.AddToCmdList("Set.RemoveKsiZeroLimit=" + cutDisc.ToString());
+                    PrcMng.AddToCmdList("Set.RemoveKsiZeroLimit=" + cutDisc.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     // The helper is given the session's load case count; the strip step below
                     // passes the same count.
                     PrcMng.AddToCmdList("Set.NumSessionLCases=" + Session.DsLCasesCount().ToString());
@@ -449,7 +449,7 @@ namespace TorsaNor.Tools
         private ZenroNia.PanelActive panelReduce;
         private ZenroNia.PanelActive panelShape;
         private ToolStripDropDownButton tsbAdditional;
-        private EngPropGrid pgResults;
+        private TorsaNor.Uc.EngPropGrid pgResults;
         private ToolStripMenuItem tsbCurrentDesign;
         private ToolStripButton tsbAnalyze;
         private ToolStripMenuItem tsbUndo;
@@ -464,7 +464,7 @@ namespace TorsaNor.Tools
             this.btnClose = new Button();
             this.btnHelp = new Button();
             this.pnlWork = new Panel();
-            this.pgResults = new ZenroNia.EngPropGrid();
+            this.pgResults = new TorsaNor.Uc.EngPropGrid();
             this.panelShape = new TorsaNor.Tools.ZenroNia.PanelActive();
             this.label3 = new Label();
             this.tbCutPrecision = new TorsaNor.Tools.ZenroNia.TrackBarEng();

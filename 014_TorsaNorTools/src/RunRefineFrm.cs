@@ -509,7 +509,7 @@ namespace TorsaNor.Tools
                 PrcMng.AddToCmdList("Set.SelectionMode=" + RefineMode());
                 PrcMng.AddToCmdList("Set.RegBandWidth=" + spBandwidth.ValueInt.ToString());
                 PrcMng.AddToCmdList("Set.MaxIncrease=" + spMaxIncrease.ValueInt.ToString());
-                PrcMng.AddToCmdList("Set.LowEdgeLimit=" + spLowEdgeLim.ValueFlt.ToString());
+                PrcMng.AddToCmdList("Set.LowEdgeLimit=" + spLowEdgeLim.ValueFlt.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 PrcMng.AddToCmdList("Set.NumSessionLCases=" + Session.DsLCasesCount());
                 PrcMng.WriteCmdListToFile();
 

@@ -242,21 +242,21 @@ namespace TorsaNor.Tools
             Session.CreateWorkingLoadCases();
 
             int nCase = Session.DsLCases.LCasesAct.Count;
-            MxrLcflags.Initialize(nCase);
-            MxrLcflags.Load(sessionDirectory);
+            LoadCaseFlags.Initialize(nCase);
+            LoadCaseFlags.Load(sessionDirectory);
 
-            // MxrLcflags is indexed from 1 while LCasesAct is indexed from 0.
+            // LoadCaseFlags is indexed from 1 while LCasesAct is indexed from 0.
             for (int index = 1; index <= nCase; ++index)
             {
                 // Load cases without a FEA solution get their status toggled through the grid's
                 // suppress rule, and the suppressed status later makes LoadCaseIdTrenutne return a
                 // negative id.
-                if (!MxrLcflags.IsFeaSolved(index))
+                if (!LoadCaseFlags.IsFeaSolved(index))
                 {
                     int status = Session.DsLCases.LCasesAct[index - 1].Status;
                     Session.DsLCases.LCasesAct[index - 1].Status = dgvMain.StatusToggleSuppress(status);
                 }
-                Session.DsLCases.LCasesAct[index - 1].ImpFac = MxrLcflags.ImpFac(index);
+                Session.DsLCases.LCasesAct[index - 1].ImpFac = LoadCaseFlags.ImpFac(index);
             }
             // AcceptChanges keeps the status and ImpFac edits above from counting as pending
             // changes.

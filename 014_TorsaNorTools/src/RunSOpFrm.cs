@@ -438,7 +438,7 @@ namespace TorsaNor.Tools
 
 		private void PushCheckSessionData()
 		{
-			MxrLcflags lcflags = Session.DsMain.RunCmnRec; // initially, only check existance of record
+			var lcflags = Session.DsMain.RunCmnRec; // initially, only check existance of record
 		}
 
 		/// <summary>
@@ -802,7 +802,7 @@ namespace TorsaNor.Tools
 		private void tsbRunFeaPause_Click(object sender, EventArgs e)
 		{
 			// All load cases are marked unsolved so the FEA solves every case; no cycles follow.
-			MxrLcflags.MarkAllNotSolved();
+			LoadCaseFlags.MarkAllNotSolved();
 			PrcMng.ClearFlags();
 			PrcMngX.ClearFlags();
 			Session.SetConsoleManualFea(true);

@@ -63,12 +63,13 @@ namespace TorsaNor.Uti
                     switch (Convert.ToInt32(e.Value))
                     {
                         case 0:
+                        case 1:
                             e.Value = this.statusImageInfo;
                             break;
-                        case 1:
+                        case 2:
                             e.Value = this.statusImageWarning;
                             break;
-                        case 2:
+                        case 3:
                             e.Value = this.statusImageError;
                             break;
                     }

@@ -213,6 +213,15 @@ namespace TorsaNor.Uti
 
 		#region Methods
 		/// <summary>
+		/// Loads both pages of one topic folder, as a topic link in the navigate page does.
+		/// </summary>
+		protected void ShowTopic(string topic)
+		{
+			wbDefault.Navigate(NodeFileName(topic) + "/" + FrmDefaultFile);
+			wbNavigate.Navigate(NodeFileName(topic) + "/" + FrmNavigateFile);
+		}
+
+		/// <summary>
 		/// Path.Combine returns a rooted link unchanged, ignoring the folder.
 		/// </summary>
 		private string NodeFileName(string link)

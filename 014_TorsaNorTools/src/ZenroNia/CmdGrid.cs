@@ -7,8 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 using TorsaNor.Sys;
 using TorsaNor.Tools.Properties;
-using TorsaNor.Utilities;
-using TorsaNor.Utilities.Msg;
 
 namespace TorsaNor.Tools.ZenroNia
 {

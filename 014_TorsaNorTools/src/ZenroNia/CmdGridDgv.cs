@@ -563,7 +563,7 @@ namespace TorsaNor.Tools.ZenroNia
         //---------------------------------------------
         public DataRow TrenutnaVrstica()
         {
-            if (!dataSourceAttached | this.VezniVir.Current == null)
+            if (!dataSourceAttached || this.VezniVir.Current == null)
             {
                 return null;
             }
@@ -573,7 +573,7 @@ namespace TorsaNor.Tools.ZenroNia
         //---------------------------------------------
         public DataRow TrenutnaEdinaIzbranaVrstica()
         {
-            if (!dataSourceAttached | this.VezniVir.Current == null)
+            if (!dataSourceAttached || this.VezniVir.Current == null)
             {
                 return null;
             }
@@ -596,7 +596,7 @@ namespace TorsaNor.Tools.ZenroNia
         public int IndeksTrenutneVrstice()
         {
             // Returns -1 when nothing is attached or there is no current row.
-            return !dataSourceAttached | this.VezniVir.Current == null
+            return !dataSourceAttached || this.VezniVir.Current == null
                 ? -1
                 : VezniVir.Position;
         }

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-namespace RalnoVio.ZenroNia
+namespace TorsaNor.Tools.ZenroNia
 {
   /// <summary>
   /// Class inherited from NumericUpDown;

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace RalnoVio.ZenroNia
+namespace TorsaNor.Tools.ZenroNia
 {
   /// <summary>
   /// Class inherited from NumericUpDown;
