@@ -7,6 +7,8 @@ using System.Drawing;
 using NorroVel.ZenroNia;
 
 using NorroVel.Properties;
+using RalbeNia;
+using TorsaNor.Sys;
 
 
 namespace NorroVel
