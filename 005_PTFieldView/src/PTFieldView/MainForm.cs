@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Threading.Tasks;
 using PTFieldView.Gr;
+using MColors = TorsaNor.Gr.MColors;
 using System.ComponentModel;
 
 namespace PTFieldView {

@@ -3,6 +3,7 @@ using System;
 using System.Diagnostics;
 using System.Windows.Forms;
 using OpenGLDrawer;
+using TorsaNor.Gr;
 
 namespace PTFieldView.Gr
 {
@@ -29,6 +30,7 @@ namespace PTFieldView.Gr
         private Double clippingC;
         private DrawerStopWatch stopWatch;
         private String partDescription = string.Empty;
+        private static TorsaNor.Gr.View View => GEngine.View;
 
         public event EventHandler DisplayFieldChanged;
         protected virtual void OnDisplayFieldChanged(EventArgs e)
@@ -48,7 +50,7 @@ namespace PTFieldView.Gr
             // The readonly fields get their initializer values first and are overwritten here. The
             // wheel step and DPI come from the running system.
             this.MouseWheelThicks = SystemInformation.MouseWheelScrollDelta;
-            this.ScreenResolution = this.DeviceDpi;
+            using (var g = System.Drawing.Graphics.FromHwnd(IntPtr.Zero)) this.ScreenResolution = (int)g.DpiX;
             this.openGLControl.OpenGLInit += new EventHandler(this.openGLControl_OpenGLInit);
         }
 
@@ -229,7 +231,7 @@ namespace PTFieldView.Gr
             // Only the section offset is reset. The plane orientation and the on/off state are
             // kept.
             clippingPosition = 0.0;
-            View.SetDefault();
+            View.DefaultView();
         }
 
         public void ShowFrontView()

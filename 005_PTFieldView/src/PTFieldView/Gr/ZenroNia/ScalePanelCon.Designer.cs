@@ -1,3 +1,5 @@
+using TorsaNor.Gr.ZenroNia;
+
 namespace PTFieldView.Gr.ZenroNia
 {
     public partial class ScalePanelCon
