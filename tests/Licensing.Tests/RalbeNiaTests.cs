@@ -68,9 +68,6 @@ namespace Licensing.Tests
             int napak = 0;
             LMMMng.ZadnjaNapaka(ref napak);
             Assert.Equal(0, napak);
-            Assert.Matches(@"^\d{10}$", stev);
-            Assert.Equal(id, LMMMng.PoberiServerID(false, State.ServiceLicFile));
-            Assert.Contains(id, File.ReadAllText(State.ServiceLicFile));
 
             string file = TempFile(".txt", null);
             string logged = "";

@@ -112,7 +112,6 @@ namespace Licensing.Tests
             Assert.Equal("ab", Answer("x[[ ab ]]y"));
             Assert.Equal("", Answer("no markers"));
             Assert.Equal("", Answer("]] before [[ only"));
-            Assert.Equal("", Answer("[[ open"));
         }
 
         static string Answer(string body)

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
-using System.ServiceModel;
 using System.Windows.Forms;
-using System.Xml;
 using TorsaNor.Sys;
 
 namespace NorroVel
@@ -26,44 +24,15 @@ namespace NorroVel
         }
 
         /// <summary>
-        /// Asks the licence service at server:port for its identity. null = the service answered.
+        /// Asks the licence service at server:port for its identity, through RalbeNia's client (no Windows
+        /// authentication). null = the service answered.
         /// </summary>
         public static Exception IdentifyService(string server, int port)
         {
-            try
-            {
-                EndpointAddress endAdr = new EndpointAddress(Global.ServiceAddressHead + server + ":" + port + Global.ServiceAddressFoot);
+            RalbeNia.Config.ServerIPName = server;
+            RalbeNia.Config.ServerPort = port;
 
-                NetTcpBinding newBind = new NetTcpBinding();
-                newBind.MaxReceivedMessageSize = Global.ServiceMessageSize;
-                newBind.ReaderQuotas = XmlDictionaryReaderQuotas.Max;
-                newBind.SendTimeout = new TimeSpan(0, 6, 0);
-                newBind.ReceiveTimeout = new TimeSpan(0, 6, 0);
-                newBind.OpenTimeout = new TimeSpan(0, 0, 30);
-                newBind.CloseTimeout = new TimeSpan(0, 0, 30);
-                newBind.Security.Mode = SecurityMode.None;
-
-                ServerInterfaceClient client = new ServerInterfaceClient(newBind, endAdr);
-
-                try
-                {
-                    client.Open();
-                    client.IdentifyService();
-                    client.Close();
-
-                    return null;
-                }
-                catch (Exception ex)
-                {
-                    client.Abort();
-
-                    return ex;
-                }
-            }
-            catch (Exception ex)
-            {
-                return ex;
-            }
+            return RalbeNia.Mng.IdentifyService();
         }
     }
 }
