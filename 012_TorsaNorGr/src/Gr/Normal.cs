@@ -1,5 +1,9 @@
 using System;
 
+
+
+
+
 namespace TorsaNor.Gr
 {
     /// <summary>
@@ -16,11 +20,19 @@ namespace TorsaNor.Gr
 
         public float nz;
 
+
+
         public Normal()
 
         {
 
+
+
         }
+
+
+
+
 
         /// <summary>
         /// For a quad the normal is the cross product of its two diagonals, v1 to v3 and v2 to v4.
@@ -35,15 +47,21 @@ namespace TorsaNor.Gr
 
             float z1 = v3.z - v1.z;
 
+
+
             float x2 = v4.x - v2.x;
 
             float y2 = v4.y - v2.y;
 
             float z2 = v4.z - v2.z;
 
+
+
             Compute(x1, y1, z1, x2, y2, z2);
 
         }
+
+
 
         public void Compute(Vertex v1, Vertex v2, Vertex v3)
 
@@ -55,15 +73,21 @@ namespace TorsaNor.Gr
 
             float z1 = v2.z - v1.z;
 
+
+
             float x2 = v3.x - v1.x;
 
             float y2 = v3.y - v1.y;
 
             float z2 = v3.z - v1.z;
 
+
+
             Compute(x1, y1, z1, x2, y2, z2);
 
         }
+
+
 
         /// <summary>
         /// The cross product a x b is normalized to length 1; for degenerate input (collinear or
@@ -79,7 +103,11 @@ namespace TorsaNor.Gr
 
             nz = ax * by - bx * ay;
 
+
+
             float m1 = (float)Math.Sqrt(nx * nx + ny * ny + nz * nz);
+
+
 
             nx /= m1;
 
