@@ -12,7 +12,7 @@ namespace TorsaNor.Ds
     /// </summary>
     public static class Project
     {
-        public enum States { Empty = 0, Created = 1, Modeled = 2 }
+        private enum States { Empty = 0, Created = 1, Modeled = 2 }
 
         private const string ModelFolderName = "Model";
         private const string SessionsFolderName = "Sessions";
@@ -25,7 +25,7 @@ namespace TorsaNor.Ds
         public static string ProjectName => projectFileName == string.Empty ? string.Empty : Path.GetFileNameWithoutExtension(projectFileName);
         public static string ProjectDirectory => projectFileName == string.Empty ? string.Empty : Path.GetDirectoryName(projectFileName);
         public static string ModelDirectory => projectFileName == string.Empty ? string.Empty : Path.Combine(ProjectDirectory, ModelFolderName);
-        public static string SessionsDirectory => projectFileName == string.Empty ? string.Empty : Path.Combine(ProjectDirectory, SessionsFolderName);
+        private static string SessionsDirectory => projectFileName == string.Empty ? string.Empty : Path.Combine(ProjectDirectory, SessionsFolderName);
 
         public static string SourceFileName() => sourceFileName;
 

@@ -35,14 +35,9 @@ namespace TorsaNor.Ds
         public const int StatusSuppress = 8;
 
         // Files of the session folder the helper programs read.
-        public const string MxCSystemsFileName = "mx.csys";
-        public const string MxMaterialsFileName = "mx.mats";
-        public const string MxMaterialsFlagsFileName = "mx.mflags";
-
-        /// <summary>
-        /// The directory the Mx files are written to; Session sets it to the session folder.
-        /// </summary>
-        public string MxDirectory = string.Empty;
+        private const string MxCSystemsFileName = "mx.csys";
+        private const string MxMaterialsFileName = "mx.mats";
+        private const string MxMaterialsFlagsFileName = "mx.mflags";
 
         public SDataSetEx()
         {
@@ -293,7 +288,7 @@ namespace TorsaNor.Ds
         {
             List<CSystemsRow> rows = new List<CSystemsRow>();
             foreach (CSystemsRow r in Live(CSystems)) rows.Add(r);
-            using (BinaryWriter bw = new BinaryWriter(File.Create(Path.Combine(MxDirectory, MxCSystemsFileName))))
+            using (BinaryWriter bw = new BinaryWriter(File.Create(Path.Combine(Session.SessionDirectory, MxCSystemsFileName))))
             {
                 bw.Write(rows.Count);
                 foreach (CSystemsRow r in rows)
@@ -321,7 +316,7 @@ namespace TorsaNor.Ds
         {
             List<MaterialsRow> rows = new List<MaterialsRow>();
             foreach (MaterialsRow r in Live(Materials)) rows.Add(r);
-            using (BinaryWriter bw = new BinaryWriter(File.Create(Path.Combine(MxDirectory, MxMaterialsFileName))))
+            using (BinaryWriter bw = new BinaryWriter(File.Create(Path.Combine(Session.SessionDirectory, MxMaterialsFileName))))
             {
                 bw.Write(rows.Count);
                 foreach (MaterialsRow r in rows)
@@ -343,7 +338,7 @@ namespace TorsaNor.Ds
         {
             List<int> flags = new List<int>();
             foreach (MaterialsRow r in Live(Materials)) flags.Add(MaterialFlag(r));
-            using (BinaryWriter bw = new BinaryWriter(File.Create(Path.Combine(MxDirectory, MxMaterialsFlagsFileName))))
+            using (BinaryWriter bw = new BinaryWriter(File.Create(Path.Combine(Session.SessionDirectory, MxMaterialsFlagsFileName))))
             {
                 bw.Write(flags.Count);
                 foreach (int f in flags) bw.Write(f);

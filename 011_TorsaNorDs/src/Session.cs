@@ -21,18 +21,18 @@ namespace TorsaNor.Ds
         /// <summary>
         /// Steps of a session; each one needs the one before.
         /// </summary>
-        public enum States { Empty = 0, Created = 1, Modeled = 2, Preprocessed = 3, Analyzed = 4 }
+        private enum States { Empty = 0, Created = 1, Modeled = 2, Preprocessed = 3, Analyzed = 4 }
 
-        public const string DataFileName = "session.ptses";         // DsMain
+        private const string DataFileName = "session.ptses";         // DsMain
         public const string PropertiesFileName = "session.ptpros";  // state, counters, box
         public const string CyclesFileName = "cycles.txt";
-        public const string SurfaceName = "mxr.surface";
+        private const string SurfaceName = "mxr.surface";
 
         // Helper programs the session runs (HApps).
-        public const string ToolPreprocess = "pt_spp";
-        public const string ToolGraphics = "pt_sppg";
-        public const string ToolFea = "pt_fea";
-        public const string ToolSOpParameters = "pt_sopprm";
+        private const string ToolPreprocess = "pt_spp";
+        private const string ToolGraphics = "pt_sppg";
+        private const string ToolFea = "pt_fea";
+        private const string ToolSOpParameters = "pt_sopprm";
 
         private static string sessionDirectory = string.Empty;
         private static SDataSetEx dsMain = new SDataSetEx();
@@ -122,7 +122,6 @@ namespace TorsaNor.Ds
         /// </summary>
         private static void NewRecords()
         {
-            dsMain.MxDirectory = sessionDirectory;
             var r1 = dsMain.RunCmnRec;
             var r2 = dsMain.ConfigsCmnRec;
             dsMain.AcceptChanges();
@@ -500,7 +499,6 @@ namespace TorsaNor.Ds
             List<string> cmd;
             try
             {
-                dsMain.MxDirectory = sessionDirectory;
                 dsMain.SaveMxCSystems();
                 dsMain.SaveMxMaterials();
                 CreateWorkingLoadCases();

@@ -26,6 +26,24 @@ internal class ExporterXOBJ
         numTriangles = 0;
     }
 
+    /// <summary>
+    /// One stage's shell for the field viewer: faces with their colour classes (plain faces when
+    /// colorsInx is null), the field with the vertices only when one is named and loaded. False
+    /// when the stage has no faces.
+    /// </summary>
+    internal static bool Write(string filename, string projname, BodyMetrics metrics, Vertex[] vtx, TFace[] faces, int[] colorsInx, float[] field, string fieldname)
+    {
+        if (faces.Length == 0) return false;
+        bool withField = field != null && fieldname.Length > 0 && field.Length == vtx.Length;
+        ExporterXOBJ exp = new ExporterXOBJ();
+        exp.PushVertices(metrics, vtx, withField ? field : null);
+        if (colorsInx != null) exp.PushFaces((ETFace[])faces, colorsInx);
+        else exp.PushFaces(faces);
+        exp.RemoveRedundant();
+        exp.Export(filename, projname, withField ? fieldname : string.Empty);
+        return true;
+    }
+
     internal void PushVertices(BodyMetrics metrics, Vertex[] verticesArray, float[] fieldArray)
     {
         numNodes = verticesArray.Length;

@@ -257,17 +257,9 @@ namespace TorsaNor.Gr
 			}
 		}
 
-		// the field goes with the vertices only when one is named and loaded
 		internal bool ExportToXobj(string filename, BodyMetrics metrics, string projname, string fieldname)
 		{
-			if (tfaces.Length == 0) return false;
-			bool field = fieldname.Length > 0 && fieldValues.Length == vtx.Length;
-			var exp = new ExporterXOBJ();
-			exp.PushVertices(metrics, vtx, field ? fieldValues : null);
-			exp.PushFaces(tfaces, solidColorsInx);
-			exp.RemoveRedundant();
-			exp.Export(filename, projname, field ? fieldname : string.Empty);
-			return true;
+			return ExporterXOBJ.Write(filename, projname, metrics, vtx, tfaces, solidColorsInx, fieldValues, fieldname);
 		}
 
 		internal void IndexMaterials()

@@ -78,13 +78,7 @@ namespace TorsaNor.Gr
 
   internal bool ExportToXobj(string filename, BodyMetrics metrics, string projname)
   {
-   if (tfaces.Length == 0) return false;
-   ExporterXOBJ exp = new ExporterXOBJ();
-   exp.PushVertices(metrics, vtx, null);
-   exp.PushFaces(tfaces, solidColorsInx);
-   exp.RemoveRedundant();
-   exp.Export(filename, projname, string.Empty);
-   return true;
+   return ExporterXOBJ.Write(filename, projname, metrics, vtx, tfaces, solidColorsInx, null, string.Empty);
   }
 
   internal void IndexMaterials()

@@ -377,13 +377,7 @@ namespace TorsaNor.Gr
 
   internal bool ExportToXobj(string filename, BodyMetrics metrics, string projname)
   {
-   if (tfaces.Length == 0) return false;
-   ExporterXOBJ exp = new ExporterXOBJ();
-   exp.PushVertices(metrics, vtx, null);
-   exp.PushFaces(tfaces);
-   exp.RemoveRedundant();
-   exp.Export(filename, projname, string.Empty);
-   return true;
+   return ExporterXOBJ.Write(filename, projname, metrics, vtx, tfaces, null, null, string.Empty);
   }
 
   internal void ExportShellToSTLBinary(string filename, BodyMetrics metrics)

@@ -340,17 +340,9 @@ namespace TorsaNor.Gr {
             }
         }
 
-        // the field goes with the vertices only when one is named and loaded
         internal bool ExportToXobj(String filename, BodyMetrics metrics, String projname, String fieldname)
         {
-            if (tfaces.Length == 0) return false;
-            bool field = fieldname.Length > 0 && fieldValues.Length == vtx.Length;
-            ExporterXOBJ exp = new ExporterXOBJ();
-            exp.PushVertices(metrics, vtx, field ? fieldValues : null);
-            exp.PushFaces(tfaces, solidColorsInx);
-            exp.RemoveRedundant();
-            exp.Export(filename, projname, field ? fieldname : String.Empty);
-            return true;
+            return ExporterXOBJ.Write(filename, projname, metrics, vtx, tfaces, solidColorsInx, fieldValues, fieldname);
         }
 
         // indexes materials on change

@@ -30,13 +30,6 @@ namespace Gr.Tests
             }
         }
 
-        string[] SavedXobj(string prefix)
-        {
-            var f = Path.Combine(dir, "shown.xobj");
-            Assert.True(GEngine.SaveCurrentToXobj(f));
-            return File.ReadAllLines(f).Where(l => l.StartsWith(prefix)).ToArray();
-        }
-
         [Fact]
         public void PartConfig_ClassesFromMaterialsStrippedCutAndInterface()
         {
@@ -46,7 +39,7 @@ namespace Gr.Tests
                 new[] { 1, 4 | 16, 2, 3, 4 }, new[] { 2, 1, 1, 2, 3 } }, Square, Map);
             GEngine.PartCfgLoad(dir);
             Assert.Equal(GEngine.DrawPartTypes.PartCfg, GEngine.DrawPartType);
-            Assert.Equal(new[] { "f 1 2 3 1", "f 1 3 4 2", "f 1 2 4 5", "f 2 3 4 6" }, SavedXobj("f "));
+            Assert.Equal(new[] { "f 1 2 3 1", "f 1 3 4 2", "f 1 2 4 5", "f 2 3 4 6" }, Files.SavedXobj(dir, "f "));
         }
 
         void AnaShell(string fieldfile, params float[] values)
@@ -66,8 +59,8 @@ namespace Gr.Tests
             GEngine.PartAnaLoad(dir);
             Assert.Equal(GEngine.DrawPartTypes.Analysis, GEngine.DrawPartType);
             Assert.Equal(new[] { 0.5f, 4f, 0f, 4f }, new[] { GEngine.PartAna.FieldValueMin, GEngine.PartAna.FieldValueMax, GEngine.PartAna.ScaleValueMin, GEngine.PartAna.ScaleValueMax });
-            Assert.Equal("v 0.000000E+00 0.000000E+00 0.000000E+00 1.000000E+00", SavedXobj("v ")[0]);
-            Assert.Equal("#[Field]=AMStress", SavedXobj("#[Field]").Single());
+            Assert.Equal("v 0.000000E+00 0.000000E+00 0.000000E+00 1.000000E+00", Files.SavedXobj(dir, "v ")[0]);
+            Assert.Equal("#[Field]=AMStress", Files.SavedXobj(dir, "#[Field]").Single());
 
             // signed, scale centred on zero
             GEngine.DrawPartAnaMode = GEngine.DrawPartAnaModes.SgnAMStress;
@@ -89,7 +82,7 @@ namespace Gr.Tests
             // geometry: no field is written
             GEngine.DrawPartAnaMode = GEngine.DrawPartAnaModes.Geometry;
             GEngine.PartAnaLoad(dir);
-            Assert.Equal("v 0.000000E+00 0.000000E+00 0.000000E+00", SavedXobj("v ")[0]);
+            Assert.Equal("v 0.000000E+00 0.000000E+00 0.000000E+00", Files.SavedXobj(dir, "v ")[0]);
         }
 
         [Fact]
@@ -117,7 +110,7 @@ namespace Gr.Tests
             GEngine.PartOptLoadDefault(dir);
             GEngine.DrawLoadCaseId = 0;
             // vertex 0 is node 3 (z 0.25 -> 0.1), vertex 1 is node 1 (z 0.5 -> 0.2)
-            Assert.Equal(new[] { "v 0.000000E+00 0.000000E+00 1.000000E-01", "v 1.000000E+00 0.000000E+00 2.000000E-01" }, SavedXobj("v ").Take(2));
+            Assert.Equal(new[] { "v 0.000000E+00 0.000000E+00 1.000000E-01", "v 1.000000E+00 0.000000E+00 2.000000E-01" }, Files.SavedXobj(dir, "v ").Take(2));
         }
     }
 }

@@ -1,9 +1,13 @@
 using System;
 using System.IO;
+using System.Linq;
+using TorsaNor.Gr;
+using Xunit;
 
 namespace Gr.Tests
 {
-    // Writes the small binary stage files the Part readers take, in their documented layouts.
+    // Writes the small binary stage files the Part readers take, in their documented layouts, and
+    // reads back the XOBJ of the shown stage.
     static class Files
     {
         public static string NewDir()
@@ -64,6 +68,14 @@ namespace Gr.Tests
         public static void Values(string path, params float[] values)
         {
             Write(path, bw => { bw.Write(values.Length); foreach (var v in values) bw.Write(v); });
+        }
+
+        // the shown stage written to an XOBJ file: its lines that start with prefix
+        public static string[] SavedXobj(string dir, string prefix)
+        {
+            var f = Path.Combine(dir, "shown.xobj");
+            Assert.True(GEngine.SaveCurrentToXobj(f));
+            return File.ReadAllLines(f).Where(l => l.StartsWith(prefix)).ToArray();
         }
 
         // mxr.surface: 8 header floats, n, n x (feature, flags, x, y, z), t, t x 3 indices (1-based)

@@ -1,5 +1,4 @@
 using System.IO;
-using System.Linq;
 using TorsaNor.Gr;
 using Xunit;
 
@@ -10,15 +9,6 @@ namespace Gr.Tests
     public class StageTests
     {
         readonly string dir = Files.NewDir();
-
-        static readonly float[][] Square = { new[] { 0f, 0f, 0f }, new[] { 1f, 0f, 0f }, new[] { 1f, 1f, 0f }, new[] { 0f, 1f, 0f } };
-
-        string[] SavedXobj(string prefix)
-        {
-            var f = Path.Combine(dir, "shown.xobj");
-            Assert.True(GEngine.SaveCurrentToXobj(f));
-            return File.ReadAllLines(f).Where(l => l.StartsWith(prefix)).ToArray();
-        }
 
         void LoadModel()
         {
@@ -40,8 +30,8 @@ namespace Gr.Tests
             Assert.Equal(3, GEngine.PartMod.NumTriangles);
             Assert.Equal(4, GEngine.PartMod.NumVertices);
             Assert.Equal(new[] { "v 1.000000E+00 0.000000E+00 0.000000E+00", "v 3.000000E+00 0.000000E+00 0.000000E+00",
-                "v 3.000000E+00 2.000000E+00 0.000000E+00", "v 1.000000E+00 2.000000E+00 0.000000E+00" }, SavedXobj("v "));
-            Assert.Equal(new[] { "f 1 2 3 0", "f 1 3 4 5" }, SavedXobj("f "));
+                "v 3.000000E+00 2.000000E+00 0.000000E+00", "v 1.000000E+00 2.000000E+00 0.000000E+00" }, Files.SavedXobj(dir, "v "));
+            Assert.Equal(new[] { "f 1 2 3 0", "f 1 3 4 5" }, Files.SavedXobj(dir, "f "));
         }
 
         [Fact]

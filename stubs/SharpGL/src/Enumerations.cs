@@ -2,9 +2,8 @@
 // only the values 012 TorsaNor.Gr names; numbers are the OpenGL ones.
 namespace SharpGL.Enumerations
 {
-    public enum BeginMode : uint { Lines = 0x0001, Triangles = 0x0004, Quads = 0x0007 }
+    public enum BeginMode : uint { Triangles = 0x0004, Quads = 0x0007 }
     public enum ClipPlaneName : uint { ClipPlane0 = 0x3000 }
-    public enum FaceMode : uint { Front = 0x0404, Back = 0x0405, FrontAndBack = 0x0408 }
     public enum BlendingSourceFactor : uint { SourceAlpha = 0x0302 }
     public enum BlendingDestinationFactor : uint { OneMinusSourceAlpha = 0x0303 }
 }
@@ -17,5 +16,5 @@ namespace SharpGL.Version
 namespace SharpGL
 {
     public enum RenderContextType { DIBSection }
-    public enum RenderTrigger { TimerBased, Manual }
+    public enum RenderTrigger { Manual }
 }

@@ -51,9 +51,7 @@ namespace SharpGL
         public void Begin(BeginMode mode) { }
         public void End() { }
         public void Vertex(float x, float y, float z) { }
-        public void Vertex(double x, double y, double z) { }
         public void Normal(float nx, float ny, float nz) { }
-        public void Normal(double nx, double ny, double nz) { }
         public void Color(float red, float green, float blue) { }
         public void Color(float red, float green, float blue, float alpha) { }
         public void Color(float[] v) { }
@@ -97,8 +95,6 @@ namespace SharpGL
             MultCurrent(m);
         }
 
-        public void Translate(float x, float y, float z) { Translate((double)x, y, (double)z); }
-
         public void Rotate(double angle, double x, double y, double z)
         {
             double len = Math.Sqrt(x * x + y * y + z * z);
@@ -111,8 +107,6 @@ namespace SharpGL
             m[2] = t * x * z - s * y; m[6] = t * y * z + s * x; m[10] = t * z * z + c;
             MultCurrent(m);
         }
-
-        public void Rotate(float angle, float x, float y, float z) { Rotate((double)angle, x, y, (double)z); }
 
         /// <summary>As gluUnProject: window coordinates (depth 0..1) to model coordinates.</summary>
         public double[] UnProject(double winx, double winy, double winz)

@@ -3,18 +3,13 @@
 // on each paint, and shows only its background, since nothing is rendered.
 using System;
 using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace SharpGL
 {
     public delegate void RenderEventHandler(object sender, RenderEventArgs args);
 
-    public class RenderEventArgs : EventArgs
-    {
-        public RenderEventArgs(Graphics graphics) { Graphics = graphics; }
-        public Graphics Graphics { get; private set; }
-    }
+    public class RenderEventArgs : EventArgs { }
 
     public class OpenGLControl : UserControl, ISupportInitialize
     {
@@ -47,7 +42,7 @@ namespace SharpGL
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            OpenGLDraw?.Invoke(this, new RenderEventArgs(e.Graphics));
+            OpenGLDraw?.Invoke(this, new RenderEventArgs());
             base.OnPaint(e);
         }
     }
