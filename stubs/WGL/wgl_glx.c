@@ -3,8 +3,9 @@
  * calls from opengl32, gdi32 and user32: wglCreateContext, wglMakeCurrent, wglDeleteContext,
  * wglSwapBuffers, wglUseFontBitmaps, ChoosePixelFormat, SetPixelFormat, CreateFont, SelectObject,
  * DeleteObject and GetDC, done over GLX/Xlib. HWND and HDC are the X window id that Mono gives
- * as a control's Handle; HGLRC is the GLXContext. The gl and glu calls themselves go straight to
- * Mesa (libGL.so.1, libGLU.so.1) by the dllmap in RalnoVioFieldViewer.exe.config.
+ * as a control's Handle; HGLRC is the GLXContext. The dllmap in RalnoVioFieldViewer.exe.config
+ * sends all of opengl32 here, so the gl calls are found in Mesa's libGL.so.1 this library links
+ * to; glu32 goes to Mesa's libGLU.so.1.
  */
 #include <X11/Xlib.h>
 #include <X11/Xutil.h>

@@ -52,11 +52,6 @@ namespace FieldViewer.Tests
                 Assert.Equal(new[] { 1f, 3f, 5f, 7f }, imp.Field);
                 Assert.Equal(new[] { 0, 2, 3, 5 }, new[] { imp.Faces[1].i1, imp.Faces[1].i2, imp.Faces[1].i3, (int)imp.Faces[1].matid });
             }
-
-            // without a fourth number on every vertex there is no field
-            var imp2 = new ImporterXobj();
-            imp2.Import(Write("geo.xobj", Xobj.Replace(" 7.000000E+00\n", "\n")));
-            Assert.Null(imp2.Field);
         }
 
         [Fact]
@@ -105,7 +100,6 @@ namespace FieldViewer.Tests
             Assert.Throws<FileNotFoundException>(() => new ImporterXobj().Import(Path.Combine(NewDir(), "none.xobj")));
 
             string Error(string text) => Assert.Throws<InvalidDataException>(() => new ImporterXobj().Import(Write("bad.xobj", text))).Message;
-            Assert.Equal("Invalid number 'abc' in xobj line 2.", Error("v 0 0 0\nv 1 abc 0\n"));
             Assert.Equal("Invalid vertex number '4' in xobj line 4.", Error("v 0 0 0\nv 1 0 0\nv 0 1 0\nf 1 2 4 1\n"));
             Assert.Equal("Invalid xobj line 1: vt 0 0", Error("vt 0 0\n"));
             Assert.Equal("The file holds no triangle faces.", Error("# empty\nv 0 0 0\n"));

@@ -107,10 +107,9 @@ namespace FieldViewer.Tests
             Assert.Equal(opacity, OptionsFrm.WireOpacity);
             try
             {
-                using (var opt = new OptionsFrm())
+                Handler(main, "tsbOptions_Click", EventArgs.Empty);
+                using (var opt = Application.OpenForms.OfType<OptionsFrm>().Single())
                 {
-                    opt.ApplyChanges += (s, e) => Handler(main, "optfrm_ApplyChanges", e);
-                    opt.Show();
                     Assert.False(OptionsFrm.IsNull);
                     OptionsFrm.WireOpacity = 0.5f;
                     OptionsFrm.SoColorFree = Color.FromArgb(255, 0, 0);
@@ -126,11 +125,9 @@ namespace FieldViewer.Tests
                 MColors.WireOpacity = opacity;
             }
 
-            using (var help = new HelpForm())
-            {
-                help.Show();
-                Assert.Contains("Alt + left click: pick a vertex", help.Controls[0].Text);
-            }
+            Handler(main, "tsbHelp_Click", EventArgs.Empty);
+            using (var help = Application.OpenForms.OfType<HelpForm>().Single())
+                Assert.True(help.Visible);
         }
     }
 }

@@ -66,33 +66,12 @@ TOP, P, 1.0
         return dir;
     }
 
-    // Source deck beside an empty model folder, as a project keeps them.
-    public static string Deck(out string modelDir)
-    {
-        string root = NewDir();
-        string deck = Path.Combine(root, "tiny.inp");
-        File.WriteAllText(deck, TinyInp.Replace("\r\n", "\n"));
-        modelDir = Path.Combine(root, "Model");
-        Directory.CreateDirectory(modelDir);
-        return deck;
-    }
-
-    // Imported through ZenreNo.Inp and turned into the model files by pt_mpp.
-    public static string Imported()
-    {
-        string deck = Deck(out string dir);
-        new ZenreNo.Inp.Engine(deck, dir).ImportToFemm();
-        Assert0(Run(dir, "pt_mpp", new[] { "Set.AutoGenLoadSurfaces=0", "Set.AutoGenSuppSurfaces=0" }));
-        return dir;
-    }
-
-    public static Exception Run(string dir, string tool, string[] cmd, params string[] args)
+    public static Exception Run(string dir, string tool, string[] cmd)
     {
         PrcMng.Startup(HAppsDir);
         PrcMng.SetWorkFolder(dir);
         PrcMng.Initialize(tool);
         PrcMng.AddArgument(dir);
-        foreach (string a in args) PrcMng.AddArgument(a);
         if (cmd != null) { PrcMng.AddToCmdList(new List<string>(cmd)); PrcMng.WriteCmdListToFile(); }
         return PrcMng.RunToolSync();
     }

@@ -234,7 +234,7 @@ namespace PTFieldView
 		private System.Windows.Forms.Panel pnlCmd;
 		private System.Windows.Forms.Button btnApply;
 
-		private global::TorsaNor.Uc.EngPropGrid pgGrid;
+		private global::TorsaNor.Tools.ZenroNia.EngPropGrid pgGrid;
 
 		#endregion
 
@@ -356,7 +356,7 @@ namespace PTFieldView
 			this.pnlSeparator = new System.Windows.Forms.Panel();
 			this.pnlCmd = new System.Windows.Forms.Panel();
 			this.btnApply = new System.Windows.Forms.Button();
-			this.pgGrid = new global::TorsaNor.Uc.EngPropGrid();
+			this.pgGrid = new global::TorsaNor.Tools.ZenroNia.EngPropGrid();
 			this.pnlWork.SuspendLayout();
 			this.pnlCmd.SuspendLayout();
 			this.SuspendLayout();

@@ -40,7 +40,6 @@ namespace HApps
             else image = 0;
             dir = rest.Count > 0 && Directory.Exists(rest[0]) ? rest[0] : workDir;
             flagArgs = rest.Where(a => a.StartsWith("-")).ToArray();
-            log.Add("Info<Msg: HApps stand-in run as " + tool + ">");
             int exitCode = 0;
             try
             {
@@ -67,9 +66,8 @@ namespace HApps
                     break;
                 case "pt_mppct":
                     var m = Mesh.Load(dir);
-                    int nconv = m.ConvertToLinear();
+                    m.ConvertToLinear();
                     m.Save(dir);
-                    Data("NumConvElems", nconv);
                     break;
                 case "pt_mppch":
                     Need("NumSessionLCases");
@@ -195,13 +193,8 @@ namespace HApps
             m.Save(dir);
             m.SaveShell(dir);
             m.SaveData(dir);
-            int nlc = m.SaveLCases(dir);
-            int nsrf = m.SavePatches(dir);
-            Data("NumNodes", m.Nodes.Count);
-            Data("NumElems", m.Elems.Count);
-            Data("NumMaterials", m.NumMat);
-            Data("NumLCases", nlc);
-            Data("NumSurfaces", nsrf);
+            m.SaveLCases(dir);
+            m.SavePatches(dir);
         }
 
         // Neutral element quality: every active element counts as perfect (1.0).
@@ -266,8 +259,6 @@ namespace HApps
             {
                 foreach (int id in solved) { flags[id - 1] |= 2; fac[id - 1] = 1f; }
             });
-            Data("NumSolvedLCases", solved.Count);
-            Data("VolumeTotal", volume);
         }
 
         // Reads mxr.lcflags (int n, n flags, n factors), lets the action change it, writes it back;

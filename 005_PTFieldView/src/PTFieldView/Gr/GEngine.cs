@@ -68,31 +68,25 @@ namespace PTFieldView.Gr
                 minz = Math.Min(minz, p.z); maxz = Math.Max(maxz, p.z);
             }
             BodyMetrics m = new BodyMetrics();
-            m.LenX = maxx - minx; m.LenY = maxy - miny; m.LenZ = maxz - minz;
             m.Cx = (minx + maxx) / 2; m.Cy = (miny + maxy) / 2; m.Cz = (minz + maxz) / 2;
-            float len = Math.Max(m.LenX, Math.Max(m.LenY, m.LenZ));
+            float len = Math.Max(maxx - minx, Math.Max(maxy - miny, maxz - minz));
             m.ScF = len > 0 ? 2.0f / len : 1.0f;
 
-            Vertex[] nv = new Vertex[v.Length];
-            for (int i = 0; i < v.Length; i++)
-            {
-                nv[i] = new Vertex(v[i].x, v[i].y, v[i].z);
-                nv[i].ToNormalized(m);
-            }
+            foreach (Vertex p in v) p.ToNormalized(m);
             Normal n = new Normal();
             foreach (ETFace t in importer.Faces)
             {
-                n.Compute(nv[t.i1], nv[t.i2], nv[t.i3]);
+                n.Compute(v[t.i1], v[t.i2], v[t.i3]);
                 t.SetNormal(n);
                 if (float.IsNaN(n.nx)) continue;        // degenerate triangle: no direction to add
-                nv[t.i1].AddNormal(n.nx, n.ny, n.nz);
-                nv[t.i2].AddNormal(n.nx, n.ny, n.nz);
-                nv[t.i3].AddNormal(n.nx, n.ny, n.nz);
+                v[t.i1].AddNormal(n.nx, n.ny, n.nz);
+                v[t.i2].AddNormal(n.nx, n.ny, n.nz);
+                v[t.i3].AddNormal(n.nx, n.ny, n.nz);
             }
-            foreach (Vertex p in nv) p.Normalize();
+            foreach (Vertex p in v) p.Normalize();
 
             float[] f = importer.Field;
-            if (f != null && f.Length > 0)
+            if (f != null)
             {
                 float fmin = float.MaxValue, fmax = float.MinValue;
                 foreach (float a in f) { fmin = Math.Min(fmin, a); fmax = Math.Max(fmax, a); }
@@ -101,9 +95,9 @@ namespace PTFieldView.Gr
             }
 
             metrics = m;
-            vtx = nv;
+            vtx = v;
             faces = importer.Faces;
-            values = (f != null && f.Length > 0) ? f : null;
+            values = f;
         }
 
         internal static void UpdateScaleRange(float min, float max)
