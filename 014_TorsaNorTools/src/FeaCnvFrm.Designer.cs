@@ -23,7 +23,7 @@ namespace TorsaNor.Tools
             this.btnHelp = new System.Windows.Forms.Button();
             this.pnlWork = new System.Windows.Forms.Panel();
             this.label1 = new System.Windows.Forms.Label();
-            this.pgResults = new TorsaNor.Uc.EngPropGrid();
+            this.pgResults = new TorsaNor.Tools.ZenroNia.EngPropGrid();
             this.pnlCmd = new System.Windows.Forms.Panel();
             this.tsMain = new TorsaNor.Tools.ZenroNia.ToolStripEng();
             this.tsbConvert = new System.Windows.Forms.ToolStripButton();
@@ -193,7 +193,7 @@ namespace TorsaNor.Tools
         private System.Windows.Forms.Button btnHelp;
         private System.Windows.Forms.Panel pnlWork;
         private System.Windows.Forms.Panel pnlCmd;
-        private TorsaNor.Uc.EngPropGrid pgResults;
+        private TorsaNor.Tools.ZenroNia.EngPropGrid pgResults;
         private TorsaNor.Tools.ZenroNia.ToolStripEng tsMain;
         private System.Windows.Forms.ToolStripButton tsbConvert;
         private System.Windows.Forms.Label label1;

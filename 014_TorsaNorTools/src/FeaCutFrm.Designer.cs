@@ -35,7 +35,7 @@ namespace TorsaNor.Tools
             this.label1 = new System.Windows.Forms.Label();
             this.btnHelp = new System.Windows.Forms.Button();
             this.pnlWork = new System.Windows.Forms.Panel();
-            this.pgResults = new TorsaNor.Uc.EngPropGrid();
+            this.pgResults = new TorsaNor.Tools.ZenroNia.EngPropGrid();
             this.chbMaterials = new TorsaNor.Tools.ZenroNia.CheckedListBoxEng();
             this.labelElemGeo = new System.Windows.Forms.Label();
             this.tsMain = new TorsaNor.Tools.ZenroNia.ToolStripEng();
@@ -260,7 +260,7 @@ namespace TorsaNor.Tools
         private System.Windows.Forms.Button btnClose;
         private System.Windows.Forms.Label label1;
         private TorsaNor.Tools.ZenroNia.CheckedListBoxEng chbMaterials;
-        private TorsaNor.Uc.EngPropGrid pgResults;
+        private TorsaNor.Tools.ZenroNia.EngPropGrid pgResults;
         private System.Windows.Forms.Button btnHelp;
         private System.Windows.Forms.Panel pnlWork;
         private System.Windows.Forms.Panel pnlCmd;

@@ -722,7 +722,7 @@ namespace TorsaNor.Tools
         private ZenroNia.CheckBoxEng chbFixLoaded;
         private ZenroNia.ToolStripEng tsMain;
         private ToolStripButton tsbImprove;
-        private TorsaNor.Uc.EngPropGrid pgResults;
+        private ZenroNia.EngPropGrid pgResults;
         private ToolStripButton tsbAnalyze;
         private ZenroNia.EngSpinFlt spBadLimit;
         private Label labelQuaThres;
@@ -757,7 +757,7 @@ namespace TorsaNor.Tools
             this.btnHelp = new Button();
             this.pnlWork = new Panel();
             this.pbConvergence = new RalnoVio.ZenroNia.ColorProgressBar();
-            this.pgResults = new TorsaNor.Uc.EngPropGrid();
+            this.pgResults = new ZenroNia.EngPropGrid();
             this.spIntensity = new ZenroNia.EngSpinFlt();
             this.spBadLimit = new ZenroNia.EngSpinFlt();
             this.spEdgeAngle = new ZenroNia.EngSpinFlt();

@@ -38,7 +38,7 @@ namespace TorsaNor.Tools
             this.pnlWork = new System.Windows.Forms.Panel();
             this.spTolerFac = new TorsaNor.Tools.ZenroNia.EngSpinFlt();
             this.label2 = new System.Windows.Forms.Label();
-            this.pgResults = new TorsaNor.Uc.EngPropGrid();
+            this.pgResults = new TorsaNor.Tools.ZenroNia.EngPropGrid();
             this.labelElemGeo = new System.Windows.Forms.Label();
             this.pnlCmd = new System.Windows.Forms.Panel();
             this.tsMain = new TorsaNor.Tools.ZenroNia.ToolStripEng();
@@ -277,7 +277,7 @@ namespace TorsaNor.Tools
         private System.Windows.Forms.ToolStripStatusLabel labelSign;
         private System.Windows.Forms.ToolStripStatusLabel labelMessage;
         private System.Windows.Forms.Button btnClose;
-        private TorsaNor.Uc.EngPropGrid pgResults;
+        private ZenroNia.EngPropGrid pgResults;
         private System.Windows.Forms.Button btnHelp;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Panel pnlWork;

@@ -532,7 +532,7 @@ namespace TorsaNor.Tools {
         Label labelQuaThres;
         EngSpinFlt spSmall;
         EngSpinFlt spBad;
-        TorsaNor.Uc.EngPropGrid pgResults;
+        EngPropGrid pgResults;
         ToolStripDropDownButton tsbAdditional;
         ToolStripButton tsbAnalyze;
         ToolStripMenuItem tsbUndo;
@@ -595,7 +595,7 @@ namespace TorsaNor.Tools {
             this.chbTryRemShort = new CheckBoxEng();
             this.chbFixNonFree = new CheckBoxEng();
             this.chbFixDisBc = new CheckBoxEng();
-            this.pgResults = new TorsaNor.Uc.EngPropGrid();
+            this.pgResults = new EngPropGrid();
             this.tsMain = new ToolStripEng();
             this.tsbAnalyze = new ToolStripButton();
             this.tsbClean = new ToolStripButton();

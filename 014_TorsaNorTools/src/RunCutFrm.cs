@@ -449,7 +449,7 @@ namespace TorsaNor.Tools
         private ZenroNia.PanelActive panelReduce;
         private ZenroNia.PanelActive panelShape;
         private ToolStripDropDownButton tsbAdditional;
-        private TorsaNor.Uc.EngPropGrid pgResults;
+        private EngPropGrid pgResults;
         private ToolStripMenuItem tsbCurrentDesign;
         private ToolStripButton tsbAnalyze;
         private ToolStripMenuItem tsbUndo;
@@ -464,7 +464,7 @@ namespace TorsaNor.Tools
             this.btnClose = new Button();
             this.btnHelp = new Button();
             this.pnlWork = new Panel();
-            this.pgResults = new TorsaNor.Uc.EngPropGrid();
+            this.pgResults = new ZenroNia.EngPropGrid();
             this.panelShape = new TorsaNor.Tools.ZenroNia.PanelActive();
             this.label3 = new Label();
             this.tbCutPrecision = new TorsaNor.Tools.ZenroNia.TrackBarEng();

@@ -10,7 +10,7 @@ namespace TorsaNor.Tools
 {
 	/// <summary>
 	/// Advanced load case data of the shape optimization run (RunSOpFrm): the working load cases
-	/// with their importance factors, which the run weighs the load cases by.
+	/// with the importance factors the last FEA gave them (read only; nothing takes edits back).
 	/// </summary>
 	public class RunLCasesFrm : Form
 	{
@@ -58,7 +58,7 @@ namespace TorsaNor.Tools
 			dgvMain.DodajKeyStolpec("IdKey");
 			dgvMain.DodajTxtStolpecRO("Name");
 			dgvMain.DodajTxtStolpecRO("AnaType");
-			dgvMain.DodajFltStolpecG4("ImpFac");
+			dgvMain.DodajFltStolpecG4RO("ImpFac");
 			dgvMain.Nastavi(Session.DsLCases.LCasesAct, false, false);
 
 			LocationChanged += thisForm_LocationChanged;
@@ -88,7 +88,6 @@ namespace TorsaNor.Tools
 
 		private void btnClose_Click(object sender, EventArgs e)
 		{
-			dgvMain.EndEdit();
 			Close();
 		}
 

@@ -35,7 +35,7 @@ namespace TorsaNor.Tools
             this.gbParams = new System.Windows.Forms.GroupBox();
             this.spLowEdgeLim = new TorsaNor.Tools.ZenroNia.EngSpinFlt();
             this.spBandwidth = new TorsaNor.Tools.ZenroNia.EngSpinInt();
-            this.pgResults = new TorsaNor.Uc.EngPropGrid();
+            this.pgResults = new TorsaNor.Tools.ZenroNia.EngPropGrid();
             this.tsMain = new TorsaNor.Tools.ZenroNia.ToolStripEng();
             this.tsbAnalyze = new System.Windows.Forms.ToolStripButton();
             this.tsbRefine = new System.Windows.Forms.ToolStripButton();
@@ -455,7 +455,7 @@ namespace TorsaNor.Tools
         private System.Windows.Forms.ToolStripStatusLabel labelMessage;
         private System.Windows.Forms.Button btnClose;
         private System.Windows.Forms.Label label2;
-        private TorsaNor.Uc.EngPropGrid pgResults;
+        private TorsaNor.Tools.ZenroNia.EngPropGrid pgResults;
         private TorsaNor.Tools.ZenroNia.EngSpinInt spMaxIncrease;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Label txtSolverRam;

@@ -49,7 +49,7 @@ namespace TorsaNor.Tools
 			this.label4 = new System.Windows.Forms.Label();
 			this.label3 = new System.Windows.Forms.Label();
 			this.labelStepIntensity = new System.Windows.Forms.Label();
-			this.pgState = new TorsaNor.Uc.EngPropGrid();
+			this.pgState = new TorsaNor.Tools.ZenroNia.EngPropGrid();
 			this.pbProgress = new RalnoVio.ZenroNia.ColorProgressBar();
 			this.label2 = new System.Windows.Forms.Label();
 			this.label8 = new System.Windows.Forms.Label();

@@ -26,7 +26,7 @@ namespace TorsaNor.Tools
 		private Label label4;
 		private Label label3;
 		private Label labelStepIntensity;
-		private TorsaNor.Uc.EngPropGrid pgState;
+		private EngPropGrid pgState;
 		private ColorProgressBar pbProgress;
 		private Label label2;
 		private Label label8;

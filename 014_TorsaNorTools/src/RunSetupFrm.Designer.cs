@@ -35,7 +35,7 @@ namespace TorsaNor.Tools
       this.btnOK = new System.Windows.Forms.Button();
       this.btnHelp = new System.Windows.Forms.Button();
       this.pnlWork = new System.Windows.Forms.Panel();
-      this.pgSettings = new TorsaNor.Uc.EngPropGrid();
+      this.pgSettings = new TorsaNor.Tools.ZenroNia.EngPropGrid();
       this.pnlCmd = new System.Windows.Forms.Panel();
       this.statusStripMain.SuspendLayout();
       this.pnlWork.SuspendLayout();
@@ -155,7 +155,7 @@ namespace TorsaNor.Tools
     private System.Windows.Forms.ToolStripStatusLabel labelSign;
     private System.Windows.Forms.ToolStripStatusLabel labelMessage;
     private System.Windows.Forms.Button btnOK;
-    private TorsaNor.Uc.EngPropGrid pgSettings;
+    private ZenroNia.EngPropGrid pgSettings;
     private System.Windows.Forms.Button btnHelp;
     private System.Windows.Forms.Panel pnlWork;
     private System.Windows.Forms.Panel pnlCmd;

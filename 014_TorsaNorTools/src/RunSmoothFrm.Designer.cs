@@ -44,7 +44,7 @@ namespace TorsaNor.Tools
       label1 = new System.Windows.Forms.Label();
       spIntensity = new EngSpinFlt();
       labelStepIntensity = new System.Windows.Forms.Label();
-      pgResults = new TorsaNor.Uc.EngPropGrid();
+      pgResults = new EngPropGrid();
       pbProgress = new RalnoVio.ZenroNia.ColorProgressBar();
       label2 = new System.Windows.Forms.Label();
       label3 = new System.Windows.Forms.Label();
@@ -421,7 +421,7 @@ namespace TorsaNor.Tools
     private System.Windows.Forms.Button btnHelp;
     private System.Windows.Forms.Panel pnlWork;
     private System.Windows.Forms.Panel pnlCmd;
-    private TorsaNor.Uc.EngPropGrid pgResults;
+    private EngPropGrid pgResults;
     private ToolStripEng toolStripEng1;
     private System.Windows.Forms.ToolStripButton tsbSmooth;
     private CheckBoxEng chbIncImprove;

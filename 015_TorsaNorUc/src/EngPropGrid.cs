@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 
-namespace TorsaNor.Uc
+namespace TorsaNor.Tools.ZenroNia
 {
     /// <summary>
     /// PropertyGrid of the tool panels and the field viewer options: splitter placement by code,

@@ -93,5 +93,36 @@ namespace Tools.Tests
                 Assert.Equal(-1, grid.IndeksTrenutneVrstice());
             }
         }
+
+        [Fact]
+        public void DataGridViewEng_SuspendedSourceRaisesNothingAndComesBackAtItsRow()
+        {
+            using (var form = new Form())
+            using (var grid = new DataGridViewEng())
+            {
+                // RunRespFrm's combined mode detaches its load case grid and selected mode brings it back.
+                form.Controls.Add(grid);
+                form.Show();
+                var table = new DataTable();
+                table.Columns.Add("Name", typeof(string));
+                table.Rows.Add("a");
+                table.Rows.Add("b");
+                grid.DodajTxtStolpec("Name");
+                grid.Nastavi(table, false, false);
+                grid.CurrentCell = grid.Rows[1].Cells[0];
+                int changed = 0;
+                grid.SelectionChanged += (s, e) => changed++;
+
+                grid.SuspendirajDataSource(true);
+                grid.SuspendirajDataSource(true);
+                Assert.Equal(0, grid.RowCount);
+                grid.SuspendirajDataSource(false);
+
+                Assert.Equal(0, changed);
+                Assert.Equal(2, grid.RowCount);
+                Assert.Equal(1, grid.IndeksTrenutneVrstice());
+                form.Close();
+            }
+        }
     }
 }

@@ -117,11 +117,7 @@ namespace Tools.Tests
         /// </summary>
         public static void ClickHelp(Form form)
         {
-            object button = form.GetType().GetField("btnHelp", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form);
-            if (button is Button b) b.PerformClick();
-            else if (button is ToolStripItem ti) ti.PerformClick();
-            else form.GetType().GetMethod("btnHelp_Click", BindingFlags.Instance | BindingFlags.NonPublic)
-                     .Invoke(form, new object[] { form, EventArgs.Empty });
+            ((Button)form.GetType().GetField("btnHelp", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).PerformClick();
         }
     }
 }

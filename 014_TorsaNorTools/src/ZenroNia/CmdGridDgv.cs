@@ -65,7 +65,7 @@ namespace TorsaNor.Tools.ZenroNia
 
 
         //local object
-        private System.Windows.Forms.BindingSource binding;
+        protected System.Windows.Forms.BindingSource binding;
         private System.ComponentModel.IContainer components;
 
 
