@@ -161,6 +161,18 @@ namespace TorsaNor.Ds
             Save();
         }
 
+        /// <summary>
+        /// Saves the open session and opens the project's session folder of that name (S###) as
+        /// the session.
+        /// </summary>
+        public static void OpenSession(string name)
+        {
+            Session.DsShrani();
+            sessionName = name;
+            Session.Open(Path.Combine(SessionsDirectory, name));
+            Save();
+        }
+
         private static void CopyFolder(string src, string dst, string skip)
         {
             Directory.CreateDirectory(dst);
