@@ -16,7 +16,7 @@ namespace Tools.Tests
     /// </summary>
     public class ToolWindowTests
     {
-        private static void OpensAndCloses(params Func<Form>[] makers)
+        internal static void OpensAndCloses(params Func<Form>[] makers)
         {
             foreach (Func<Form> make in makers)
             {
