@@ -15,7 +15,7 @@ namespace TorsaNor.Tools
     {
         // ========================================= start of inner class
 
-        private class RefineResult
+        internal class RefineResult
         {
             /// <summary>
             /// The letter prefixes set the order of the categories, since the property grid sorts
