@@ -1,8 +1,8 @@
 // Stand-in for the HApps helper programs of RalnoVio: the mesh and solver engine (pt_mpp, pt_mppct,
 // pt_mppch, pt_mppg, pt_mppq, pt_mppimp, pt_mppreg, pt_mpprm, pt_mpppat, pt_mppalg, pt_mppx,
-// pt_mppcln, pt_drvsmt, pt_spp, pt_sppcfg, pt_sppg, pt_sopprm, pt_expg, pt_mexp and the solver
-// images pt_fea/pt_fea_it that PrcMngX starts), which are not in this tree. One plain program,
-// copied under each tool name; it neither meshes nor solves. It reads <tool>_cmd.txt
+// pt_mppcln, pt_drvsmt, pt_spp, pt_sppcfg, pt_sppg, pt_sopprm, pt_topprm, pt_expg, pt_mexp and the
+// solver images pt_fea/pt_fea_it that PrcMngX starts), which are not in this tree. One plain
+// program, copied under each tool name; it neither meshes nor solves. It reads <tool>_cmd.txt
 // (Set.Key=Value), writes the files and the Data<Key: k><Value: v> log lines the project's own
 // readers take next, and exits 0. The imported model (nodes and outer faces of ModelMesh.femm) is
 // carried through; other values are neutral. A missing required key or input file: an
@@ -146,6 +146,10 @@ namespace HApps
                     break;
                 case "pt_sopprm":
                     Need("IntensityFactor", "LocalizationFactor");
+                    Mesh.Load(dir);
+                    break;
+                case "pt_topprm":
+                    Need("RunCmn.OpActBandWidth", "RunCmn.OpActTParLimit", "RunCmn.OpConvToler");
                     Mesh.Load(dir);
                     break;
                 case "pt_expg":
