@@ -47,10 +47,7 @@ namespace TorsaNor.Tools
             Null,
             Ready,
             Running,
-            Warning,
             Error,
-            Finished,
-            Aborting,
         }
 
         private static ToolStatus toolStatus = ToolStatus.Null;
