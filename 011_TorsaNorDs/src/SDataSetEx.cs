@@ -124,6 +124,7 @@ namespace TorsaNor.Ds
         public string GetRNodesIdKey() => NewIdKey(RNodes, "RN");
         public string GetSRegionsIdKey() => NewIdKey(SRegions, "SR");
         public string GetTecConIdKey() => NewIdKey(TecCon, "TC");
+        public string GetVRegionsIdKey() => NewIdKey(VRegions, "VR");
 
         /// <summary>
         /// Prefix and one more than the highest number among the table's keys of that form, e.g.
