@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using TorsaNor.Sys;
 using TorsaNor.Gr;
 using TorsaNor.Ds;
-using TorsaNor.Uti.Forms;
 using System.Threading;
-using TorsaNor.Ds.Store;
 using System.IO;
 using TorsaNor.Ds.LM;
 using TorsaNor.Uti;
@@ -178,16 +176,12 @@ namespace RalnoVio
 			ticketTimer.Start();
 		}
 
-		private delegate DialogResult DisplayRetDialogDelegate(string msg);
-
 		private DialogResult DisplayRetWarningDialog(string msg)
 		{
 			if (this.InvokeRequired)
 				return (DialogResult)this.Invoke(new DisplayRetDialogDelegate(DisplayRetWarningDialog), new object[] { msg });
 			return MessageBox.Show(this, msg, "RalnoVio", MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning);
 		}
-
-		private delegate void RefreshLicDisplayDelegate();
 
 		private void RefreshLicDisplay()
 		{

@@ -18,6 +18,254 @@ namespace RalnoVio
 {
   public partial class MainForm : Form
   {
+    private System.Windows.Forms.Timer ticketTimer;
+
+    public MainForm()
+    {
+      this.InitializeComponent();
+      this.tabControlTools.Selected += new TabControlEventHandler(this.tabControlTools_Selected);
+    }
+
+    /// <summary>
+    /// The drawer's mouse handlers are attached once here. Colours, background and the panel
+    /// layout come from Config, where the last session left them.
+    /// </summary>
+    private void MainForm_Load(object sender, EventArgs e)
+    {
+      this.LocalizeComponent();
+      this.gdcMain.InitialSettings(Global.AppVersion);
+      this.PullColorConfiguration();
+      this.gdcMain.DrawerSetBgwParams(TorsaNor.Sys.Config.UiWhiteBackground, TorsaNor.Sys.Config.UiColorBgwTop, TorsaNor.Sys.Config.UiColorBgwMiddle, TorsaNor.Sys.Config.UiColorBgwBottom);
+      this.panelProject.Visible = TorsaNor.Sys.Config.UiPanelProjectVisible;
+      this.panelGraphics.Visible = TorsaNor.Sys.Config.UiPanelGraphicsVisible;
+      this.ResetInterface();
+      this.SetToolRibbons(this.tabPageHome);
+      this.IniTicketTimer();
+      this.StartTicketTimer();
+    }
+
+    /// <summary>
+    /// The open project and session are saved, and the colours and layout are kept in Config for
+    /// the next start.
+    /// </summary>
+    private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
+    {
+      this.StopTicketTimer();
+      try
+      {
+        this.SaveProjectAndSession();
+      }
+      catch (Exception ex)
+      {
+        Logger.AddErrRecord(ex);
+      }
+      this.PushColorConfiguration();
+      TorsaNor.Sys.Config.Save();
+    }
+
+    /// <summary>
+    /// The reverse of PushColorConfiguration: the saved colours are given to each part type.
+    /// </summary>
+    private void PullColorConfiguration()
+    {
+      GEngine.PartMod.ColorFree = TorsaNor.Sys.Config.UiColorModelFree;
+      GEngine.PartMod.ColorFixed = TorsaNor.Sys.Config.UiColorModelFixed;
+      GEngine.PartMod.ColorExcluded = TorsaNor.Sys.Config.UiColorModelExcluded;
+      GEngine.PartMod.ColorContact = TorsaNor.Sys.Config.UiColorModelContact;
+      GEngine.PartMod.ColorInner = TorsaNor.Sys.Config.UiColorModelInner;
+      GEngine.PartMod.ColorHighlight = TorsaNor.Sys.Config.UiColorModelHighlight;
+      GEngine.PartMod.ColorLoads = TorsaNor.Sys.Config.UiColorModelLoads;
+      GEngine.PartMod.ColorSupports = TorsaNor.Sys.Config.UiColorModelSupports;
+      GEngine.PartMod.ColorReferenceNode = TorsaNor.Sys.Config.UiColorModelRNodes;
+      GEngine.PartMod.ColorWire = TorsaNor.Sys.Config.UiColorModelWire;
+      GEngine.PartMod.OpacityWire = TorsaNor.Sys.Config.UiColorModelOpacityWire;
+      GEngine.PartCfg.ColorFree = TorsaNor.Sys.Config.UiColorCfgFree;
+      GEngine.PartCfg.ColorFixed = TorsaNor.Sys.Config.UiColorCfgFixed;
+      GEngine.PartCfg.ColorExcluded = TorsaNor.Sys.Config.UiColorCfgExcluded;
+      GEngine.PartCfg.ColorContact = TorsaNor.Sys.Config.UiColorCfgContact;
+      GEngine.PartCfg.ColorStripped = TorsaNor.Sys.Config.UiColorCfgStripped;
+      GEngine.PartCfg.ColorCut = TorsaNor.Sys.Config.UiColorCfgCut;
+      GEngine.PartCfg.ColorInner = TorsaNor.Sys.Config.UiColorCfgInner;
+      GEngine.PartCfg.ColorWire = TorsaNor.Sys.Config.UiColorCfgWire;
+      GEngine.PartCfg.OpacityWire = TorsaNor.Sys.Config.UiColorCfgOpacityWire;
+      GEngine.PartAna.ColorFree = TorsaNor.Sys.Config.UiColorAnaFree;
+      GEngine.PartAna.ColorFixed = TorsaNor.Sys.Config.UiColorAnaFixed;
+      GEngine.PartAna.ColorExcluded = TorsaNor.Sys.Config.UiColorAnaExcluded;
+      GEngine.PartAna.ColorContact = TorsaNor.Sys.Config.UiColorAnaContact;
+      GEngine.PartAna.ColorStripped = TorsaNor.Sys.Config.UiColorAnaStripped;
+      GEngine.PartAna.ColorCut = TorsaNor.Sys.Config.UiColorAnaCut;
+      GEngine.PartAna.ColorInner = TorsaNor.Sys.Config.UiColorAnaInner;
+      GEngine.PartAna.ColorWire = TorsaNor.Sys.Config.UiColorAnaWire;
+      GEngine.PartAna.OpacityWire = TorsaNor.Sys.Config.UiColorAnaOpacityWire;
+      GEngine.PartOpt.ColorFree = TorsaNor.Sys.Config.UiColorOptFree;
+      GEngine.PartOpt.ColorFixed = TorsaNor.Sys.Config.UiColorOptFixed;
+      GEngine.PartOpt.ColorExcluded = TorsaNor.Sys.Config.UiColorOptExcluded;
+      GEngine.PartOpt.ColorContact = TorsaNor.Sys.Config.UiColorOptContact;
+      GEngine.PartOpt.ColorStripped = TorsaNor.Sys.Config.UiColorOptStripped;
+      GEngine.PartOpt.ColorCut = TorsaNor.Sys.Config.UiColorOptCut;
+      GEngine.PartOpt.ColorInner = TorsaNor.Sys.Config.UiColorOptInner;
+      GEngine.PartOpt.ColorWire = TorsaNor.Sys.Config.UiColorOptWire;
+      GEngine.PartOpt.OpacityWire = TorsaNor.Sys.Config.UiColorOptOpacityWire;
+      GEngine.PartExp.ColorFree = TorsaNor.Sys.Config.UiColorExpFree;
+      GEngine.PartExp.ColorFixed = TorsaNor.Sys.Config.UiColorExpFixed;
+      GEngine.PartExp.ColorStripped = TorsaNor.Sys.Config.UiColorExpStripped;
+      GEngine.PartExp.ColorCut = TorsaNor.Sys.Config.UiColorExpCut;
+      GEngine.PartExp.ColorInner = TorsaNor.Sys.Config.UiColorExpInner;
+      GEngine.PartExp.ColorSelected = TorsaNor.Sys.Config.UiColorExpSelected;
+      GEngine.PartExp.ColorChanged = TorsaNor.Sys.Config.UiColorExpChanged;
+      GEngine.PartExp.ColorWire = TorsaNor.Sys.Config.UiColorExpWire;
+      GEngine.PartExp.OpacityWire = TorsaNor.Sys.Config.UiColorExpOpacityWire;
+    }
+
+    private void LocalizeComponent()
+    {
+      if (TorsaNor.Sys.Config.UiLocalizationIndex == 1)
+        this.LocalizeComponentJp();
+      else
+        this.LocalizeComponentEn();
+    }
+
+    private void SaveProjectAndSession()
+    {
+      if (TorsaNor.Ds.Project.IsStateNotEmpty())
+        TorsaNor.Ds.Project.Save();
+    }
+
+    /// <summary>
+    /// The error is logged and shown in the notification label until the next message.
+    /// </summary>
+    private void PostError(Exception ex)
+    {
+      Logger.AddErrRecord(ex);
+      this.tsLabelNotify.Text = ex.Message;
+      this.tsLabelNotify.Image = RalnoVio.Properties.Resources.StatusMsgError;
+      this.tsLabelNotify.BackColor = SystemColors.Info;
+    }
+
+    /// <summary>
+    /// The trees and the drawing follow the open project; with none they are empty.
+    /// </summary>
+    private void ResetInterface()
+    {
+      this.tvProject.UpdateProject();
+      this.tvGraphics.ResetParts();
+      this.tsLabelNotify.Text = string.Empty;
+      this.tsLabelNotify.Image = null;
+      this.tsLabelNotify.BackColor = Color.Transparent;
+      this.gdcMain.RefreshDisplay();
+    }
+
+    private void SetLockedToolState()
+    {
+      this.tabControlTools.Enabled = false;
+    }
+
+    private void SetUnLockedToolState()
+    {
+      this.tabControlTools.Enabled = true;
+      this.SetToolRibbons(this.tabControlTools.SelectedTab);
+    }
+
+    private void tabControlTools_Selected(object sender, TabControlEventArgs e)
+    {
+      this.SetToolRibbons(e.TabPage);
+    }
+
+    /// <summary>
+    /// Enables the buttons of the shown ribbon by the state the project and session have reached:
+    /// a project for the source model and sessions, a model for the FEA, OPT and export tools,
+    /// analysis results for the response fields.
+    /// </summary>
+    private void SetToolRibbons(TabPage page)
+    {
+      bool project = TorsaNor.Ds.Project.IsStateNotEmpty();
+      bool modeled = TorsaNor.Ds.Session.IsStateModeledMin();
+      if (page == this.tabPageHome)
+      {
+        this.tsbHomeSource.Enabled = project;
+        this.tsbHomeSession.Enabled = project;
+        return;
+      }
+      ToolStrip strip = page == this.tabPageFeaModel ? this.toolStripFea : page == this.tabPageOptModel ? this.toolStripOpt : page == this.tabPageOptimization ? this.toolStripRun : this.toolStripExp;
+      foreach (ToolStripItem item in strip.Items)
+        item.Enabled = modeled;
+      this.tsbSessionManager.Enabled = project;
+      this.tsbRunResponse.Enabled = TorsaNor.Ds.Session.IsStateAnalyzedMin();
+    }
+
+    /// <summary>
+    /// The response window's settings choose the load case, the deformation scale and the domain
+    /// wire of the optimization part; the scale found by the load is handed back to the window.
+    /// </summary>
+    private void resfrm_RequestAction(object sender, TEventArgs e)
+    {
+      if (e.IsUpdateNeeded())
+      {
+        GEngine.DrawLoadCaseId = RunRespFrm.LoadCaseId;
+        GEngine.PartOpt.ShowDomainWire = RunRespFrm.DrawDomainWire;
+        GEngine.PartOpt.DeformScaleFactor = RunRespFrm.ScaleFactor;
+        GEngine.PartOptLoadDefault(TorsaNor.Ds.Session.SessionDirectory);
+        RunRespFrm.ScaleFactor = GEngine.PartOpt.DeformScaleFactor;
+        this.gdcMain.RefreshDisplay();
+      }
+      else if (e.IsError())
+      {
+        this.PostError(new Exception("Response fields failed. See the log."));
+      }
+    }
+
+    private void tsbMenuRestore_Click(object sender, EventArgs e)
+    {
+      HomeSMngFrm.HideToggle();
+      HomeImpFrm.HideToggle();
+      FeaCSysFrm.HideToggle();
+      FeaMatFrm.HideToggle();
+      FeaSrfFrm.HideToggle();
+      FeaLCaseFrm.HideToggle();
+      FeaCnvFrm.HideToggle();
+      FeaCutFrm.HideToggle();
+      FeaRefineFrm.HideToggle();
+      FeaImproveFrm.HideToggle();
+      OptVRegFrm.HideToggle();
+      OptSRegFrm.HideToggle();
+      OptCfgFrm.HideToggle();
+      OptTConFrm.HideToggle();
+      OptDsgFrm.HideToggle();
+      RunTOpFrm.HideToggle();
+      RunSetupFrm.HideToggle();
+      RunCutFrm.HideToggle();
+      RunRefineFrm.HideToggle();
+      RunCleanFrm.HideToggle();
+      RunSOpFrm.HideToggle();
+      RunRespFrm.HideToggle();
+      ExpMExpFrm.HideToggle();
+      ExpRegFrm.HideToggle();
+      RunSmoothFrm.HideToggle();
+      ExpSExpFrm.HideToggle();
+    }
+
+    /// <summary>
+    /// The log records of this run in a window of their own.
+    /// </summary>
+    private void tsbMenuLogger_Click(object sender, EventArgs e)
+    {
+      Form loggerFrm = new Form();
+      loggerFrm.Text = "Logger";
+      loggerFrm.Size = new System.Drawing.Size(800, 400);
+      DataGridViewLogger dgvLogger = new DataGridViewLogger();
+      dgvLogger.Dock = DockStyle.Fill;
+      dgvLogger.ReadOnly = true;
+      dgvLogger.AllowUserToAddRows = false;
+      dgvLogger.Columns.Add(new DataGridViewImageColumn() { Name = "Status", HeaderText = string.Empty, Width = 24 });
+      dgvLogger.Columns.Add("TimeMark", "Time");
+      dgvLogger.Columns.Add("Message", "Message");
+      dgvLogger.Columns["Message"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+      foreach (LoggerRec rec in Logger.GetRecords())
+        dgvLogger.Rows.Add(rec.Status, rec.TimeMark, rec.Message);
+      loggerFrm.Controls.Add(dgvLogger);
+      loggerFrm.Show(this);
+    }
+
     /// <summary>
     /// This copies the current display colours and wireframe opacities of each part type into
     /// Config so they can be saved. Model has no stripped or cut colour, and Exp has selected and
@@ -614,13 +862,13 @@ namespace RalnoVio
 
     private void tsbMenuHelpDoc_Click(object sender, EventArgs e)
     {
-      DocsViewFrm docsViewFrm = new DocsViewFrm(Global.ApplicationToolDocFolder);
+      DialogViewForm docsViewFrm = new DialogViewForm(Global.ApplicationToolDocFolder);
       docsViewFrm.Show(this);
     }
 
     private void tsbMenuHelpDlg_Click(object sender, EventArgs e)
     {
-      DlgsViewFrm dlgsViewFrm = new DlgsViewFrm(Global.ApplicationToolHelpFolder);
+      DialogViewForm dlgsViewFrm = new DialogViewForm(Global.ApplicationToolHelpFolder);
       dlgsViewFrm.Show(this);
     }
 
@@ -723,7 +971,7 @@ namespace RalnoVio
       RunRespFrm.MoveToOrigin();
       ExpMExpFrm.MoveToOrigin();
       ExpRegFrm.MoveToOrigin();
-      ExpSmtFrm.MoveToOrigin();
+      RunSmoothFrm.MoveToOrigin();
       ExpSExpFrm.MoveToOrigin();
     }
   }

@@ -69,6 +69,7 @@ namespace TorsaNor.Sys
                 list.Add(item.Key + "=" + item.Value);
             }
 
+            Directory.CreateDirectory(Global.ApplicationConfigFolder);
             File.WriteAllLines(ConfigFilePath(), list.ToArray());
         }
 

@@ -24,14 +24,12 @@ namespace RalnoVio.Frm
       public bool RasterShow { get { return DrawGridFrm.RasterShow; } set { DrawGridFrm.RasterShow = value; } }
 
       [Category(catGrid)]
-      [Description("Distance between the grid lines in model units. Must be greater than zero.")]
+      [Description("Distance between the grid lines in model units.")]
       [DisplayName("Raster size")]
       public float RasterSize
       {
         get { return DrawGridFrm.RasterSize; }
-        // The drawer steps out by this size until it reaches the border, so zero or less would
-        // never end: such a value is not taken.
-        set { if (value > 0) DrawGridFrm.RasterSize = value; }
+        set { DrawGridFrm.RasterSize = value; }
       }
 
       [Category(catGrid)]
