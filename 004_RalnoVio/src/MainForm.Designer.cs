@@ -145,10 +145,12 @@ namespace RalnoVio
       this.tsbMenuFileNew.Image = global::RalnoVio.Properties.Resources.HomeNew;
       this.tsbMenuFileNew.Name = "tsbMenuFileNew";
       this.tsbMenuFileNew.Text = "New project ...";
+      this.tsbMenuFileNew.Click += new System.EventHandler(this.tsbMenuFileNew_Click);
       // tsbMenuFileOpen
       this.tsbMenuFileOpen.Image = global::RalnoVio.Properties.Resources.HomeOpen;
       this.tsbMenuFileOpen.Name = "tsbMenuFileOpen";
       this.tsbMenuFileOpen.Text = "Open project ...";
+      this.tsbMenuFileOpen.Click += new System.EventHandler(this.tsbMenuFileOpen_Click);
       // tsbMenuFileCloseProject
       this.tsbMenuFileCloseProject.Name = "tsbMenuFileCloseProject";
       this.tsbMenuFileCloseProject.Text = "Close project";
@@ -262,21 +264,25 @@ namespace RalnoVio
       this.tsbHomeNew.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbHomeNew.Name = "tsbHomeNew";
       this.tsbHomeNew.Text = "New project";
+      this.tsbHomeNew.Click += new System.EventHandler(this.tsbMenuFileNew_Click);
       this.tsbHomeNew.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // tsbHomeOpen
       this.tsbHomeOpen.Image = global::RalnoVio.Properties.Resources.HomeOpen;
       this.tsbHomeOpen.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbHomeOpen.Name = "tsbHomeOpen";
       this.tsbHomeOpen.Text = "Open project";
+      this.tsbHomeOpen.Click += new System.EventHandler(this.tsbMenuFileOpen_Click);
       this.tsbHomeOpen.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // tsbHomeSourceSelect
       this.tsbHomeSourceSelect.Image = global::RalnoVio.Properties.Resources.HomeSource;
       this.tsbHomeSourceSelect.Name = "tsbHomeSourceSelect";
       this.tsbHomeSourceSelect.Text = "Select model ...";
+      this.tsbHomeSourceSelect.Click += new System.EventHandler(this.tsbHomeSourceSelect_Click);
       // tsbHomeSourceImport
       this.tsbHomeSourceImport.Image = global::RalnoVio.Properties.Resources.HomeImport;
       this.tsbHomeSourceImport.Name = "tsbHomeSourceImport";
       this.tsbHomeSourceImport.Text = "Import model ...";
+      this.tsbHomeSourceImport.Click += new System.EventHandler(this.tsbHomeSourceImport_Click);
       // tsbHomeSource
       this.tsbHomeSource.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.tsbHomeSourceSelect, this.tsbHomeSourceImport });
       this.tsbHomeSource.Image = global::RalnoVio.Properties.Resources.HomeSource;
@@ -289,6 +295,7 @@ namespace RalnoVio
       this.tsbHomeSession.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbHomeSession.Name = "tsbHomeSession";
       this.tsbHomeSession.Text = "Session manager";
+      this.tsbHomeSession.Click += new System.EventHandler(this.tsbHomeSession_Click);
       this.tsbHomeSession.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // toolStripHome
       this.toolStripHome.BackgroundImage = global::RalnoVio.Properties.Resources.BgToolstrip;
@@ -409,6 +416,7 @@ namespace RalnoVio
       this.tsbSessionManager.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbSessionManager.Name = "tsbSessionManager";
       this.tsbSessionManager.Text = "Session manager";
+      this.tsbSessionManager.Click += new System.EventHandler(this.tsbHomeSession_Click);
       this.tsbSessionManager.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // tsbRunTop
       this.tsbRunTop.Image = global::RalnoVio.Properties.Resources.RunTop;

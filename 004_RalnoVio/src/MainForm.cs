@@ -42,6 +42,149 @@ namespace RalnoVio
       this.SetToolRibbons(this.tabPageHome);
       this.IniTicketTimer();
       this.StartTicketTimer();
+      // A project named on the command line is opened as the window starts.
+      if (Global.CommandLineInputFile != string.Empty)
+        this.OpenProject(Global.CommandLineInputFile);
+    }
+
+    private void tsbMenuFileNew_Click(object sender, EventArgs e)
+    {
+      using (SaveFileDialog sfd = new SaveFileDialog())
+      {
+        sfd.Title = "New Project As ...";
+        sfd.Filter = Global.FilterProjectFile;
+        sfd.InitialDirectory = TorsaNor.Sys.Config.SystemGetNewProjectFolder();
+        if (sfd.ShowDialog() != DialogResult.OK)
+          return;
+        this.NewProject(sfd.FileName);
+      }
+    }
+
+    private void tsbMenuFileOpen_Click(object sender, EventArgs e)
+    {
+      using (OpenFileDialog ofd = new OpenFileDialog())
+      {
+        ofd.Title = "Open Project ...";
+        ofd.Filter = Global.FilterProjectFile;
+        ofd.CheckFileExists = true;
+        if (ofd.ShowDialog() != DialogResult.OK)
+          return;
+        this.OpenProject(ofd.FileName);
+      }
+    }
+
+    /// <summary>
+    /// The open project is saved first; the new one starts with its first session and no source
+    /// model, which Select model then names.
+    /// </summary>
+    private void NewProject(string projectfile)
+    {
+      try
+      {
+        this.SaveProjectAndSession();
+        TorsaNor.Ds.Project.New(projectfile, string.Empty);
+        Logger.AddInfoRecord("New project:  " + TorsaNor.Ds.Project.ProjectName);
+        this.LoadProjectParts();
+      }
+      catch (Exception ex)
+      {
+        this.PostError(ex);
+      }
+    }
+
+    /// <summary>
+    /// A project that Project.Open refuses (an unaccepted version) leaves the open one as it was.
+    /// </summary>
+    private void OpenProject(string projectfile)
+    {
+      try
+      {
+        this.SaveProjectAndSession();
+        TorsaNor.Ds.Project.Open(projectfile);
+        Logger.AddInfoRecord("Opening project:  " + TorsaNor.Ds.Project.ProjectName);
+        this.LoadProjectParts();
+      }
+      catch (Exception ex)
+      {
+        this.PostError(ex);
+        MessageBox.Show(ex.Message, "RalnoVio", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+      }
+    }
+
+    /// <summary>
+    /// The metrics are read before the model part, which is scaled by them; the trees, the
+    /// ribbons and the drawing follow the open session.
+    /// </summary>
+    private void LoadProjectParts()
+    {
+      GEngine.Empty();
+      GEngine.SetProjectName(TorsaNor.Ds.Project.ProjectName);
+      this.ResetInterface();
+      if (TorsaNor.Ds.Session.IsStateModeledMin())
+      {
+        GEngine.LoadMetrics(TorsaNor.Ds.Project.ModelDirectory);
+        GEngine.PartModLoad(TorsaNor.Ds.Session.SessionDirectory);
+        this.tvGraphics.UpdatePartMod();
+        this.tvGraphics.SelectPartMod();
+        this.gdcMain.DrawerDefaultView();
+      }
+      this.SetProjectPanelSelected();
+      this.SetToolRibbons(this.tabControlTools.SelectedTab);
+      this.gdcMain.RefreshDisplay();
+    }
+
+    private void tsbHomeSourceSelect_Click(object sender, EventArgs e)
+    {
+      using (OpenFileDialog ofd = new OpenFileDialog())
+      {
+        ofd.Title = "Select Source Model ...";
+        ofd.Filter = Global.FilterSourceFile;
+        ofd.CheckFileExists = true;
+        if (ofd.ShowDialog() != DialogResult.OK)
+          return;
+        TorsaNor.Ds.Project.SetSourceFileName(ofd.FileName);
+        Logger.AddInfoRecord("Source model:  " + ofd.FileName);
+      }
+    }
+
+    private void tsbHomeSourceImport_Click(object sender, EventArgs e)
+    {
+      if (!HomeImpFrm.IsNull)
+        return;
+      HomeImpFrm homeImpFrm = new HomeImpFrm();
+      homeImpFrm.RequestAction += new EventHandler<TEventArgs>(this.impfrm_RequestAction);
+      homeImpFrm.Show(this);
+    }
+
+    /// <summary>
+    /// Success is raised after the model is pushed to the session and before the tool reads the
+    /// box centre, so the metrics loaded here are the ones it takes.
+    /// </summary>
+    private void impfrm_RequestAction(object sender, TEventArgs e)
+    {
+      if (e.IsSuccess())
+        this.LoadProjectParts();
+      else if (e.IsError())
+        this.PostError(new Exception("Source model import failed. See the log."));
+      else if (e.IsViewLog())
+        this.tsbMenuLogger_Click(this, EventArgs.Empty);
+    }
+
+    private void tsbHomeSession_Click(object sender, EventArgs e)
+    {
+      if (!HomeSMngFrm.IsNull)
+        return;
+      HomeSMngFrm homeSMngFrm = new HomeSMngFrm();
+      homeSMngFrm.RequestAction += new EventHandler<TEventArgs>(this.smngfrm_RequestAction);
+      homeSMngFrm.Show(this);
+    }
+
+    private void smngfrm_RequestAction(object sender, TEventArgs e)
+    {
+      if (e.IsUpdateNeeded())
+        this.LoadProjectParts();
+      else if (e.IsError())
+        this.PostError(new Exception("Session manager failed. See the log."));
     }
 
     /// <summary>

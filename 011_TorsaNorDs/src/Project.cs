@@ -30,6 +30,15 @@ namespace TorsaNor.Ds
         public static string SourceFileName() => sourceFileName;
 
         /// <summary>
+        /// Names the source model file the import reads; the project file keeps it.
+        /// </summary>
+        public static void SetSourceFileName(string sourcefilename)
+        {
+            sourceFileName = sourcefilename;
+            Save();
+        }
+
+        /// <summary>
         /// A new project for the source model file: the project file, its model folder and the
         /// first session, which becomes the open session.
         /// </summary>

@@ -17,7 +17,7 @@ namespace RalnoVio.Tests
     {
         private static MainForm Shown()
         {
-            Global.InitializeDirectories();
+            Ui.Start();
             MainForm mf = new MainForm();
             mf.Show();
             Application.DoEvents();

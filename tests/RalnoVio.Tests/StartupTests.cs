@@ -18,7 +18,7 @@ namespace RalnoVio.Tests
         [Fact]
         public void Startup_LicenceRefused_CancelGoesOnInEvaluationToMainWindow()
         {
-            Global.InitializeDirectories();
+            Ui.Start();
             Config.TemporaryEvaluationLicense = false;
             var boxes = Ui.WithWatchdog(() => Application.Run(new StartupFrm()));
             Assert.Contains(boxes, b => b.Contains("CANCEL to continue in evaluation mode"));

@@ -49,5 +49,16 @@ namespace RalnoVio.Tests
         }
 
         public static T Open<T>() where T : Form => Application.OpenForms.OfType<T>().FirstOrDefault();
+
+        /// <summary>
+        /// The folders and the version as Program sets them; the test host is no entry assembly
+        /// for GetIniAppVersionInfo, so the version is the exe's, set directly.
+        /// </summary>
+        public static void Start()
+        {
+            TorsaNor.Sys.Global.InitializeDirectories();
+            System.Version v = typeof(MainForm).Assembly.GetName().Version;
+            typeof(TorsaNor.Sys.Global).GetField("appVersion", Any).SetValue(null, v.Major + "." + v.Minor);
+        }
     }
 }

@@ -35,6 +35,16 @@ namespace RalnoVio.ZenroNia
             this.SelectedNode = null;
         }
 
+        public void UpdatePartMod()
+        {
+            nodeMod.ForeColor = SystemColors.WindowText;
+        }
+
+        public void SelectPartMod()
+        {
+            this.SelectedNode = nodeMod;
+        }
+
         public void UpdatePartExp()
         {
             nodeExp.ForeColor = SystemColors.WindowText;
