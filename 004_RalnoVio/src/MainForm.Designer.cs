@@ -312,48 +312,56 @@ namespace RalnoVio
       this.tsbFeaCoordSys.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbFeaCoordSys.Name = "tsbFeaCoordSys";
       this.tsbFeaCoordSys.Text = "Coordinate systems";
+      this.tsbFeaCoordSys.Click += new System.EventHandler(this.tsbFeaCoordSys_Click);
       this.tsbFeaCoordSys.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // tsbFeaMaterials
       this.tsbFeaMaterials.Image = global::RalnoVio.Properties.Resources.FeaMaterials;
       this.tsbFeaMaterials.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbFeaMaterials.Name = "tsbFeaMaterials";
       this.tsbFeaMaterials.Text = "Materials";
+      this.tsbFeaMaterials.Click += new System.EventHandler(this.tsbFeaMaterials_Click);
       this.tsbFeaMaterials.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // tsbFeaSurfaces
       this.tsbFeaSurfaces.Image = global::RalnoVio.Properties.Resources.FeaSurfaces;
       this.tsbFeaSurfaces.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbFeaSurfaces.Name = "tsbFeaSurfaces";
       this.tsbFeaSurfaces.Text = "Surfaces";
+      this.tsbFeaSurfaces.Click += new System.EventHandler(this.tsbFeaSurfaces_Click);
       this.tsbFeaSurfaces.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // tsbFeaLCases
       this.tsbFeaLCases.Image = global::RalnoVio.Properties.Resources.FeaLCases;
       this.tsbFeaLCases.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbFeaLCases.Name = "tsbFeaLCases";
       this.tsbFeaLCases.Text = "Load cases";
+      this.tsbFeaLCases.Click += new System.EventHandler(this.tsbFeaLCases_Click);
       this.tsbFeaLCases.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // tsbFeaConvert
       this.tsbFeaConvert.Image = global::RalnoVio.Properties.Resources.FeaConvert;
       this.tsbFeaConvert.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbFeaConvert.Name = "tsbFeaConvert";
       this.tsbFeaConvert.Text = "Element conversion";
+      this.tsbFeaConvert.Click += new System.EventHandler(this.tsbFeaConvert_Click);
       this.tsbFeaConvert.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // tsbFeaCut
       this.tsbFeaCut.Image = global::RalnoVio.Properties.Resources.FeaRemove;
       this.tsbFeaCut.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbFeaCut.Name = "tsbFeaCut";
       this.tsbFeaCut.Text = "Regions removal";
+      this.tsbFeaCut.Click += new System.EventHandler(this.tsbFeaCut_Click);
       this.tsbFeaCut.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // tsbFeaRefine
       this.tsbFeaRefine.Image = global::RalnoVio.Properties.Resources.FeaRefine;
       this.tsbFeaRefine.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbFeaRefine.Name = "tsbFeaRefine";
       this.tsbFeaRefine.Text = "Mesh refinement";
+      this.tsbFeaRefine.Click += new System.EventHandler(this.tsbFeaRefine_Click);
       this.tsbFeaRefine.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // tsbFeaImprove
       this.tsbFeaImprove.Image = global::RalnoVio.Properties.Resources.FeaImprove;
       this.tsbFeaImprove.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbFeaImprove.Name = "tsbFeaImprove";
       this.tsbFeaImprove.Text = "Mesh improvement";
+      this.tsbFeaImprove.Click += new System.EventHandler(this.tsbFeaImprove_Click);
       this.tsbFeaImprove.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // toolStripFea
       this.toolStripFea.BackgroundImage = global::RalnoVio.Properties.Resources.BgToolstrip;
@@ -370,36 +378,42 @@ namespace RalnoVio
       this.tsbOptVolReg.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbOptVolReg.Name = "tsbOptVolReg";
       this.tsbOptVolReg.Text = "Volume regions";
+      this.tsbOptVolReg.Click += new System.EventHandler(this.tsbOptVolReg_Click);
       this.tsbOptVolReg.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // tsbOptSurReg
       this.tsbOptSurReg.Image = global::RalnoVio.Properties.Resources.OptSurReg;
       this.tsbOptSurReg.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbOptSurReg.Name = "tsbOptSurReg";
       this.tsbOptSurReg.Text = "Surface regions";
+      this.tsbOptSurReg.Click += new System.EventHandler(this.tsbOptSurReg_Click);
       this.tsbOptSurReg.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // tsbOptRNodes
       this.tsbOptRNodes.Image = global::RalnoVio.Properties.Resources.OptRNodes;
       this.tsbOptRNodes.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbOptRNodes.Name = "tsbOptRNodes";
       this.tsbOptRNodes.Text = "Reference nodes";
+      this.tsbOptRNodes.Click += new System.EventHandler(this.tsbOptRNodes_Click);
       this.tsbOptRNodes.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // tsbOptConfig
       this.tsbOptConfig.Image = global::RalnoVio.Properties.Resources.OptConfig;
       this.tsbOptConfig.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbOptConfig.Name = "tsbOptConfig";
       this.tsbOptConfig.Text = "Part configuration";
+      this.tsbOptConfig.Click += new System.EventHandler(this.tsbOptConfig_Click);
       this.tsbOptConfig.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // tsbOptTechCon
       this.tsbOptTechCon.Image = global::RalnoVio.Properties.Resources.OptTechCon;
       this.tsbOptTechCon.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbOptTechCon.Name = "tsbOptTechCon";
       this.tsbOptTechCon.Text = "Technological constraints";
+      this.tsbOptTechCon.Click += new System.EventHandler(this.tsbOptTechCon_Click);
       this.tsbOptTechCon.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // tsbOptDesignAna
       this.tsbOptDesignAna.Image = global::RalnoVio.Properties.Resources.OptDesign;
       this.tsbOptDesignAna.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbOptDesignAna.Name = "tsbOptDesignAna";
       this.tsbOptDesignAna.Text = "Current design";
+      this.tsbOptDesignAna.Click += new System.EventHandler(this.tsbOptDesignAna_Click);
       this.tsbOptDesignAna.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // toolStripOpt
       this.toolStripOpt.BackgroundImage = global::RalnoVio.Properties.Resources.BgToolstrip;
@@ -423,36 +437,42 @@ namespace RalnoVio
       this.tsbRunTop.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbRunTop.Name = "tsbRunTop";
       this.tsbRunTop.Text = "Topology optimization";
+      this.tsbRunTop.Click += new System.EventHandler(this.tsbRunTop_Click);
       this.tsbRunTop.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // tsbRunCut
       this.tsbRunCut.Image = global::RalnoVio.Properties.Resources.RunCut;
       this.tsbRunCut.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbRunCut.Name = "tsbRunCut";
       this.tsbRunCut.Text = "Mesh stripping";
+      this.tsbRunCut.Click += new System.EventHandler(this.tsbRunCut_Click);
       this.tsbRunCut.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // tsbRunRefine
       this.tsbRunRefine.Image = global::RalnoVio.Properties.Resources.RunRefine;
       this.tsbRunRefine.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbRunRefine.Name = "tsbRunRefine";
       this.tsbRunRefine.Text = "Mesh refinement";
+      this.tsbRunRefine.Click += new System.EventHandler(this.tsbRunRefine_Click);
       this.tsbRunRefine.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // tsbRunClean
       this.tsbRunClean.Image = global::RalnoVio.Properties.Resources.RunClean;
       this.tsbRunClean.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbRunClean.Name = "tsbRunClean";
       this.tsbRunClean.Text = "Mesh cleaning";
+      this.tsbRunClean.Click += new System.EventHandler(this.tsbRunClean_Click);
       this.tsbRunClean.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // tsbRunShape
       this.tsbRunShape.Image = global::RalnoVio.Properties.Resources.RunShape;
       this.tsbRunShape.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbRunShape.Name = "tsbRunShape";
       this.tsbRunShape.Text = "Shape optimization";
+      this.tsbRunShape.Click += new System.EventHandler(this.tsbRunShape_Click);
       this.tsbRunShape.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // tsbRunResponse
       this.tsbRunResponse.Image = global::RalnoVio.Properties.Resources.RunResponse;
       this.tsbRunResponse.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbRunResponse.Name = "tsbRunResponse";
       this.tsbRunResponse.Text = "Response fields";
+      this.tsbRunResponse.Click += new System.EventHandler(this.tsbRunResponse_Click);
       this.tsbRunResponse.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // toolStripRun
       this.toolStripRun.BackgroundImage = global::RalnoVio.Properties.Resources.BgToolstrip;
@@ -469,24 +489,28 @@ namespace RalnoVio
       this.tsbExpModel.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbExpModel.Name = "tsbExpModel";
       this.tsbExpModel.Text = "Model export";
+      this.tsbExpModel.Click += new System.EventHandler(this.tsbExpModel_Click);
       this.tsbExpModel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // tsbExpRegion
       this.tsbExpRegion.Image = global::RalnoVio.Properties.Resources.ExpReg;
       this.tsbExpRegion.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbExpRegion.Name = "tsbExpRegion";
       this.tsbExpRegion.Text = "Create surface";
+      this.tsbExpRegion.Click += new System.EventHandler(this.tsbExpRegion_Click);
       this.tsbExpRegion.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // tsbExpSmooth
       this.tsbExpSmooth.Image = global::RalnoVio.Properties.Resources.ExpSmooth;
       this.tsbExpSmooth.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbExpSmooth.Name = "tsbExpSmooth";
       this.tsbExpSmooth.Text = "Surface smoothing";
+      this.tsbExpSmooth.Click += new System.EventHandler(this.tsbExpSmooth_Click);
       this.tsbExpSmooth.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // tsbExpSurface
       this.tsbExpSurface.Image = global::RalnoVio.Properties.Resources.ExpExport;
       this.tsbExpSurface.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.tsbExpSurface.Name = "tsbExpSurface";
       this.tsbExpSurface.Text = "Surface export";
+      this.tsbExpSurface.Click += new System.EventHandler(this.tsbExpSurface_Click);
       this.tsbExpSurface.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       // toolStripExp
       this.toolStripExp.BackgroundImage = global::RalnoVio.Properties.Resources.BgToolstrip;

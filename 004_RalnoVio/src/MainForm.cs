@@ -1117,5 +1117,424 @@ namespace RalnoVio
       RunSmoothFrm.MoveToOrigin();
       ExpSExpFrm.MoveToOrigin();
     }
+
+    #region Tool ribbons: the FEA Model, OPT Model, Optimization and Export tools
+
+    /// <summary>
+    /// A tool is open once: while it is open (its IsNull is false) a second request brings its
+    /// window forward instead of making another. Returns true when the tool was already open.
+    /// </summary>
+    private bool BringToolForward<T>(bool isNull) where T : Form
+    {
+      if (isNull)
+        return false;
+      foreach (Form f in Application.OpenForms)
+      {
+        if (!(f is T))
+          continue;
+        if (f.WindowState == FormWindowState.Minimized)
+          f.WindowState = FormWindowState.Normal;
+        f.BringToFront();
+      }
+      return true;
+    }
+
+    private void tsbFeaCoordSys_Click(object sender, EventArgs e)
+    {
+      if (this.BringToolForward<FeaCSysFrm>(FeaCSysFrm.IsNull))
+        return;
+      FeaCSysFrm frm = new FeaCSysFrm();
+      frm.RequestAction += new EventHandler<TEventArgs>(this.tool_RequestAction);
+      frm.Show(this);
+    }
+
+    private void tsbFeaMaterials_Click(object sender, EventArgs e)
+    {
+      if (this.BringToolForward<FeaMatFrm>(FeaMatFrm.IsNull))
+        return;
+      FeaMatFrm frm = new FeaMatFrm();
+      frm.RequestAction += new EventHandler<TEventArgs>(this.tool_RequestAction);
+      frm.Show(this);
+    }
+
+    private void tsbFeaSurfaces_Click(object sender, EventArgs e)
+    {
+      if (this.BringToolForward<FeaSrfFrm>(FeaSrfFrm.IsNull))
+        return;
+      FeaSrfFrm frm = new FeaSrfFrm();
+      frm.RequestAction += new EventHandler<TEventArgs>(this.tool_RequestAction);
+      frm.Show(this);
+    }
+
+    private void tsbFeaLCases_Click(object sender, EventArgs e)
+    {
+      if (this.BringToolForward<FeaLCaseFrm>(FeaLCaseFrm.IsNull))
+        return;
+      FeaLCaseFrm frm = new FeaLCaseFrm();
+      frm.RequestAction += new EventHandler<TEventArgs>(this.tool_RequestAction);
+      frm.Show(this);
+    }
+
+    private void tsbFeaConvert_Click(object sender, EventArgs e)
+    {
+      if (this.BringToolForward<FeaCnvFrm>(FeaCnvFrm.IsNull))
+        return;
+      FeaCnvFrm frm = new FeaCnvFrm();
+      frm.RequestAction += new EventHandler<TEventArgs>(this.tool_RequestAction);
+      frm.Show(this);
+    }
+
+    private void tsbFeaCut_Click(object sender, EventArgs e)
+    {
+      if (this.BringToolForward<FeaCutFrm>(FeaCutFrm.IsNull))
+        return;
+      FeaCutFrm frm = new FeaCutFrm();
+      frm.RequestAction += new EventHandler<TEventArgs>(this.tool_RequestAction);
+      frm.Show(this);
+    }
+
+    private void tsbFeaRefine_Click(object sender, EventArgs e)
+    {
+      if (this.BringToolForward<FeaRefineFrm>(FeaRefineFrm.IsNull))
+        return;
+      FeaRefineFrm frm = new FeaRefineFrm();
+      frm.RequestAction += new EventHandler<TEventArgs>(this.tool_RequestAction);
+      frm.Show(this);
+    }
+
+    private void tsbFeaImprove_Click(object sender, EventArgs e)
+    {
+      if (this.BringToolForward<FeaImproveFrm>(FeaImproveFrm.IsNull))
+        return;
+      FeaImproveFrm frm = new FeaImproveFrm();
+      frm.RequestAction += new EventHandler<TEventArgs>(this.tool_RequestAction);
+      frm.Show(this);
+    }
+
+    private void tsbOptVolReg_Click(object sender, EventArgs e)
+    {
+      if (this.BringToolForward<OptVRegFrm>(OptVRegFrm.IsNull))
+        return;
+      OptVRegFrm frm = new OptVRegFrm();
+      frm.RequestAction += new EventHandler<TEventArgs>(this.tool_RequestAction);
+      frm.Show(this);
+    }
+
+    private void tsbOptSurReg_Click(object sender, EventArgs e)
+    {
+      if (this.BringToolForward<OptSRegFrm>(OptSRegFrm.IsNull))
+        return;
+      OptSRegFrm frm = new OptSRegFrm();
+      frm.RequestAction += new EventHandler<TEventArgs>(this.tool_RequestAction);
+      frm.Show(this);
+    }
+
+    private void tsbOptRNodes_Click(object sender, EventArgs e)
+    {
+      if (this.BringToolForward<OptRNodFrm>(OptRNodFrm.IsNull))
+        return;
+      OptRNodFrm frm = new OptRNodFrm();
+      frm.RequestAction += new EventHandler<TEventArgs>(this.tool_RequestAction);
+      frm.Show(this);
+    }
+
+    private void tsbOptConfig_Click(object sender, EventArgs e)
+    {
+      if (this.BringToolForward<OptCfgFrm>(OptCfgFrm.IsNull))
+        return;
+      OptCfgFrm frm = new OptCfgFrm();
+      frm.RequestAction += new EventHandler<TEventArgs>(this.tool_RequestAction);
+      frm.Show(this);
+    }
+
+    private void tsbOptTechCon_Click(object sender, EventArgs e)
+    {
+      if (this.BringToolForward<OptTConFrm>(OptTConFrm.IsNull))
+        return;
+      OptTConFrm frm = new OptTConFrm();
+      frm.RequestAction += new EventHandler<TEventArgs>(this.tool_RequestAction);
+      frm.Show(this);
+    }
+
+    private void tsbOptDesignAna_Click(object sender, EventArgs e)
+    {
+      if (this.BringToolForward<OptDsgFrm>(OptDsgFrm.IsNull))
+        return;
+      OptDsgFrm frm = new OptDsgFrm();
+      frm.RequestAction += new EventHandler<TEventArgs>(this.tool_RequestAction);
+      frm.Show(this);
+    }
+
+    private void tsbRunTop_Click(object sender, EventArgs e)
+    {
+      if (this.BringToolForward<RunTOpFrm>(RunTOpFrm.IsNull))
+        return;
+      RunTOpFrm frm = new RunTOpFrm();
+      frm.RequestAction += new EventHandler<TEventArgs>(this.tool_RequestAction);
+      frm.Show(this);
+    }
+
+    private void tsbRunCut_Click(object sender, EventArgs e)
+    {
+      if (this.BringToolForward<RunCutFrm>(RunCutFrm.IsNull))
+        return;
+      RunCutFrm frm = new RunCutFrm();
+      frm.RequestAction += new EventHandler<TEventArgs>(this.tool_RequestAction);
+      frm.Show(this);
+    }
+
+    private void tsbRunRefine_Click(object sender, EventArgs e)
+    {
+      if (this.BringToolForward<RunRefineFrm>(RunRefineFrm.IsNull))
+        return;
+      RunRefineFrm frm = new RunRefineFrm();
+      frm.RequestAction += new EventHandler<TEventArgs>(this.tool_RequestAction);
+      frm.Show(this);
+    }
+
+    private void tsbRunClean_Click(object sender, EventArgs e)
+    {
+      if (this.BringToolForward<RunCleanFrm>(RunCleanFrm.IsNull))
+        return;
+      RunCleanFrm frm = new RunCleanFrm();
+      frm.RequestAction += new EventHandler<TEventArgs>(this.tool_RequestAction);
+      frm.Show(this);
+    }
+
+    private void tsbRunShape_Click(object sender, EventArgs e)
+    {
+      if (this.BringToolForward<RunSOpFrm>(RunSOpFrm.IsNull))
+        return;
+      RunSOpFrm frm = new RunSOpFrm();
+      frm.RequestAction += new EventHandler<TEventArgs>(this.tool_RequestAction);
+      frm.Show(this);
+    }
+
+    private void tsbRunResponse_Click(object sender, EventArgs e)
+    {
+      if (this.BringToolForward<RunRespFrm>(RunRespFrm.IsNull))
+        return;
+      RunRespFrm frm = new RunRespFrm();
+      frm.RequestAction += new EventHandler<TEventArgs>(this.resfrm_RequestAction);
+      frm.Show(this);
+    }
+
+    private void tsbExpModel_Click(object sender, EventArgs e)
+    {
+      if (this.BringToolForward<ExpMExpFrm>(ExpMExpFrm.IsNull))
+        return;
+      ExpMExpFrm frm = new ExpMExpFrm();
+      frm.RequestAction += new EventHandler<TEventArgs>(this.tool_RequestAction);
+      frm.Show(this);
+    }
+
+    private void tsbExpRegion_Click(object sender, EventArgs e)
+    {
+      if (this.BringToolForward<ExpRegFrm>(ExpRegFrm.IsNull))
+        return;
+      ExpRegFrm frm = new ExpRegFrm();
+      frm.RequestAction += new EventHandler<TEventArgs>(this.tool_RequestAction);
+      frm.Show(this);
+    }
+
+    private void tsbExpSmooth_Click(object sender, EventArgs e)
+    {
+      if (this.BringToolForward<RunSmoothFrm>(RunSmoothFrm.IsNull))
+        return;
+      RunSmoothFrm frm = new RunSmoothFrm();
+      frm.RequestAction += new EventHandler<TEventArgs>(this.tool_RequestAction);
+      frm.Show(this);
+    }
+
+    private void tsbExpSurface_Click(object sender, EventArgs e)
+    {
+      if (this.BringToolForward<ExpSExpFrm>(ExpSExpFrm.IsNull))
+        return;
+      ExpSExpFrm frm = new ExpSExpFrm();
+      frm.RequestAction += new EventHandler<TEventArgs>(this.expefrm_RequestAction);
+      frm.Show(this);
+    }
+
+    private void ShowRunSetup()
+    {
+      if (this.BringToolForward<RunSetupFrm>(RunSetupFrm.IsNull))
+        return;
+      RunSetupFrm frm = new RunSetupFrm();
+      frm.RequestAction += new EventHandler<TEventArgs>(this.tool_RequestAction);
+      frm.Show(this);
+    }
+
+    private void ShowRunLCases()
+    {
+      if (this.BringToolForward<RunLCasesFrm>(RunLCasesFrm.IsNull))
+        return;
+      new RunLCasesFrm().Show(this);
+    }
+
+    /// <summary>
+    /// The answers to the tools' requests. Each request type is answered by what the tool that
+    /// raises it has just done; the tree and the drawing follow.
+    /// </summary>
+    private void tool_RequestAction(object sender, TEventArgs e)
+    {
+      if (e.IsUpdateDrawNeeded())
+        this.DrawToolObject(sender, e);
+      else if (e.IsUpdateNeeded())
+        this.UpdateToolParts(sender, e);
+      else if (e.IsSuccess())
+        this.ToolStepFinished(sender);
+      else if (e.IsWarning())
+      {
+        Logger.AddWarRecord(((Form)sender).Text + " finished with warnings.");
+        this.PostNotification(((Form)sender).Text + " finished with warnings. See the log.", RalnoVio.Properties.Resources.StatusMsgWarning);
+      }
+      else if (e.IsError())
+        this.PostError(new Exception(((Form)sender).Text + " failed. See the log."));
+      else if (e.IsExit())
+        ((Form)sender).Close();
+      else if (e.IsCommand())
+        this.ToolCommand(sender, e);
+      else if (e.IsEditVReg())
+        this.tsbOptVolReg_Click(sender, EventArgs.Empty);
+      else if (e.IsEditSReg())
+        this.tsbOptSurReg_Click(sender, EventArgs.Empty);
+      else if (e.IsEditCSys())
+        this.tsbFeaCoordSys_Click(sender, EventArgs.Empty);
+      else if (e.IsEditSetup())
+        this.ShowRunSetup();
+      else if (e.IsViewLCases())
+        this.ShowRunLCases();
+      else if (e.IsDesignAna() || e.IsViewCfgDsg())
+        this.tsbOptDesignAna_Click(sender, EventArgs.Empty);
+      else if (e.IsMeshChanged())
+      {
+        Session.UpdateMxProperties();
+        this.SaveProjectAndSession();
+      }
+      else if (e.IsViewLog())
+        this.tsbMenuLogger_Click(sender, EventArgs.Empty);
+      else if (e.IsMeshClean())
+        this.tsbRunClean_Click(sender, EventArgs.Empty);
+      else if (e.IsMeshImprove())
+        this.tsbFeaImprove_Click(sender, EventArgs.Empty);
+      else if (e.IsMeshRefine())
+        this.tsbRunRefine_Click(sender, EventArgs.Empty);
+      else if (e.IsMeshSmooth())
+        this.tsbExpSmooth_Click(sender, EventArgs.Empty);
+      // EditConfig and EditTecCon need no answer: OptCfgFrm and OptTConFrm open their data
+      // windows themselves.
+    }
+
+    /// <summary>
+    /// The model is drawn with the tool's object highlighted: a coordinate system, a volume or
+    /// surface region by its flags, or a load case. A row the model cannot flag (reference node,
+    /// configurator, constraint, or none) shows the whole model.
+    /// </summary>
+    private void DrawToolObject(object sender, TEventArgs e)
+    {
+      string dir = Session.SessionDirectory;
+      // The tree is switched first: its own answer to the selection draws the whole model.
+      this.tvGraphics.SelectPartMod();
+      if (e.CommandObject is SDataSet.CSystemsRow)
+        GEngine.PartModLoadCSys((SDataSet.CSystemsRow)e.CommandObject);
+      else if (e.CommandObject is SDataSet.VRegionsRow)
+        GEngine.PartModFlagVReg(dir, ((SDataSet.VRegionsRow)e.CommandObject).MFlags);
+      else if (e.CommandObject is SDataSet.SRegionsRow)
+      {
+        SDataSet.SRegionsRow rw = (SDataSet.SRegionsRow)e.CommandObject;
+        GEngine.PartModFlagSReg(dir, rw.MFlags, rw.SFlags, rw.Invert);
+      }
+      else if (sender is FeaLCaseFrm)
+        GEngine.PartModFlagLCases(dir, e.CommandId, e.CommandCode);
+      else if (sender is FeaSrfFrm)
+        GEngine.PartModFlagSReg(dir, e.CommandMFlags, e.CommandSFlags, e.CommandInvert);
+      else if (sender is FeaMatFrm || sender is FeaCutFrm || sender is FeaRefineFrm)
+        GEngine.PartModFlagVReg(dir, e.CommandMFlags);
+      else
+      {
+        GEngine.DrawPartType = GEngine.DrawPartTypes.Model;
+        GEngine.DrawPartModMode = GEngine.DrawPartModModes.All;
+      }
+      this.gdcMain.RefreshDisplay();
+    }
+
+    /// <summary>
+    /// The part the tool has rewritten is reloaded and shown: the optimization part after each
+    /// cycle of a run (and the step recorded), the analysis of the current design, the export
+    /// part of a created surface.
+    /// </summary>
+    private void UpdateToolParts(object sender, TEventArgs e)
+    {
+      if (sender is RunTOpFrm || sender is RunSOpFrm)
+      {
+        GEngine.PartOptLoadDefault(Session.SessionDirectory);
+        this.tvGraphics.UpdatePartOpt();
+        this.tvGraphics.SelectPartOpt();
+        this.gdcMain.RefreshDisplay();
+        this.RecordOptimizationStep();
+      }
+      else if (sender is OptDsgFrm)
+      {
+        GEngine.PartAnaLoad(Session.ReportingDirectory);
+        this.tvGraphics.UpdatePartAna();
+        this.tvGraphics.SelectPartAna();
+        this.gdcMain.RefreshDisplay();
+      }
+      else if (sender is ExpRegFrm)
+      {
+        this.expefrm_RequestAction(sender, e);
+      }
+      this.SetToolRibbons(this.tabControlTools.SelectedTab);
+    }
+
+    /// <summary>
+    /// A finished step has changed the session's mesh: the model is reloaded and drawn, and the
+    /// ribbons follow the session's state.
+    /// </summary>
+    private void ToolStepFinished(object sender)
+    {
+      this.PostNotification(((Form)sender).Text + " finished.", RalnoVio.Properties.Resources.StatusMsgInfo);
+      Logger.AddInfoRecord(((Form)sender).Text + " finished.");
+      GEngine.PartModUpdate(Session.SessionDirectory);
+      this.tvGraphics.UpdatePartMod();
+      this.gdcMain.RefreshDisplay();
+      this.SetToolRibbons(this.tabControlTools.SelectedTab);
+    }
+
+    /// <summary>
+    /// The part configuration's preview has written the configuration geometry, which is shown;
+    /// mesh stripping has made a new session, which the project tree and the drawing follow.
+    /// </summary>
+    private void ToolCommand(object sender, TEventArgs e)
+    {
+      if (sender is OptCfgFrm)
+      {
+        GEngine.PartCfgLoad(Session.SessionDirectory);
+        this.tvGraphics.UpdatePartCfg();
+        this.tvGraphics.SelectPartCfg();
+        this.gdcMain.RefreshDisplay();
+      }
+      else if (sender is RunCutFrm)
+      {
+        this.tvProject.UpdateProject();
+        this.SetProjectPanelSelected();
+        GEngine.PartModLoad(Session.SessionDirectory);
+        this.tvGraphics.UpdatePartMod();
+        this.tvGraphics.SelectPartMod();
+        this.gdcMain.RefreshDisplay();
+      }
+    }
+
+    /// <summary>
+    /// As PostError, for a success or a warning.
+    /// </summary>
+    private void PostNotification(string message, Image image)
+    {
+      this.tsLabelNotify.Text = message;
+      this.tsLabelNotify.Image = image;
+      this.tsLabelNotify.BackColor = SystemColors.Info;
+    }
+
+    #endregion
   }
 }

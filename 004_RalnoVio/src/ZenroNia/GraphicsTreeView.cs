@@ -45,6 +45,36 @@ namespace RalnoVio.ZenroNia
             this.SelectedNode = nodeMod;
         }
 
+        public void UpdatePartCfg()
+        {
+            nodeCfg.ForeColor = SystemColors.WindowText;
+        }
+
+        public void SelectPartCfg()
+        {
+            this.SelectedNode = nodeCfg;
+        }
+
+        public void UpdatePartAna()
+        {
+            nodeAna.ForeColor = SystemColors.WindowText;
+        }
+
+        public void SelectPartAna()
+        {
+            this.SelectedNode = nodeAna;
+        }
+
+        public void UpdatePartOpt()
+        {
+            nodeOpt.ForeColor = SystemColors.WindowText;
+        }
+
+        public void SelectPartOpt()
+        {
+            this.SelectedNode = nodeOpt;
+        }
+
         public void UpdatePartExp()
         {
             nodeExp.ForeColor = SystemColors.WindowText;
