@@ -18,6 +18,8 @@ namespace RalnoVio.Tests
         private static MainForm Shown()
         {
             Ui.Start();
+            TorsaNor.Ds.Project.Empty();
+            TorsaNor.Ds.Session.Empty();
             MainForm mf = new MainForm();
             mf.Show();
             Application.DoEvents();

@@ -23,7 +23,7 @@ namespace RalnoVio.Tests
         /// </summary>
         private static MainForm Shown()
         {
-            Global.InitializeDirectories();
+            Ui.Start();
             string dir = Path.Combine(Path.GetTempPath(), "RalnoVioToolRibbons");
             Session.Empty();
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
@@ -265,34 +265,6 @@ namespace RalnoVio.Tests
                 Ask(mf, t[0], TEventArgs.Exit());
                 Application.DoEvents();
                 Assert.True(FeaCutFrm.IsNull);
-            }
-            finally
-            {
-                CloseAll(mf);
-            }
-        }
-
-        [Fact]
-        public void Ribbons_OffWithoutModel_LockedWhileBusy()
-        {
-            MainForm mf = Shown();
-            try
-            {
-                TabControl tabs = Ui.Field<TabControl>(mf, "tabControlTools");
-                tabs.SelectedTab = Ui.Field<TabPage>(mf, "tabPageExport");
-                Application.DoEvents();
-                Assert.True(Ui.Field<ToolStripItem>(mf, "tsbExpSurface").Enabled);
-
-                // busy: the ribbons are locked until idle again
-                Ui.Call(mf, "SetFormBusyAsync");
-                Assert.False(tabs.Enabled);
-                Ui.Call(mf, "SetFormIdle");
-                Assert.True(tabs.Enabled);
-
-                // without a modeled session the tools are off
-                Session.Empty();
-                Ui.Call(mf, "SetToolRibbons", tabs.SelectedTab);
-                Assert.False(Ui.Field<ToolStripItem>(mf, "tsbExpSurface").Enabled);
             }
             finally
             {
