@@ -149,7 +149,7 @@ namespace RalnoVio
 
     private void tsbHomeSourceImport_Click(object sender, EventArgs e)
     {
-      if (!HomeImpFrm.IsNull)
+      if (this.BringToolForward<HomeImpFrm>(HomeImpFrm.IsNull))
         return;
       HomeImpFrm homeImpFrm = new HomeImpFrm();
       homeImpFrm.RequestAction += new EventHandler<TEventArgs>(this.impfrm_RequestAction);
@@ -172,7 +172,7 @@ namespace RalnoVio
 
     private void tsbHomeSession_Click(object sender, EventArgs e)
     {
-      if (!HomeSMngFrm.IsNull)
+      if (this.BringToolForward<HomeSMngFrm>(HomeSMngFrm.IsNull))
         return;
       HomeSMngFrm homeSMngFrm = new HomeSMngFrm();
       homeSMngFrm.RequestAction += new EventHandler<TEventArgs>(this.smngfrm_RequestAction);

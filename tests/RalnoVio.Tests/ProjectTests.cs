@@ -74,6 +74,12 @@ namespace RalnoVio.Tests
             Assert.True(GEngine.ModelMetricsScale > 0);
             Assert.Equal("part", Ui.Field<ProjectTreeView>(mf, "tvProject").Nodes[0].Text);
             Assert.True(Ui.Field<ToolStripItem>(mf, "tsbHomeSession").Enabled);
+            // the drawn model is what the draw toolbar's snapshot and XOBJ save write
+            DrawerCon gdc = Ui.Field<DrawerCon>(mf, "gdcMain");
+            gdc.CaptureCurrentToPNG(Path.Combine(dir, "shot.png"));
+            Assert.True(gdc.SaveCurrentToXobj(Path.Combine(dir, "part.xobj")));
+            Assert.True(File.Exists(Path.Combine(dir, "shot.png")));
+            Assert.Contains(File.ReadLines(Path.Combine(dir, "part.xobj")), l => l.StartsWith("f "));
             Close(mf);
             Assert.Contains("State=Modeled", File.ReadAllLines(Path.Combine(dir, "part.ptpro")));
         }
