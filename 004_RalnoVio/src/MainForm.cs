@@ -280,9 +280,7 @@ namespace RalnoVio
     private void PostError(Exception ex)
     {
       Logger.AddErrRecord(ex);
-      this.tsLabelNotify.Text = ex.Message;
-      this.tsLabelNotify.Image = RalnoVio.Properties.Resources.StatusMsgError;
-      this.tsLabelNotify.BackColor = SystemColors.Info;
+      this.PostNotification(ex.Message, RalnoVio.Properties.Resources.StatusMsgError);
     }
 
     /// <summary>
@@ -1433,7 +1431,7 @@ namespace RalnoVio
     private void DrawToolObject(object sender, TEventArgs e)
     {
       string dir = Session.SessionDirectory;
-      // The tree is switched first: its own answer to the selection draws the whole model.
+      // Each branch below sets the model draw type and mode itself.
       this.tvGraphics.SelectPartMod();
       if (e.CommandObject is SDataSet.CSystemsRow)
         GEngine.PartModLoadCSys((SDataSet.CSystemsRow)e.CommandObject);
@@ -1526,7 +1524,7 @@ namespace RalnoVio
     }
 
     /// <summary>
-    /// As PostError, for a success or a warning.
+    /// The notification label with its status image; PostError, success and warning messages use it.
     /// </summary>
     private void PostNotification(string message, Image image)
     {

@@ -17,6 +17,7 @@ namespace RalnoVio.ZenroNia
         private readonly TreeNode nodeAna = new TreeNode("Analysis");
         private readonly TreeNode nodeOpt = new TreeNode("Optimization");
         private readonly TreeNode nodeExp = new TreeNode("Export");
+        private bool showingSelected;
 
         public GraphicsTreeView()
         {
@@ -42,7 +43,7 @@ namespace RalnoVio.ZenroNia
 
         public void SelectPartMod()
         {
-            this.SelectedNode = nodeMod;
+            ShowSelected(nodeMod);
         }
 
         public void UpdatePartCfg()
@@ -52,7 +53,7 @@ namespace RalnoVio.ZenroNia
 
         public void SelectPartCfg()
         {
-            this.SelectedNode = nodeCfg;
+            ShowSelected(nodeCfg);
         }
 
         public void UpdatePartAna()
@@ -62,7 +63,7 @@ namespace RalnoVio.ZenroNia
 
         public void SelectPartAna()
         {
-            this.SelectedNode = nodeAna;
+            ShowSelected(nodeAna);
         }
 
         public void UpdatePartOpt()
@@ -72,7 +73,7 @@ namespace RalnoVio.ZenroNia
 
         public void SelectPartOpt()
         {
-            this.SelectedNode = nodeOpt;
+            ShowSelected(nodeOpt);
         }
 
         public void UpdatePartExp()
@@ -82,13 +83,24 @@ namespace RalnoVio.ZenroNia
 
         public void SelectPartExp()
         {
-            this.SelectedNode = nodeExp;
+            ShowSelected(nodeExp);
+        }
+
+        /// <summary>
+        /// The host calls the Select members after it has loaded and drawn the part itself, so the
+        /// node is only shown as selected and no request is raised again.
+        /// </summary>
+        private void ShowSelected(TreeNode node)
+        {
+            showingSelected = true;
+            this.SelectedNode = node;
+            showingSelected = false;
         }
 
         protected override void OnAfterSelect(TreeViewEventArgs e)
         {
             base.OnAfterSelect(e);
-            if (e.Node == null) return;
+            if (e.Node == null || showingSelected) return;
             UEventArgs.RequestTypes rt = e.Node == nodeMod ? UEventArgs.RequestTypes.SelectPartMod :
                                          e.Node == nodeCfg ? UEventArgs.RequestTypes.SelectPartCfg :
                                          e.Node == nodeAna ? UEventArgs.RequestTypes.SelectPartAna :
