@@ -20,20 +20,7 @@ namespace RalnoVio.Tests
             Ui.Start();
             TorsaNor.Ds.Project.Empty();
             TorsaNor.Ds.Session.Empty();
-            MainForm mf = new MainForm();
-            mf.Show();
-            Application.DoEvents();
-            return mf;
-        }
-
-        private static void CloseAll(MainForm mf)
-        {
-            Ui.WithWatchdog(() =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != mf).ToList()) f.Close();
-                mf.Close();
-                mf.Dispose();
-            });
+            return Ui.ShowMain();
         }
 
         [Fact]
@@ -58,7 +45,7 @@ namespace RalnoVio.Tests
             Ui.Field<Button>(bg, "btnApply").PerformClick();
             Assert.True(Config.UiWhiteBackground);
             Assert.True(Ui.Field<bool>(gdc, "flagWhiteBackground"));
-            CloseAll(mf);
+            Ui.CloseMain(mf);
             Assert.True(DrawGridFrm.IsNull && BackgroundFrm.IsNull);
         }
 
@@ -86,7 +73,7 @@ namespace RalnoVio.Tests
             finally
             {
                 Config.UiLocalizationIndex = 0;
-                CloseAll(mf);
+                Ui.CloseMain(mf);
             }
         }
 
@@ -101,7 +88,7 @@ namespace RalnoVio.Tests
                 .SelectMany(f => f.Controls.OfType<DataGridViewLogger>()).Single();
             Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells["Message"].Value == "Import failed: no nodes."
                                                                    && (int)r.Cells["Status"].Value == (int)Logger.MessageTypes.Error);
-            CloseAll(mf);
+            Ui.CloseMain(mf);
         }
 
         [Fact]
@@ -125,7 +112,7 @@ namespace RalnoVio.Tests
             file.HideDropDown();
             Ui.Call(mf, "SetUnLockedToolState");
             Assert.True(tabs.Enabled);
-            CloseAll(mf);
+            Ui.CloseMain(mf);
         }
 
         [Fact]
@@ -135,7 +122,7 @@ namespace RalnoVio.Tests
             Config.UiPanelProjectVisible = true;
             Ui.Click(mf, "tsbMenuSource");
             Assert.False(Ui.Field<Panel>(mf, "panelProject").Visible);
-            CloseAll(mf);
+            Ui.CloseMain(mf);
             Assert.Contains("Ui.PanelProjectVisible=0", System.IO.File.ReadAllLines(System.IO.Path.Combine(Global.ApplicationConfigFolder, Global.ConfigFileName)));
             Config.UiPanelProjectVisible = true;
         }

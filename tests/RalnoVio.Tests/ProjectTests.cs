@@ -34,13 +34,8 @@ namespace RalnoVio.Tests
         {
             Ui.Start();
             Global.ApplicationHelperExecutableFolder = Path.Combine(Decks, "..", "..", "..", "bin", "RalnoVio", "HApps");
-            MainForm mf = new MainForm();
-            mf.Show();
-            Application.DoEvents();
-            return mf;
+            return Ui.ShowMain();
         }
-
-        private static void Close(MainForm mf) => Ui.WithWatchdog(() => { mf.Close(); mf.Dispose(); });
 
         /// <summary>
         /// A new project in a temporary folder with the deck as its source, imported and drawn.
@@ -80,7 +75,7 @@ namespace RalnoVio.Tests
             Assert.True(gdc.SaveCurrentToXobj(Path.Combine(dir, "part.xobj")));
             Assert.True(File.Exists(Path.Combine(dir, "shot.png")));
             Assert.Contains(File.ReadLines(Path.Combine(dir, "part.xobj")), l => l.StartsWith("f "));
-            Close(mf);
+            Ui.CloseMain(mf);
             Assert.Contains("State=Modeled", File.ReadAllLines(Path.Combine(dir, "part.ptpro")));
         }
 
@@ -89,7 +84,7 @@ namespace RalnoVio.Tests
         {
             MainForm mf = Shown();
             string dir = NewImported(mf, "tiny.dat");
-            Close(mf);
+            Ui.CloseMain(mf);
             Project.Empty();
             Session.Empty();
 
@@ -120,7 +115,7 @@ namespace RalnoVio.Tests
             }, DialogResult.Yes);
             Assert.False(Project.IsStateNotEmpty());
             Assert.Contains("State=Created", File.ReadAllLines(Path.Combine(dir, "part.ptpro")));
-            Close(mf);
+            Ui.CloseMain(mf);
         }
 
         [Fact]
@@ -134,7 +129,7 @@ namespace RalnoVio.Tests
             var boxes = Ui.WithWatchdog(() => Ui.Call(mf, "OpenProject", Path.Combine(dir, "old.ptpro")), DialogResult.OK);
             Assert.Contains(boxes, b => b.Contains("Project file version [5.2] is not supported"));
             Assert.Equal("good", Project.ProjectName);
-            Close(mf);
+            Ui.CloseMain(mf);
             Project.Empty();
             Session.Empty();
         }

@@ -42,21 +42,12 @@ namespace RalnoVio.Tests
             Session.DsShrani();
             Session.CreateWorkingLoadCases();
             Session.SetStateModeled();
-            MainForm mf = new MainForm();
-            mf.Show();
-            Application.DoEvents();
-            return mf;
+            return Ui.ShowMain();
         }
 
         private static void CloseAll(MainForm mf)
         {
-            Ui.WithWatchdog(() =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != mf).ToList()) f.Close();
-                mf.Close();
-                mf.Dispose();
-                Application.DoEvents();
-            }, DialogResult.No);
+            Ui.CloseMain(mf);
             Session.Empty();
         }
 

@@ -50,6 +50,29 @@ namespace RalnoVio.Tests
 
         public static T Open<T>() where T : Form => Application.OpenForms.OfType<T>().FirstOrDefault();
 
+        public static MainForm ShowMain()
+        {
+            MainForm mf = new MainForm();
+            mf.Show();
+            Application.DoEvents();
+            return mf;
+        }
+
+        /// <summary>
+        /// Closes the windows the test left open, then the main window; a tool's question on
+        /// unsaved changes is answered No.
+        /// </summary>
+        public static void CloseMain(MainForm mf)
+        {
+            WithWatchdog(() =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != mf).ToList()) f.Close();
+                mf.Close();
+                mf.Dispose();
+                Application.DoEvents();
+            }, DialogResult.No);
+        }
+
         /// <summary>
         /// The folders and the version as Program sets them; the test host is no entry assembly
         /// for GetIniAppVersionInfo, so the version is the exe's, set directly.
