@@ -216,8 +216,8 @@ namespace TorsaNor.Tools
 
             NastaviStatus(ToolStatus.Ready);
             // This must follow NastaviStatus(Ready), which always enables pnlWork. Here the panel
-            // is disabled again when LCases has no rows.
-            pnlWork.Enabled = Session.DsMain.LCases.Count > 0;
+            // is disabled again when the model has no imported load cases.
+            pnlWork.Enabled = Session.DsMain.LCasesImp.Count > 0;
             dgvImpLc_SelectionChanged(null, EventArgs.Empty);
         }
         private void dgvFeaLc_CellEndEdit(object sender, DataGridViewCellEventArgs e)

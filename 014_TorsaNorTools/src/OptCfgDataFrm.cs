@@ -37,12 +37,15 @@ namespace TorsaNor.Tools
 		private TableLayoutPanel tlpData;
 		private Button btnHelp;
 		private Button btnClose;
+		private Button btnPreview;
 
 		protected OptCfgDataFrm(string toolName, string title)
 		{
 			this.toolName = toolName;
 			InitializeComponent();
 			Text = title;
+			if (Sys.Config.UiLocalizationIndex == 1)
+				btnPreview.Text = "プレビュー";
 
 			Load += thisForm_Load;
 			FormClosed += thisForm_FormClosed;
@@ -89,6 +92,7 @@ namespace TorsaNor.Tools
 		public void NastaviStatus(bool locked)
 		{
 			pnlWork.Enabled = !locked && dataRow != null;
+			btnPreview.Enabled = pnlWork.Enabled;
 		}
 
 		private void thisForm_Load(object sender, EventArgs e)
@@ -221,12 +225,21 @@ namespace TorsaNor.Tools
 			Close();
 		}
 
+		/// <summary>
+		/// Asks OptCfgFrm to run the configurator preview of the row.
+		/// </summary>
+		private void btnPreview_Click(object sender, EventArgs e)
+		{
+			OnRequestAction(TEventArgs.Command(dataRow));
+		}
+
 		private void InitializeComponent()
 		{
 			this.pnlWork = new Panel();
 			this.tlpData = new TableLayoutPanel();
 			this.btnHelp = new Button();
 			this.btnClose = new Button();
+			this.btnPreview = new Button();
 			FlowLayoutPanel pnlButtons = new FlowLayoutPanel();
 			this.SuspendLayout();
 
@@ -245,6 +258,9 @@ namespace TorsaNor.Tools
 			this.btnClose.Text = "Close";
 			this.btnClose.Size = new Size(75, 23);
 			this.btnClose.Click += new EventHandler(this.btnClose_Click);
+			this.btnPreview.Text = "Preview";
+			this.btnPreview.Size = new Size(75, 23);
+			this.btnPreview.Click += new EventHandler(this.btnPreview_Click);
 
 			pnlButtons.Dock = DockStyle.Bottom;
 			pnlButtons.FlowDirection = FlowDirection.RightToLeft;
@@ -252,6 +268,7 @@ namespace TorsaNor.Tools
 			pnlButtons.Padding = new Padding(8);
 			pnlButtons.Controls.Add(this.btnClose);
 			pnlButtons.Controls.Add(this.btnHelp);
+			pnlButtons.Controls.Add(this.btnPreview);
 
 			this.AutoScaleMode = AutoScaleMode.Dpi;
 			this.ClientSize = new Size(460, 420);

@@ -1,11 +1,13 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using TorsaNor.Ds;
 using TorsaNor.Gr;
 using TorsaNor.Sys;
 using TorsaNor.Tools;
+using TorsaNor.Tools.ZenroNia;
 using RalnoVio.ZenroNia;
 using Xunit;
 
@@ -132,6 +134,70 @@ namespace RalnoVio.Tests
             Ui.CloseMain(mf);
             Project.Empty();
             Session.Empty();
+        }
+
+        /// <summary>
+        /// An imported model has imported load cases and no working one: Load cases opens
+        /// editable, Add new makes LC1 from the imported case and OK saves it in the session.
+        /// </summary>
+        [Fact]
+        public void LoadCases_ImportedModel_FirstCaseAddedAndSaved()
+        {
+            MainForm mf = Shown();
+            NewImported(mf, "tiny.dat");
+            Assert.Empty(Session.DsMain.LCases);
+            Ui.Field<TabControl>(mf, "tabControlTools").SelectedTab = Ui.Field<TabPage>(mf, "tabPageFeaModel");
+            Ui.Click(mf, "tsbFeaLCases");
+            FeaLCaseFrm lc = Ui.Open<FeaLCaseFrm>();
+            Assert.True(Ui.Field<Panel>(lc, "pnlWork").Enabled);
+            Ui.Field<ToolStripItem>(Ui.Field<CmdGrid>(lc, "cmg"), "tsbAddNew").PerformClick();
+            Ui.WithWatchdog(() => Ui.Field<Button>(lc, "btnOK").PerformClick());
+
+            SDataSetEx saved = new SDataSetEx();
+            saved.ReadXml(Path.Combine(Session.SessionDirectory, "session.ptses"));
+            SDataSet.LCasesRow lc1 = saved.LCases.Single();
+            Assert.Equal("LC1", lc1.IdKey);
+            Assert.Equal(Session.DsMain.LCasesImp[0].Id, lc1.Id_1);
+            Assert.Equal(1, lc1.Fac_1);
+            Ui.CloseMain(mf);
+        }
+
+        /// <summary>
+        /// A Solid configurator's data window runs the preview: pt_spp, pt_sppcfg and pt_sppg in
+        /// the session, then the main window shows the configuration part.
+        /// </summary>
+        [Fact]
+        public void ConfiguratorData_Preview_RunsChainAndHostShowsConfiguration()
+        {
+            MainForm mf = Shown();
+            NewImported(mf, "tiny.dat");
+            SDataSet.VRegionsRow vr = Session.DsMain.VRegions.NewVRegionsRow();
+            vr.IdKey = "VR1";
+            vr.MFlags = 1;
+            Session.DsMain.VRegions.AddVRegionsRow(vr);
+            Session.DsShrani();
+            Ui.Field<TabControl>(mf, "tabControlTools").SelectedTab = Ui.Field<TabPage>(mf, "tabPageOptModel");
+            Ui.Click(mf, "tsbOptConfig");
+            OptCfgFrm cfg = Ui.Open<OptCfgFrm>();
+            Ui.Field<ToolStripItem>(Ui.Field<CmdGrid>(cfg, "cmg"), "tsbAddNew").PerformClick();
+            SDataSet.ConfigsRow row = Session.DsMain.Configs.Single();
+            row.Type = "Solid";
+            row.VReg = Session.DsMain.IdKeyIme(vr);
+            Session.DsMain.PreveriStatusConfigs();
+            Ui.Field<Button>(cfg, "btnCfgData").PerformClick();
+            OptCfgSolidFrm data = Ui.Open<OptCfgSolidFrm>();
+
+            GEngine.DrawPartType = GEngine.DrawPartTypes.None;
+            Ui.WithWatchdog(() =>
+            {
+                ((Button)typeof(OptCfgDataFrm).GetField("btnPreview", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(data)).PerformClick();
+                for (int i = 0; i < 300 && GEngine.DrawPartType != GEngine.DrawPartTypes.PartCfg; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            });
+            Assert.Equal(GEngine.DrawPartTypes.PartCfg, GEngine.DrawPartType);
+            Assert.Equal("Configuration", Ui.Field<TreeView>(mf, "tvGraphics").SelectedNode.Text);
+            foreach (string tool in new[] { "pt_spp", "pt_sppcfg", "pt_sppg" })
+                Assert.True(File.Exists(Path.Combine(Session.SessionDirectory, tool + "_log.txt")), tool);
+            Ui.CloseMain(mf);
         }
     }
 }
