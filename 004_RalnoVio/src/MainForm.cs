@@ -990,7 +990,7 @@ namespace RalnoVio
       {
         // The service manager is looked up next to the application folder, one level above it, not
         // inside it.
-        string fileName = Path.Combine(Directory.GetParent(Global.ApplicationExecutableFolder).FullName, "VelbeZo\\RalbeNia.exe");
+        string fileName = Path.Combine(Directory.GetParent(Global.ApplicationExecutableFolder).FullName, "VelbeZo", "RalbeNia.exe");
         Process process = new Process();
         process.StartInfo.FileName = fileName;
         process.Start();

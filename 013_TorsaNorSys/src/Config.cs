@@ -24,13 +24,17 @@ namespace TorsaNor.Sys
         #region Persistent Content
 
         /// <summary>
-        /// Reads the file into the store, then upgrades it. A missing file leaves the store empty,
-        /// so every value comes from its default.
+        /// Reads the file into the store, then upgrades it. A missing file leaves the store empty
+        /// but for this version's number, so every value comes from its default and the file
+        /// first saved by this version needs no upgrade.
         /// </summary>
         public static void Load()
         {
             if (!File.Exists(ConfigFilePath()))
+            {
+                ConfigVersionNumber = VersionNumber;
                 return;
+            }
 
             try
             {

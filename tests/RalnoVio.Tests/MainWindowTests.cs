@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using RalnoVio.Frm;
 using TorsaNor.Gr;
@@ -125,6 +129,61 @@ namespace RalnoVio.Tests
             Ui.CloseMain(mf);
             Assert.Contains("Ui.PanelProjectVisible=0", System.IO.File.ReadAllLines(System.IO.Path.Combine(Global.ApplicationConfigFolder, Global.ConfigFileName)));
             Config.UiPanelProjectVisible = true;
+        }
+
+        /// <summary>
+        /// Help's General and Dialogs documentation open on the Help folder the build ships beside
+        /// the exe: no error box, and the dialogs tree has a topic for every tool window.
+        /// </summary>
+        [Fact]
+        public void HelpMenus_ShippedContent_TopicForEveryTool()
+        {
+            MainForm mf = Shown();
+            var boxes = Ui.WithWatchdog(() =>
+            {
+                Ui.Click(mf, "tsbMenuHelpDoc");
+                Ui.Click(mf, "tsbMenuHelpDlg");
+                Application.DoEvents();
+            });
+            Assert.Empty(boxes);
+            var links = Application.OpenForms.OfType<DialogViewForm>()
+                .SelectMany(v => Ui.Field<TreeView>(v, "tvContent").Nodes.Cast<TreeNode>())
+                .SelectMany(root => root.Nodes.Cast<TreeNode>()).Select(n => (string)n.Tag).ToList();
+            var tools = typeof(TorsaNor.Tools.TEventArgs).Assembly.GetTypes()
+                .Where(t => typeof(Form).IsAssignableFrom(t) && !t.IsAbstract).Select(t => t.Name + "/").ToList();
+            Assert.NotEmpty(tools);
+            Assert.Empty(tools.Except(links));
+            Ui.CloseMain(mf);
+        }
+
+        /// <summary>
+        /// The first start has no config file: a colour set then and saved at exit is still there
+        /// after the next start's Load.
+        /// </summary>
+        [Fact]
+        public void Config_FirstSavedFile_KeepsColoursAtNextLoad()
+        {
+            var store = (Dictionary<string, string>)typeof(Config).GetField("Dic", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            var kept = new Dictionary<string, string>(store);
+            string folder = Global.ApplicationConfigFolder;
+            Global.ApplicationConfigFolder = Path.Combine(Path.GetTempPath(), "rv-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                store.Clear();
+                Config.Load();
+                Config.UiColorBgwTop = Color.FromArgb(255, 0, 0);
+                Config.Save();
+                // the next start: a new store read from the file
+                store.Clear();
+                Config.Load();
+                Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), Config.UiColorBgwTop.ToArgb());
+            }
+            finally
+            {
+                store.Clear();
+                foreach (var kv in kept) store[kv.Key] = kv.Value;
+                Global.ApplicationConfigFolder = folder;
+            }
         }
     }
 }

@@ -75,11 +75,15 @@ namespace RalnoVio.Tests
 
         /// <summary>
         /// The folders and the version as Program sets them; the test host is no entry assembly
-        /// for GetIniAppVersionInfo, so the version is the exe's, set directly.
+        /// for GetIniAppVersionInfo, so the version is the exe's, set directly, and the help
+        /// folders are the ones the build ships beside the exe.
         /// </summary>
         public static void Start()
         {
             TorsaNor.Sys.Global.InitializeDirectories();
+            string exeFolder = System.IO.Path.GetDirectoryName(typeof(MainForm).Assembly.Location);
+            TorsaNor.Sys.Global.ApplicationToolDocFolder = System.IO.Path.Combine(exeFolder, "Help", "Doc");
+            TorsaNor.Sys.Global.ApplicationToolHelpFolder = System.IO.Path.Combine(exeFolder, "Help", "Frm");
             System.Version v = typeof(MainForm).Assembly.GetName().Version;
             typeof(TorsaNor.Sys.Global).GetField("appVersion", Any).SetValue(null, v.Major + "." + v.Minor);
         }

@@ -25,7 +25,7 @@ namespace Tools.Tests
             foreach (Form form in new Form[] { new OptVRegFrm(), new OptDsgFrm() })
             {
                 string name = form.GetType().Name;
-                ToolSession.Prepare(name);
+                ToolSession.Prepare();
                 Func<bool> isNull = () => (bool)form.GetType().GetProperty("IsNull").GetValue(null);
                 bool open = false, helpShown = false;
                 var boxes = ToolSession.OpenAndClose(form, () =>

@@ -18,7 +18,7 @@ namespace Tools.Tests
             foreach (Form form in new Form[] { new RunTOpFrm(), new FeaRefineFrm() })
             {
                 string name = form.GetType().Name;
-                ToolSession.Prepare(name);
+                ToolSession.Prepare();
                 bool open = false, helpShown = false;
                 var boxes = ToolSession.OpenAndClose(form, () =>
                 {

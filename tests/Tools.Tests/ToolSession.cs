@@ -12,7 +12,7 @@ namespace Tools.Tests
 {
     /// <summary>
     /// A session the tool windows open on: one record in every table the tools edit, three
-    /// configurators (Solid, Shell, Lattice), and a help folder with a topic per tool.
+    /// configurators (Solid, Shell, Lattice), and the help folder the build ships with RalnoVio.
     /// </summary>
     internal static class ToolSession
     {
@@ -24,18 +24,18 @@ namespace Tools.Tests
             { "ThickMin", 1 }, { "ThickMax", 2 }, { "LaCellDx", 1 }, { "LaCellDy", 1 }, { "LaCellDz", 1 },
         };
 
-        public static void Prepare(params string[] helpTopics)
+        public static void Prepare()
         {
             Global.InitializeDirectories();
             // One folder for all the sessions of a run, made anew for each.
             string root = Path.Combine(Path.GetTempPath(), "ToolsTests");
             Session.Empty();
             if (Directory.Exists(root)) Directory.Delete(root, true);
-            Global.ApplicationToolHelpFolder = Path.Combine(root, "Help");
-            Directory.CreateDirectory(Global.ApplicationToolHelpFolder);
-            File.WriteAllText(Path.Combine(Global.ApplicationToolHelpFolder, "content.txt"),
-                "0|Dialogs|" + Environment.NewLine + string.Concat(helpTopics.Select(t => "1|" + t + "|" + t + "/" + Environment.NewLine)));
-            File.WriteAllText(Path.Combine(Global.ApplicationToolHelpFolder, "default.html"), "<html><body></body></html>");
+            for (var d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); d != null; d = d.Parent)
+            {
+                Global.ApplicationToolHelpFolder = Path.Combine(d.FullName, "bin", "RalnoVio", "Help", "Frm");
+                if (Directory.Exists(Global.ApplicationToolHelpFolder)) break;
+            }
 
             Session.Open(Path.Combine(root, "Session"));
             SDataSetEx ds = Session.DsMain;

@@ -23,7 +23,7 @@ namespace Tools.Tests
                 Form form = make();
                 Type type = form.GetType();
                 string name = type.Name;
-                ToolSession.Prepare(name);
+                ToolSession.Prepare();
                 PropertyInfo isNull = type.GetProperty("IsNull", BindingFlags.Static | BindingFlags.Public);
                 bool open = false, helpShown = false;
                 var boxes = ToolSession.OpenAndClose(form, () =>
