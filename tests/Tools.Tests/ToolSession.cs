@@ -12,7 +12,7 @@ namespace Tools.Tests
 {
     /// <summary>
     /// A session the tool windows open on: one record in every table the tools edit, three
-    /// configurators (Solid, Shell, Lattice), and the help folder the build ships with RalnoVio.
+    /// configurators (Solid, Shell, Lattice), and the help folder RalnoVio ships.
     /// </summary>
     internal static class ToolSession
     {
@@ -33,7 +33,7 @@ namespace Tools.Tests
             if (Directory.Exists(root)) Directory.Delete(root, true);
             for (var d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); d != null; d = d.Parent)
             {
-                Global.ApplicationToolHelpFolder = Path.Combine(d.FullName, "bin", "RalnoVio", "Help", "Frm");
+                Global.ApplicationToolHelpFolder = Path.Combine(d.FullName, "004_RalnoVio", "Help", "Frm");
                 if (Directory.Exists(Global.ApplicationToolHelpFolder)) break;
             }
 
