@@ -55,7 +55,7 @@ namespace RalnoVio.Tests
             Ui.WithWatchdog(() =>
             {
                 Ui.Field<ToolStripItem>(imp, "tsbImport").PerformClick();
-                for (int i = 0; i < 300 && !HomeImpFrm.IsNull; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                Ui.PumpUntil(() => HomeImpFrm.IsNull, 300);
             });
             return dir;
         }
@@ -113,7 +113,7 @@ namespace RalnoVio.Tests
             Ui.WithWatchdog(() =>
             {
                 Ui.Click(mf, "tsbMenuFileCleanProject");
-                for (int i = 0; i < 40 && Project.IsStateNotEmpty(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                Ui.PumpUntil(() => !Project.IsStateNotEmpty(), 40);
             }, DialogResult.Yes);
             Assert.False(Project.IsStateNotEmpty());
             Assert.Contains("State=Created", File.ReadAllLines(Path.Combine(dir, "part.ptpro")));
@@ -191,7 +191,7 @@ namespace RalnoVio.Tests
             Ui.WithWatchdog(() =>
             {
                 ((Button)typeof(OptCfgDataFrm).GetField("btnPreview", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(data)).PerformClick();
-                for (int i = 0; i < 300 && GEngine.DrawPartType != GEngine.DrawPartTypes.PartCfg; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                Ui.PumpUntil(() => GEngine.DrawPartType == GEngine.DrawPartTypes.PartCfg, 300);
             });
             Assert.Equal(GEngine.DrawPartTypes.PartCfg, GEngine.DrawPartType);
             Assert.Equal("Configuration", Ui.Field<TreeView>(mf, "tvGraphics").SelectedNode.Text);

@@ -50,6 +50,14 @@ namespace RalnoVio.Tests
 
         public static T Open<T>() where T : Form => Application.OpenForms.OfType<T>().FirstOrDefault();
 
+        /// <summary>
+        /// Lets the message loop run, 50 ms a turn and at most the given turns, until done.
+        /// </summary>
+        public static void PumpUntil(Func<bool> done, int turns)
+        {
+            for (int i = 0; i < turns && !done(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+        }
+
         public static MainForm ShowMain()
         {
             MainForm mf = new MainForm();
