@@ -34,7 +34,7 @@ namespace NorroVel
         /// </summary>
         public void Fill(string sourcefolder, string targetfolder)
         {
-            sourceFolder = sourcefolder;
+            sourceFolder = new DirectoryInfo(sourcefolder).FullName;
             targetFolder = targetfolder;
             FolderTreeList = new List<FolderTreeItem>();
 
@@ -49,9 +49,9 @@ namespace NorroVel
 
             foreach (FileInfo file in files)
             {
-                // Replace is case-sensitive and changes every occurrence. For example, C:\src to
+                // The path below the source folder is appended to the target folder. For example, C:\src to
                 // C:\dst maps C:\src\a.txt to C:\dst\a.txt.
-                FolderTreeList.Add(new FolderTreeItem(file.FullName, file.FullName.Replace(sourceFolder, targetFolder)));
+                FolderTreeList.Add(new FolderTreeItem(file.FullName, Path.Combine(targetFolder, file.FullName.Substring(sourceFolder.Length).TrimStart(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar))));
             }
 
             DirectoryInfo[] subfolders = di.GetDirectories();
