@@ -895,7 +895,7 @@ namespace RalnoVio
       // Clean needs a non-empty project with at least a modeled session. Close needs a non-empty
       // project while the tools are enabled, which keeps both from being used while a task holds
       // the tools locked.
-      this.tsbMenuFileCleanProject.Enabled = TorsaNor.Ds.Project.IsStateNotEmpty() & TorsaNor.Ds.Session.IsStateModeledMin();
+      this.tsbMenuFileCleanProject.Enabled = TorsaNor.Ds.Project.IsStateNotEmpty() & TorsaNor.Ds.Session.IsStateModeledMin() & this.tabControlTools.Enabled;
       this.tsbMenuFileCloseProject.Enabled = TorsaNor.Ds.Project.IsStateNotEmpty() & this.tabControlTools.Enabled;
     }
 
