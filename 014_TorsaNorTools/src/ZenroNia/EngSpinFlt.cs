@@ -89,6 +89,7 @@ namespace TorsaNor.Tools.ZenroNia
       // Text is assigned only when it differs, so an unchanged value rewrites nothing.
       if (this.Text != frmText)
       {
+        this.ChangingText = true;
         this.Text = frmText;
       }
     }
