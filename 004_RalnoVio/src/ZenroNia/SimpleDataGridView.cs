@@ -111,7 +111,7 @@ namespace RalnoVio.ZenroNia
 		{
 			BindingSource viGrida = VezniVir;
 			// Expected position of the added row, used to remove it again if committing it fails.
-			int poz = viGrida.Position + 1;
+			int poz = viGrida.Count;
 			try
 			{
 				viGrida.AddNew();
