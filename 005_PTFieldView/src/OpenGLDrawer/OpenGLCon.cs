@@ -114,6 +114,7 @@ namespace OpenGLDrawer {
         }
 
         protected override void OnSizeChanged(EventArgs e) {
+            base.OnSizeChanged(e);
             ReSize();
         }
 
@@ -180,7 +181,7 @@ namespace OpenGLDrawer {
             int fontHeight = (int)(fontSize * (96F / 72f));
             IntPtr hFont = WGL.CreateFont(fontHeight, 0, 0, 0, 0, 0, 0, 0, 1 /* DEFAULT_CHARSET */, 8 /* OUT_OUTLINE_PRECIS */, 0 /* CLIP_DEFAULT_PRECIS */, 5 /* CLEARTYPE_QUALITY */, 2 /* VARIABLE_PITCH */, faceName);
             IntPtr hOldFont = WGL.SelectObject(handleDC, hFont);
-            uint fontListBase = GL.glGenLists(1);
+            uint fontListBase = GL.glGenLists(255);
             // Builds bitmap display lists for character codes 0 to 254, so code c is drawn by list
             // ListBase + c.
             WGL.wglUseFontBitmaps(handleDC, 0, 255, fontListBase);
