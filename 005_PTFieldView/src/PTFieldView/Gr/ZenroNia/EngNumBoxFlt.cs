@@ -322,8 +322,13 @@ namespace PTFieldView.Gr.ZenroNia
 
         {
 
-            // Parsed on every key release with the invariant culture. Out-of-range input is still
-            // stored, but clamped, and shown red without being flagged as new.
+            // Parsed on every key release after an edit, with the invariant culture. Out-of-range
+            // input is still stored, but clamped, and shown red without being flagged as new.
+            if (!Modified)
+            {
+                base.OnKeyUp(e);
+                return;
+            }
             if (float.TryParse(this.Text, System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture, out float hVal))
 
             {
@@ -475,6 +480,8 @@ namespace PTFieldView.Gr.ZenroNia
         {
 
             Text = FmtVal(savedValue);
+
+            Modified = false;
 
         }
 
