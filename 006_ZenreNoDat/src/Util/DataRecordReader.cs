@@ -72,6 +72,7 @@ namespace ZenreNo.Dat.Util
                 if (i + 2 < _data.Length && _data[i + 1] == "THRU")
                 {
                     secondId = System.Convert.ToInt32(_data[i + 2], System.Globalization.CultureInfo.InvariantCulture);
+                    stepSize = 1;
                     i += 2;
 
                     if (i + 2 < _data.Length && _data[i + 1] == "BY")
@@ -205,7 +206,10 @@ namespace ZenreNo.Dat.Util
 
             if (_dataLines[_currentLineId].Contains(","))
             {
-                if (_dataLines[_currentLineId].Contains("+"))
+                string lastFree = _dataLines[_currentLineId].Substring(_dataLines[_currentLineId].LastIndexOf(',') + 1).Trim();
+                double freeNum;
+                if (_dataLines[_currentLineId].TrimStart().StartsWith("+") ||
+                    (lastFree.StartsWith("+") && !double.TryParse(lastFree, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out freeNum)))
                 {
                     ImpLog.AddErrorEx("Continued Nastran FREE data format is not supported.");
                 }
