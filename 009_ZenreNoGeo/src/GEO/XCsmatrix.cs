@@ -27,11 +27,11 @@ namespace ZenreNo.Geo.GEO
             int i = 0;
             for (int j = 0; j < 3; j++)
             {
-                cs.XVec[j] = Convert.ToSingle(record.Data[i + 3], CultureInfo.InvariantCulture);
+                cs.XVec[j] = Convert.ToSingle(record.Data[j + 3], CultureInfo.InvariantCulture);
                 i++;
-                cs.YVec[j] = Convert.ToSingle(record.Data[i + 3], CultureInfo.InvariantCulture);
+                cs.YVec[j] = Convert.ToSingle(record.Data[j + 6], CultureInfo.InvariantCulture);
                 i++;
-                cs.ZVec[j] = Convert.ToSingle(record.Data[i + 3], CultureInfo.InvariantCulture);
+                cs.ZVec[j] = Convert.ToSingle(record.Data[j + 9], CultureInfo.InvariantCulture);
                 i++;
             }
             for (int j = 0; j < 3; j++)
