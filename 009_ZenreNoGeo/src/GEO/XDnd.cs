@@ -99,11 +99,11 @@ namespace ZenreNo.Geo.GEO
             this._value = Convert.ToDouble(record.Data[3], CultureInfo.InvariantCulture);
             if (record.Data.Length > 4)
             {
-                this._nodeId2 = Convert.ToInt32(record.Data[4], CultureInfo.InvariantCulture);
+                this._nodeId2 = Convert.ToInt32(Convert.ToDouble(record.Data[4], CultureInfo.InvariantCulture));
             }
             if (record.Data.Length > 5)
             {
-                this._increment = Convert.ToInt32(record.Data[5], CultureInfo.InvariantCulture);
+                this._increment = Convert.ToInt32(Convert.ToDouble(record.Data[5], CultureInfo.InvariantCulture));
             }
             for (int i = 6; i < record.Data.Length; i++)
             {
