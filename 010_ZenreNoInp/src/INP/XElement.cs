@@ -51,8 +51,12 @@ namespace ZenreNo.Inp.INP
 				while (lr.Length <= this.numNodes)
 				{
 					res = FileReader.CheckGetNextLine();
+					if (res != 2)
+						break;
 					lr.SplitAddLineRemEmpty(FileReader.CurrentLine());
 				}
+				if (res != 2)
+					break;
 
 				XElementItem ei = new XElementItem(this.numNodes);
 				ei.Id = lr.GetIntAtInx(0);
