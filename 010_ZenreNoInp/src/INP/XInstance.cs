@@ -82,7 +82,7 @@ namespace ZenreNo.Inp.INP
 
 				if (res != 1)
 				{
-					if (res != 2) continue;
+					if (res != 2) break;
 
 					if (lc == 1)
 					{
