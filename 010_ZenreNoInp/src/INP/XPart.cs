@@ -40,6 +40,9 @@ namespace ZenreNo.Inp.INP {
 				case FileReader.NEW_DATAROW: {
 						continue;
 					}
+				default: {
+						return;
+					}
 				case FileReader.NEW_KEYWORD: {
 						switch(FileReader.CurrentKey()) {
 						case "*SYSTEM": {
