@@ -64,7 +64,7 @@ namespace ZenreNo.Inp
       // A missing or empty field means 1.
       if (inx < valuesList.Length)
       {
-        if (valuesList[inx] == string.Empty)
+        if (valuesList[inx].Trim() == string.Empty)
           return 1;
         else
           return ToInt(valuesList[inx]);
@@ -85,7 +85,7 @@ namespace ZenreNo.Inp
       // A missing or empty field means 0.
       if (inx < valuesList.Length)
       {
-        if (valuesList[inx] == string.Empty)
+        if (valuesList[inx].Trim() == string.Empty)
           return 0;
         else
           return ToDbl(valuesList[inx]);
