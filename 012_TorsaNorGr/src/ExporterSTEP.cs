@@ -82,7 +82,7 @@ namespace TorsaNor.Gr
 
       sw.WriteLine(string.Empty);
       sw.WriteLine("FILE_NAME(");
-      sw.WriteLine("/* name */ '" + Path.GetFileName(filename) + "',");
+      sw.WriteLine("/* name */ '" + Path.GetFileName(filename).Replace("'", "''") + "',");
 
       sw.WriteLine("/* time_stamp */ '" + DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "',");
       sw.WriteLine("/* author */ (''),");
