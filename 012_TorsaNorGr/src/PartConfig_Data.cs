@@ -44,8 +44,8 @@ namespace TorsaNor.Gr
   {
    tfaces = new ETFace[0];
    vtx = new Vertex[0];
-   // This holds 64 material slots, so a material list longer than 64 rows overflows in
-   // IndexMaterials, and a matid of 64 or more overflows while drawing.
+   // This starts with 64 material slots. IndexMaterials grows it when the material list is longer,
+   // and a matid beyond the slots overflows while drawing.
    solidColorsInx = new int[64];
   }
 
@@ -87,6 +87,8 @@ namespace TorsaNor.Gr
    // The slot is the row's position in the Materials table, which must match the zero-based matid
    // read from the file.
    int k = -1;
+   if (ds.Materials.Rows.Count > solidColorsInx.Length)
+    Array.Resize(ref solidColorsInx, ds.Materials.Rows.Count);
    foreach (SDataSet.MaterialsRow row in ds.Materials)
    {
     k++;
