@@ -232,6 +232,8 @@ namespace TorsaNor.Sys {
 
       // One slot per image, indexed as imageid - 1. A -1 in the id list means no live process. A
       // -1 exit code means the image never finished.
+      processIdList.Clear();
+      processExitCodes.Clear();
       for (int i = 0; i < numberImages; i++)
       {
         processIdList.Add(-1);
@@ -357,7 +359,7 @@ namespace TorsaNor.Sys {
       // away.
       processKillFlag = true;
 
-      foreach (int prcid in processIdList)
+      foreach (int prcid in processIdList.ToArray())
       { 
         // Ids of -1 are skipped. Kill failures, e.g. for a process that already exited, are
         // ignored.
