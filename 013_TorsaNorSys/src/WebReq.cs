@@ -49,10 +49,10 @@ namespace TorsaNor.Sys
                 WebRequest wr = WebRequest.Create(RequestAddress);
 
                 var px = wr.Proxy;
-                if (px != null)
+                if (px != null && !px.IsBypassed(wr.RequestUri))
                 {
-                    // GetProxy returns the target address itself when the system proxy is bypassed
-                    // for it, so AutoProxyUri can equal the request URI.
+                    // A system proxy that is bypassed for the target is not pinned, so AutoProxyUri
+                    // only holds a real proxy address.
                     AutoProxyUri = px.GetProxy(wr.RequestUri).ToString();
                     wr.UseDefaultCredentials = true;
                     // The resolved address is pinned as a fixed proxy carrying the Windows user's
@@ -80,11 +80,12 @@ namespace TorsaNor.Sys
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 // Any failure, including a timeout or a non-success status, leaves the result
                 // empty.
                 Odgovor = string.Empty;
+                return ex;
             }
 
             return null;
