@@ -143,17 +143,20 @@ namespace TorsaNor.Tools
         }
 
         /// <summary>
-        /// Any close that does not come through OK or Cancel (title bar, Alt+F4) is cancelled and
-        /// routed through the Cancel path. That path sets DialogResult to OK before calling Close,
-        /// so the second FormClosing lets it through. If the user declines the confirmation, the
-        /// form stays open.
+        /// Any close that does not come through OK or Cancel (title bar, Alt+F4) is cancelled and,
+        /// while the Cancel button is enabled, routed through the Cancel path. That path sets
+        /// DialogResult to OK before calling Close, so the second FormClosing lets it through. If the
+        /// user declines the confirmation, the form stays open.
         /// </summary>
         private void thisForm_FormClosing(Object sender, FormClosingEventArgs e)
         {
             if (this.DialogResult != DialogResult.OK)
             {
                 e.Cancel = true;
-                this.btnCancel_Click(this, EventArgs.Empty);
+                if (this.btnCancel.Enabled)
+                {
+                    this.btnCancel_Click(this, EventArgs.Empty);
+                }
             }
         }
 
