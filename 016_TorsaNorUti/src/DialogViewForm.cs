@@ -135,7 +135,7 @@ namespace TorsaNor.Uti
 		private void wbNavigate_Navigating(object sender, WebBrowserNavigatingEventArgs e)
 		{
 			string eUrl = e.Url.OriginalString;
-			if (eUrl.EndsWith(".html"))
+			if (eUrl.EndsWith(".html") || eUrl == "about:blank")
 			{
 				// Only a navigate page sets the path. Any other page clears it. Listeners are told
 				// either way.
@@ -404,34 +404,43 @@ namespace TorsaNor.Uti
 		}
 
 		/// <summary>
-		/// Both browsers need a loaded document with a body. Only pages loaded now are restyled.
+		/// A browser without a loaded document with a body is skipped. Only pages loaded now are
+		/// restyled.
 		/// </summary>
 		private void ZoomContent(int index)
 		{
 			switch(index)
 			{
 				case 0:
-					wbNavigate.Document.Body.Style = "zoom:100%";
-					wbDefault.Document.Body.Style = "zoom:100%";
+					SetBodyStyle(wbNavigate, "zoom:100%");
+					SetBodyStyle(wbDefault, "zoom:100%");
 					labelZoom.Text = "100%";
 					break;
 				case 1:
-					wbNavigate.Document.Body.Style = "zoom:125%";
-					wbDefault.Document.Body.Style = "zoom:125%";
+					SetBodyStyle(wbNavigate, "zoom:125%");
+					SetBodyStyle(wbDefault, "zoom:125%");
 					labelZoom.Text = "125%";
 					break;
 				case 2:
-					wbNavigate.Document.Body.Style = "zoom:150%";
-					wbDefault.Document.Body.Style = "zoom:150%";
+					SetBodyStyle(wbNavigate, "zoom:150%");
+					SetBodyStyle(wbDefault, "zoom:150%");
 					labelZoom.Text = "150%";
 					break;
 				case 3:
-					wbNavigate.Document.Body.Style = "zoom:200%";
-					wbDefault.Document.Body.Style = "zoom:200%";
+					SetBodyStyle(wbNavigate, "zoom:200%");
+					SetBodyStyle(wbDefault, "zoom:200%");
 					labelZoom.Text = "200%";
 					break;
 				default:
 					break;
+			}
+		}
+
+		private static void SetBodyStyle(WebBrowser browser, string style)
+		{
+			if (browser.Document != null && browser.Document.Body != null)
+			{
+				browser.Document.Body.Style = style;
 			}
 		}
 
