@@ -79,8 +79,13 @@ namespace TorsaNor.Gr.ZenroNia
 
 		protected override void OnKeyUp(KeyEventArgs e)
 		{
-			// Parsed on every key release. An out-of-range value is still stored in clamped form,
-			// but it is shown in red and does not mark a new value.
+			// Parsed on every key release after an edit. An out-of-range value is still stored in
+			// clamped form, but it is shown in red and does not mark a new value.
+			if (!Modified)
+			{
+				base.OnKeyUp(e);
+				return;
+			}
 			bool parsed = float.TryParse(Text, NumberStyles.Any, CultureInfo.InvariantCulture, out var val);
 
 			if (parsed)
@@ -160,6 +165,7 @@ namespace TorsaNor.Gr.ZenroNia
 		private void Vpisi()
 		{
 			this.Text = FmtVal(savedValue);
+			this.Modified = false;
 		}
 
 		private string FmtVal(float val)

@@ -124,8 +124,13 @@ namespace TorsaNor.Tools.ZenroNia
         protected override void OnKeyUp(KeyEventArgs e)
         {
             float fVal;
-            // Parsed on every key release. NumberStyles.Any with the invariant culture treats a
-            // comma as a group separator, so 1,5 gives 15.
+            if (!Modified)
+            {
+                base.OnKeyUp(e);
+                return;
+            }
+            // Parsed on every key release after an edit. NumberStyles.Any with the invariant
+            // culture treats a comma as a group separator, so 1,5 gives 15.
             if (float.TryParse(Text, NumberStyles.Any, CultureInfo.InvariantCulture, out fVal))
             {
                 float oldVal = savedValue;
@@ -233,6 +238,7 @@ namespace TorsaNor.Tools.ZenroNia
         private void Vpisi()
         {
             this.Text = FmtVal(savedValue);
+            this.Modified = false;
         }
 
         private string FmtVal(float val)
