@@ -266,11 +266,13 @@ namespace TorsaNor.Gr
 		{
 			SDataSetEx ds = Session.DsMain;
 			int count = -1;
+			if (ds.Materials.Rows.Count > solidColorsInx.Length)
+				Array.Resize(ref solidColorsInx, ds.Materials.Rows.Count);
 			foreach (SDataSet.MaterialsRow drow in ds.Materials) {
 				count++;
 				// Later tests override earlier ones, so a material that is both free and excluded
 				// is shown as excluded. Slot numbers follow the row order of ds.Materials, and
-				// more than 64 rows overflow the array.
+				// more than 64 rows grow the array.
 				if (ds.IsFreeMaterial(drow)) solidColorsInx[count] = 1;
 				if (ds.IsFixedMaterial(drow)) solidColorsInx[count] = 2;
 				if (ds.IsContactMaterial(drow)) solidColorsInx[count] = 3;

@@ -293,12 +293,14 @@ namespace TorsaNor.Gr
 		/// <summary>
 		/// The row position gives the material id. When a row matches several tests, the later test
 		/// wins, so excluded overrides contact, contact overrides fixed, and fixed overrides free.
-		/// More than 64 rows would overrun solidColorsInx.
+		/// More than 64 rows grow solidColorsInx, as in PartConfig.
 		/// </summary>
 		internal void IndexMaterials()
 		{
 			var dataset = Ds.Session.DsMain;
 			int id = -1;
+			if (dataset.Materials.Rows.Count > solidColorsInx.Length)
+				Array.Resize(ref solidColorsInx, dataset.Materials.Rows.Count);
 
 			foreach (var row in dataset.Materials)
 			{

@@ -353,7 +353,9 @@ namespace TorsaNor.Gr {
             // Entries follow the row order of ds.Materials, and the 0-based matid of each shell
             // face indexes this same array. Later checks override earlier ones, so a material both
             // fixed and excluded gets 4. A material matching none keeps its previous entry, 0 at
-            // start. At most 64 materials fit.
+            // start. More than 64 materials grow the array.
+            if (ds.Materials.Rows.Count > solidColorsInx.Length)
+                Array.Resize(ref solidColorsInx, ds.Materials.Rows.Count);
             foreach (SDataSet.MaterialsRow mat in ds.Materials)
             {
                 j++;
@@ -470,9 +472,9 @@ namespace TorsaNor.Gr {
             gl.Begin(OpenGL.GL_TRIANGLES);
             foreach (ETFace t in tfaces)
             {
-                // matid indexes solidColorsInx, so it must be 0..63 and IndexMaterials must have
-                // run. An entry of 0, or any value matching no case, leaves the front material of
-                // the previous triangle in effect.
+                // matid indexes solidColorsInx, so it must be below its length and IndexMaterials
+                // must have run. An entry of 0, or any value matching no case, leaves the front
+                // material of the previous triangle in effect.
                 switch (solidColorsInx[t.matid])
                 {
                     case 1: 
