@@ -29,8 +29,7 @@ namespace ZenreNo.Inp.INP
         }
 
         /// <summary>
-        /// Reads until *ENDASSEMBLY; the loop checks for no end-of-file value, so a missing
-        /// *ENDASSEMBLY is not handled here.
+        /// Reads until *ENDASSEMBLY or the end of the input.
         /// </summary>
         internal void Vcitaj(XPart part, List<XBoundary> boundaryList, List<XBoundaryItem> boundaryItemList)
         {
@@ -102,6 +101,10 @@ namespace ZenreNo.Inp.INP
                             break;
 
                     }
+                }
+                else if (tip == FileReader.LineStatusEOF)
+                {
+                    return;
                 }
             }
         }

@@ -44,7 +44,7 @@ namespace ZenreNo.Inp.INP {
 
 		/// <summary>
 		/// Only keyword lines are dispatched; data rows outside a handled keyword are dropped. The
-		/// loop ends only at *ENDSTEP.
+		/// loop ends at *ENDSTEP or at the end of the input.
 		/// </summary>
 		internal void Vcitaj() {
 			for(;;) {
@@ -94,6 +94,9 @@ namespace ZenreNo.Inp.INP {
 							break;
 					}
 					}
+				}
+				else if(statKeyword == FileReader.LineStatusEOF) {
+					return;
 				}
 			}
 		}
