@@ -37,8 +37,7 @@ namespace VelbeZo
         }
 
         /// <summary>
-        /// Every failure is swallowed and leaves Odgovor empty, so the returned Exception is always
-        /// null; callers can only detect failure by an empty Odgovor.
+        /// A failure leaves Odgovor empty and is returned; null means the request succeeded.
         /// </summary>
         private Exception IzvediZahtevek()
         {
@@ -68,7 +67,7 @@ namespace VelbeZo
                     Odgovor = Izlusci(data);
                 }
             }
-            catch { Odgovor = string.Empty; }
+            catch (Exception ex) { Odgovor = string.Empty; return ex; }
             return null;
         }
 
