@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
 
 // The importers keep their log and readers in static state: one import at a time.
@@ -74,6 +75,13 @@ public class ImportTests : IDisposable
         Assert.Contains("Code=Acc", lc);
         Assert.Contains("DVec=0,0,-1", lc);
         Assert.False(File.Exists(Path.Combine(dir, "ModelGeo1.femm")));
+
+        // The axes are read a vector at a time, and a DND range may end in a decimal point.
+        string deck = File.ReadAllText(Path.Combine(dir, "cs.geo"))
+            .Replace("12, 0, 1.,0.,0., 0.,1.,0.,", "12, 0, 0.,1.,0., -1.,0.,0.,").Replace("0., 3, 1,", "0., 3., 1.,");
+        new ZenreNo.Geo.Engine(Deck("rot.geo", deck), dir).ImportToFemm();
+        mesh = Femm("ModelMesh.femm");
+        Assert.Contains("E1=0,1,0; E2=-1,0,0; E3=0,0,1", mesh);
     }
 
     [Fact]
@@ -85,5 +93,16 @@ public class ImportTests : IDisposable
         Assert.Contains("Name=LC_LC1", lc);
         Assert.Contains("1,-1,1,1,0,5,0,0,0", lc);
         Assert.Contains("#BCDisp {Num=3}", lc);
+
+        // An input that ends inside a step is read to its end; one that ends inside a part
+        // returns with the import's error.
+        string deck = File.ReadAllText(Path.Combine(dir, "tiny.inp"));
+        File.Delete(Path.Combine(dir, "ModelLCase0001.femm"));
+        var step = Task.Run(() => new ZenreNo.Inp.Engine(Deck("step.inp", deck.Replace("*END STEP", "")), dir).ImportToFemm());
+        Assert.True(step.Wait(20000));
+        Assert.Contains("Name=LC_LC1", Femm("ModelLCase0001.femm"));
+        string partDeck = "*PART, NAME=P\n" + deck.Substring(0, deck.IndexOf("*STEP"));
+        var part = Task.Run(() => new ZenreNo.Inp.Engine(Deck("part.inp", partDeck), dir).ImportToFemm());
+        Assert.Contains("No ASSEMBLY", Assert.Throws<AggregateException>(() => part.Wait(20000)).InnerException.Message);
     }
 }

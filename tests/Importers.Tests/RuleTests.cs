@@ -33,6 +33,12 @@ public class DatRuleTests : IDisposable
         string mesh = File.ReadAllText(Path.Combine(dir, "ModelMesh.femm"));
         Assert.Contains("#Nodes {Num=4}", mesh);
         Assert.Contains("4,0,0,2.5", mesh);
+
+        // A plus sign in a number is no continuation, and a range without BY steps by one.
+        Import("GRID,1,,0.,0.,0.\nGRID,2,,1.,0.,0.\nGRID,3,,0.,1.,0.\nGRID,4,,0.,0.,2.5E+1\n" +
+               Tetra.Replace("SPC1    1       123     1       2       3", "SPC1,1,123,1,THRU,1,BY,2,2,THRU,3"));
+        Assert.Contains("4,0,0,25", File.ReadAllText(Path.Combine(dir, "ModelMesh.femm")));
+        Assert.Contains("#BCDisp {Num=3}", File.ReadAllText(Path.Combine(dir, "ModelLCase0001.femm")));
     }
 
     const string Grids =
