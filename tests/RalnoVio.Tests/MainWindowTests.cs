@@ -153,6 +153,9 @@ namespace RalnoVio.Tests
                 .Where(t => typeof(Form).IsAssignableFrom(t) && !t.IsAbstract).Select(t => t.Name + "/").ToList();
             Assert.NotEmpty(tools);
             Assert.Empty(tools.Except(links));
+            // Zoom works before a topic is chosen.
+            foreach (var viewer in Application.OpenForms.OfType<DialogViewForm>().ToList())
+                Ui.Click(viewer, "tsbZoomIn");
             Ui.CloseMain(mf);
         }
 
