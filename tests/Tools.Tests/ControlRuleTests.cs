@@ -48,6 +48,10 @@ namespace Tools.Tests
                 sp.ValueFormat = EngSpinFlt.FormatFixN2;
                 sp.ValueFlt = 1.5f;
                 Assert.Equal("1.50", sp.Text);
+                // The text is rounded, the value keeps its digits.
+                sp.ValueFlt = 1.234f;
+                Assert.Equal("1.23", sp.Text);
+                Assert.Equal(1.234f, sp.ValueFlt);
             }
         }
 
