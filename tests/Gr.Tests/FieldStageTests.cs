@@ -39,7 +39,14 @@ namespace Gr.Tests
                 new[] { 1, 4 | 16, 2, 3, 4 }, new[] { 2, 1, 1, 2, 3 } }, Square, Map);
             GEngine.PartCfgLoad(dir);
             Assert.Equal(GEngine.DrawPartTypes.PartCfg, GEngine.DrawPartType);
-            Assert.Equal(new[] { "f 1 2 3 1", "f 1 3 4 2", "f 1 2 4 5", "f 2 3 4 6" }, Files.SavedXobj(dir, "f "));
+            var faces = new[] { "f 1 2 3 1", "f 1 3 4 2", "f 1 2 4 5", "f 2 3 4 6" };
+            Assert.Equal(faces, Files.SavedXobj(dir, "f "));
+
+            // more than 64 materials
+            for (int i = 0; i < 70; i++)
+                Session.DsMain.Materials.AddMaterialsRow(Session.DsMain.Materials.NewMaterialsRow());
+            GEngine.PartCfgLoad(dir);
+            Assert.Equal(faces, Files.SavedXobj(dir, "f "));
         }
 
         void AnaShell(string fieldfile, params float[] values)
