@@ -58,8 +58,8 @@ namespace ZenreNo.Fnf.FNF
 			while (true) {
 				int rv = FileReader.CheckGetNextLine();
 
-				if (rv == 0) break;
-				if (rv != 1) continue;
+				if (rv == FileReader.LineStatusEOF) break;
+				if (rv != FileReader.LineStatusKey) continue;
 
 				switch (FileReader.CurrentKey) {
 					case "%ELEM_TYPE": VcitajElemType(); break;

@@ -62,8 +62,8 @@ namespace ZenreNo.Inp.INP
             while (true)
             {
                 int tip = FileReader.CheckGetNextLine();
-                if (tip == 0) break;
-                if (tip == 1)
+                if (tip == FileReader.LineStatusEOF) break;
+                if (tip == FileReader.NEW_KEYWORD)
                 {
                     switch (FileReader.CurrentKey())
                     {

@@ -36,7 +36,7 @@ namespace ZenreNo.Inp.INP
             while (true)
             {
                 int tip = FileReader.CheckGetNextLine();
-                if (tip == 1)
+                if (tip == FileReader.NEW_KEYWORD)
                 {
                     switch (FileReader.CurrentKey())
                     {

@@ -42,8 +42,8 @@ namespace ZenreNo.Inp.INP
             while (true)
             {
                 int tip = FileReader.CheckGetNextLine();
-                if (tip == 1) break;
-                if (tip != 2) return;
+                if (tip == FileReader.NEW_KEYWORD) break;
+                if (tip != FileReader.NEW_DATAROW) return;
                 linereader.SplitLine(FileReader.CurrentLine());
                 XBoundaryItem bci = new XBoundaryItem();
                 bci.NodeSetRef = linereader.GetStrAtInx(0);

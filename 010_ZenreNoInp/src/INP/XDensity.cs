@@ -27,8 +27,8 @@ namespace ZenreNo.Inp.INP
                 // The counter also counts the terminating line, but only counter value 1 is ever
                 // read.
                 cntr++;
-                if (tip == 1) break;
-                if (tip != 2) return;
+                if (tip == FileReader.NEW_KEYWORD) break;
+                if (tip != FileReader.NEW_DATAROW) return;
                 if (cntr == 1)
                 {
                     // only the first data line is used

@@ -42,9 +42,9 @@ namespace ZenreNo.Inp.INP
 			LineReader lr = new LineReader();
 
 			int res;
-			while ((res = FileReader.CheckGetNextLine()) != 1)
+			while ((res = FileReader.CheckGetNextLine()) != FileReader.NEW_KEYWORD)
 			{
-				if (res != 2) return;
+				if (res != FileReader.NEW_DATAROW) return;
 
 				lr.SplitLine(FileReader.CurrentLine());
 

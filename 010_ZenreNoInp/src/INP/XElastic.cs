@@ -32,10 +32,10 @@ namespace ZenreNo.Inp.INP
 			LineReader lr = new LineReader();
 
 			int res; int lc = 0;
-			while ((res = FileReader.CheckGetNextLine()) != 1)
+			while ((res = FileReader.CheckGetNextLine()) != FileReader.NEW_KEYWORD)
 			{
 				lc++;
-				if (res != 2) return;
+				if (res != FileReader.NEW_DATAROW) return;
 				if (lc != 1) continue;
 				lr.SplitLine(FileReader.CurrentLine());
 				material.ElaM = lr.GetDblAtInx(0);

@@ -45,17 +45,17 @@ namespace ZenreNo.Inp.INP
 			LineReader lr = new LineReader();
 
 			int res;
-			while ((res = FileReader.CheckGetNextLine()) == 2)
+			while ((res = FileReader.CheckGetNextLine()) == FileReader.NEW_DATAROW)
 			{
 				lr.SplitLineRemEmpty(FileReader.CurrentLine());
 				while (lr.Length <= this.numNodes)
 				{
 					res = FileReader.CheckGetNextLine();
-					if (res != 2)
+					if (res != FileReader.NEW_DATAROW)
 						break;
 					lr.SplitAddLineRemEmpty(FileReader.CurrentLine());
 				}
-				if (res != 2)
+				if (res != FileReader.NEW_DATAROW)
 					break;
 
 				XElementItem ei = new XElementItem(this.numNodes);
@@ -68,7 +68,7 @@ namespace ZenreNo.Inp.INP
 				ElementItemList.Add(ei);
 			}
 
-			if (res == 1)
+			if (res == FileReader.NEW_KEYWORD)
 				FileReader.MarkCurrentLineNotConsumed();
 
 			if (elsetName != Empty)

@@ -41,8 +41,8 @@ namespace ZenreNo.Inp.INP
 			{
 				int res = FileReader.CheckGetNextLine();
 
-				if (res == 1) break;
-				if (res != 2) return;
+				if (res == FileReader.NEW_KEYWORD) break;
+				if (res != FileReader.NEW_DATAROW) return;
 				if (this.generateSet)
 					GenerateAddToSet(FileReader.CurrentLine());
 				else

@@ -80,9 +80,9 @@ namespace ZenreNo.Inp.INP
 				int res = FileReader.CheckGetNextLine();
 				lc++;
 
-				if (res != 1)
+				if (res != FileReader.NEW_KEYWORD)
 				{
-					if (res != 2) break;
+					if (res != FileReader.NEW_DATAROW) break;
 
 					if (lc == 1)
 					{

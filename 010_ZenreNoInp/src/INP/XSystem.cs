@@ -33,12 +33,12 @@ namespace ZenreNo.Inp.INP
                 nextSymb = FileReader.CheckGetNextLine();
                 count++;
 
-                if( nextSymb == 1 )
+                if( nextSymb == FileReader.NEW_KEYWORD )
                 {
                     FileReader.MarkCurrentLineNotConsumed();
                     break;
                 }
-                if( nextSymb != 2 )
+                if( nextSymb != FileReader.NEW_DATAROW )
                     break;
 
                 if( count == 1 )

@@ -36,11 +36,11 @@ namespace ZenreNo.Inp.INP
             {
                 int nt = FileReader.CheckGetNextLine();
 
-                if (nt == 1) 
+                if (nt == FileReader.NEW_KEYWORD) 
                     break;
                 
                 // Any result other than 1 or 2 leaves without handing the line back.
-                if (nt != 2)
+                if (nt != FileReader.NEW_DATAROW)
                     return;
 
                 linija.SplitLine( FileReader.CurrentLine() );

@@ -57,12 +57,12 @@ namespace ZenreNo.Inp.INP
                 nextSymb = FileReader.CheckGetNextLine();
                 count++;
 
-                if( nextSymb == 1 )
+                if( nextSymb == FileReader.NEW_KEYWORD )
                 {
                     FileReader.MarkCurrentLineNotConsumed();
                     break;
                 }
-                if( nextSymb != 2 )
+                if( nextSymb != FileReader.NEW_DATAROW )
                     break;
 
                 // The first data line gives direction a (local x) as values 0–2 and direction b as
