@@ -1,144 +1,151 @@
-using ZenreNo.Dat.Util;
 using System;
+using System.Globalization;
 
 namespace ZenreNo.Dat.DAT
 {
-    class XCommandSubtitle
+    /// <summary>
+    /// Contains output options and sets up subcase output, case controls etc.
+    /// </summary>
+    class XCommandSubcase
     {
-        private string _subtitle;
+        private static String[] splitter = { " ", "=" };
 
-        public string Subtitle { get { return _subtitle; } }
-
-        public XCommandSubtitle()
-        {
-            _subtitle = null;
-        }
-
-        public XCommandSubtitle(string line)
-        {
-            // The text after '=' is stored as the value; the parsing itself is done by DataLine.
-            _subtitle = DataLine.AfterEqualSignText(line);
-        }
-
-        public XCommandSubtitle Clone()
-        {
-            XCommandSubtitle sub = new XCommandSubtitle();
-            sub._subtitle = _subtitle;
-            return sub;
-        }
-    }
-    class XCommandTitle
-    {
-        private string _title;
-
-        public string Title { get { return _title; } }
-
-        public XCommandTitle()
-        {
-            _title = null;
-        }
-
-        public XCommandTitle(string line)
-        {
-            _title = DataLine.AfterEqualSignText(line);
-        }
-
-        public XCommandTitle Clone()
-        {
-            XCommandTitle op = new XCommandTitle();
-            op._title = _title;
-            return op;
-        }
-    }
-    class XCommandLabel
-    {
-        private string _label;
-        public string Label { get { return _label; } }
-
-        public XCommandLabel()
-        {
-            _label = null;
-        }
-
-        public XCommandLabel(string line)
-        {
-            _label = DataLine.AfterEqualSignText(line);
-        }
-
-        public XCommandLabel Clone()
-        {
-            XCommandLabel op = new XCommandLabel();
-            op._label = _label;
-            return op;
-        }
-    }
-
-    class XCommandLoad
-    {
         /// <summary>
-        /// Splitting on spaces and '=' means "LOAD = 1" and "LOAD=1" both give two parts.
+        /// A value of -1 means the subcase has no number, and CopyFrom and Name check for that
+        /// value.
         /// </summary>
-        private static string[] splitter = { " ", "=" };
-        //"LOAD = 1 $ LOAD SET";
         private int _n;
-        public int N { get { return _n; } }
+        public String Id { get { return _n.ToString(); } }
 
-        public XCommandLoad()
+        public String Name
+        {
+            get
+            {
+                String name = "";
+
+                // The number is padded to four digits, so 7 becomes "0007", and the title,
+                // subtitle and label are then joined with single spaces.
+                if (_n != -1)
+                {
+                    name = _n.ToString().PadLeft(4, '0');
+                }
+
+                if (_title != null && _title.Title != null)
+                {
+                    if (name != "")
+                    {
+                        name += " ";
+                    }
+                    name += _title.Title;
+                }
+
+                if (_subtitle != null && _subtitle.Subtitle != null)
+                {
+                    if (name != "")
+                    {
+                        name += " ";
+                    }
+                    name += _subtitle.Subtitle;
+                }
+
+                if (_label != null && _label.Label != null)
+                {
+                    if (name != "")
+                    {
+                        name += " ";
+                    }
+                    name += _label.Label;
+                }
+
+                return name;
+            }
+        }
+
+        public XCommandTitle Title { get => _title; set => _title = value; }
+        public XCommandSubtitle Subtitle { get => _subtitle; set => _subtitle = value; }
+        public XCommandLabel Label { get => _label; set => _label = value; }
+        public XCommandSpc Spc { get => _spc; set => _spc = value; }
+        public XCommandLoad Load { get => _load; set => _load = value; }
+
+        private XCommandTitle _title;
+        private XCommandSubtitle _subtitle;
+        private XCommandLabel _label;
+        private XCommandSpc _spc;
+        private XCommandLoad _load;
+
+        public XCommandSubcase()
         {
             _n = -1;
         }
 
-        public XCommandLoad(string line)
+        public XCommandSubcase(String line)
         {
-            string[] parts = line.Split(splitter, StringSplitOptions.RemoveEmptyEntries);
-            // Anything other than exactly a keyword and a number, including a trailing $ comment,
-            // is logged as an error and N stays at -1.
-            if (parts.Length != 2)
+            // A null line gives subcase 0, which is different from the -1 "unset" marker.
+            if (line == null)
             {
+                _n = 0;
+                return;
+            }
+
+            // The line is split on spaces and "=", so "SUBCASE = 5" and "SUBCASE 5" both give two
+            // parts.
+            String[] bits = line.Split(splitter, StringSplitOptions.RemoveEmptyEntries);
+            if (bits.Length != 2)
+            {
+                // After this error the subcase keeps the default of 0, not -1.
                 ImpLog.AddErrorEx("The case control line: '" + line + "' is not properly formatted.");
                 return;
             }
-            // Parsing uses the invariant culture, so the result does not depend on the machine
-            // locale.
-            _n = Convert.ToInt32(parts[1], System.Globalization.CultureInfo.InvariantCulture);
+            // Throws if the second part is not an integer.
+            _n = System.Convert.ToInt32(bits[1], CultureInfo.InvariantCulture);
         }
 
-        public XCommandLoad Clone()
+        /// <summary>
+        /// Copies missing data from subcase.
+        /// </summary>
+        /// <param name="subcase">Subcase.</param>
+        public void CopyFrom(XCommandSubcase subcase)
         {
-            XCommandLoad op = new XCommandLoad();
-            op._n = _n;
-            return op;
-        }
-    }
-    class XCommandSpc
-    {
-        private static string[] splitter = { " ", "=" };
-        //"SPC = 1 $ Constrained node set";
-        private int _n;
-        public int N { get { return _n; } }
-
-        public XCommandSpc()
-        {
-            // -1 means no SPC set was given.
-            _n = -1;
-        }
-
-        public XCommandSpc(string line)
-        {
-            string[] parts = line.Split(splitter, StringSplitOptions.RemoveEmptyEntries);
-            if (parts.Length != 2)
+            // Only fills values that are still unset, so values set on this subcase win, and
+            // copied objects are cloned instead of shared.
+            if (_n == -1 && subcase._n != -1)
             {
-                ImpLog.AddErrorEx("The case control line: '" + line + "' is not properly formatted.");
-                return;
+                _n = subcase._n;
             }
-            _n = Convert.ToInt32(parts[1], System.Globalization.CultureInfo.InvariantCulture);
+            if (_title == null && subcase._title != null)
+            {
+                _title = subcase._title.Clone();
+            }
+            if (_subtitle == null && subcase._subtitle != null)
+            {
+                _subtitle = subcase._subtitle.Clone();
+            }
+            if (_label == null && subcase._label != null)
+            {
+                _label = subcase._label.Clone();
+            }
+            if (_spc == null && subcase._spc != null)
+            {
+                _spc = subcase._spc.Clone();
+            }
+            if (_load == null && subcase._load != null)
+            {
+                _load = subcase._load.Clone();
+            }
         }
 
-        public XCommandSpc Clone()
+        /// <summary>
+        /// We do not expect the normal edtitor exported files to contain the modifed title, subtitle and the label data. PTImporter does modify how the export label, title and subtitle look like.
+        /// </summary>
+        /// <returns>True when the subcase seems to be a PT geometry export case</returns>
+        public bool IsGeometryExportCase()
         {
-            XCommandSpc op = new XCommandSpc();
-            op._n = _n;
-            return op;
+            // Matching any one of the title, subtitle or label with the suffix is enough.
+            bool partTitle = (Title != null && Title.Title != null && Title.Title.EndsWith("_EXPGEO"));
+            bool partSubTitle = (Subtitle != null && Subtitle.Subtitle != null && Subtitle.Subtitle.EndsWith("_EXPGEO"));
+            bool partLabel = (Label != null && Label.Label != null && Label.Label.EndsWith("_EXPGEO"));
+
+            return (partTitle || partSubTitle || partLabel);
         }
     }
 }
