@@ -24,20 +24,15 @@ namespace ZenreNo.Geo.GEO
             cs.Id = Convert.ToInt32(record.Data[1], CultureInfo.InvariantCulture);
             cs.Name = "CSys_" + cs.Id.ToString();
             cs.TypeId = Convert.ToInt32(record.Data[2], CultureInfo.InvariantCulture);
-            int i = 0;
             for (int j = 0; j < 3; j++)
             {
                 cs.XVec[j] = Convert.ToSingle(record.Data[j + 3], CultureInfo.InvariantCulture);
-                i++;
                 cs.YVec[j] = Convert.ToSingle(record.Data[j + 6], CultureInfo.InvariantCulture);
-                i++;
                 cs.ZVec[j] = Convert.ToSingle(record.Data[j + 9], CultureInfo.InvariantCulture);
-                i++;
             }
             for (int j = 0; j < 3; j++)
             {
-                cs.Origin[j] = Convert.ToSingle(record.Data[i + 3], CultureInfo.InvariantCulture);
-                i++;
+                cs.Origin[j] = Convert.ToSingle(record.Data[j + 12], CultureInfo.InvariantCulture);
             }
         }
     }
