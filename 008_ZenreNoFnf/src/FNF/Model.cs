@@ -78,7 +78,7 @@ namespace ZenreNo.Fnf.FNF
 		}
 
 		/// <summary>
-		/// Only definition lines create a type; a type line with data for an unknown id is ignored.
+		/// Only definition lines create a type; a type has no data lines, so those are ignored.
 		/// </summary>
 		void VcitajElemType() {
 			LineAnalyzer.Analyze(FileReader.CurrentData);
