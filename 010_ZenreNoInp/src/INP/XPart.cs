@@ -40,7 +40,7 @@ namespace ZenreNo.Inp.INP {
 				case FileReader.NEW_DATAROW: {
 						continue;
 					}
-				default: {
+				case FileReader.LineStatusEOF: {
 						return;
 					}
 				case FileReader.NEW_KEYWORD: {
