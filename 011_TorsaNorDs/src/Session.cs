@@ -122,8 +122,8 @@ namespace TorsaNor.Ds
         /// </summary>
         private static void NewRecords()
         {
-            var r1 = dsMain.RunCmnRec;
-            var r2 = dsMain.ConfigsCmnRec;
+            _ = dsMain.RunCmnRec;
+            _ = dsMain.ConfigsCmnRec;
             dsMain.AcceptChanges();
         }
 

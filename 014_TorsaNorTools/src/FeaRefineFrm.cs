@@ -63,8 +63,7 @@ namespace TorsaNor.Tools
         public event EventHandler<TEventArgs> RequestAction;
         protected virtual void OnRequestAction(TEventArgs e)
         {
-            var handler = RequestAction;
-            handler?.Invoke(this, e);
+            RequestAction?.Invoke(this, e);
         }
 
         bool undoCheckNeeded = true;
@@ -143,10 +142,9 @@ namespace TorsaNor.Tools
             PrcMng.Startup(Global.ApplicationHelperExecutableFolder);
             PrcMng.SetWorkFolder(Session.SessionDirectory);
 
-            foreach (var matkey in Session.DsMain.Materials)
+            foreach (var row in Session.DsMain.Materials)
             {
-                var item = Session.DsMain.IdKeyIme(matkey);
-                chbMaterials.Items.Add(item, false);
+                chbMaterials.Items.Add(Session.DsMain.IdKeyIme(row), false);
             }
             chbMaterials.UpdateFlags(-1);
             chbMaterials.CheckedStateChanged += this.chbMaterials_CheckedStateChanged;

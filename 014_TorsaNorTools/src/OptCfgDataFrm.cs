@@ -149,9 +149,9 @@ namespace TorsaNor.Tools
 		protected void AddRegionLists()
 		{
 			AddList("VReg", "Volume region to be configured",
-				() => Session.DsMain.VRegions.Select(rw => (object)Session.DsMain.IdKeyIme(rw)), TEventArgs.EditVReg);
+				() => Session.DsMain.VRegions.Select(rw => Session.DsMain.IdKeyIme(rw)), TEventArgs.EditVReg);
 			AddList("SReg", "Surface region",
-				() => Session.DsMain.SRegions.Select(rw => (object)Session.DsMain.IdKeyIme(rw)), TEventArgs.EditSReg);
+				() => Session.DsMain.SRegions.Select(rw => Session.DsMain.IdKeyIme(rw)), TEventArgs.EditSReg);
 			AddList("CSys", "Coordinate system",
 				() => Session.DsMain.CSystemsComboList(), TEventArgs.EditCSys);
 		}

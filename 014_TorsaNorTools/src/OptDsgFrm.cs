@@ -269,9 +269,9 @@ namespace TorsaNor.Tools
                 labelMessage.Text = "Errors were encountered. See the logger for details.";
             }
 
-            bool b = toolStatus == ToolStatus.Running;
-            tsbAnalyze.Enabled = !b;
-            btnClose.Enabled = !b;
+            bool isRunning = toolStatus == ToolStatus.Running;
+            tsbAnalyze.Enabled = !isRunning;
+            btnClose.Enabled = !isRunning;
         }
 
         // ..................................... main interface buttons
