@@ -261,8 +261,8 @@ namespace TorsaNor.Tools
 			PrcMng.Startup(Global.ApplicationHelperExecutableFolder);
 			PrcMng.SetWorkFolder(Session.SessionDirectory);
 
-			int numbackgtools = 5;
-			PrcMngX.Startup(Global.ApplicationHelperExecutableFolder, Session.SessionDirectory, numbackgtools);
+			int checkintervalbase = 5;
+			PrcMngX.Startup(Global.ApplicationHelperExecutableFolder, Session.SessionDirectory, checkintervalbase);
 
 			StopWatch.Initialize();
 
