@@ -277,7 +277,7 @@ namespace TorsaNor.Tools
 		{
 			var newRow = Session.DsMain.VRegions.NewVRegionsRow();
 			// A new region starts with no materials checked.
-			newRow.Status = 1;
+			newRow.Status = SDataSetEx.StatusEdit;
 			newRow.IdKey = Session.DsMain.GetVRegionsIdKey();
 			newRow.MFlags = 0;
 			Session.DsMain.VRegions.AddVRegionsRow(newRow);

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using TorsaNor.Sys;
 
 namespace TorsaNor.Uti
 {
@@ -62,14 +63,14 @@ namespace TorsaNor.Uti
                     // outside the Int32 range, so the status column must hold numeric codes.
                     switch (Convert.ToInt32(e.Value))
                     {
-                        case 0:
-                        case 1:
+                        case (int)Logger.MessageTypes.Information:
+                        case (int)Logger.MessageTypes.Note:
                             e.Value = this.statusImageInfo;
                             break;
-                        case 2:
+                        case (int)Logger.MessageTypes.Warning:
                             e.Value = this.statusImageWarning;
                             break;
-                        case 3:
+                        case (int)Logger.MessageTypes.Error:
                             e.Value = this.statusImageError;
                             break;
                     }
