@@ -46,7 +46,7 @@ namespace VelbeZo
                 WebRequest wr = WebRequest.Create(RequestAddress);
 
                 IWebProxy defproxy = wr.Proxy;
-                if (defproxy != null && defproxy.GetProxy(wr.RequestUri) != wr.RequestUri)
+                if (defproxy != null && !defproxy.IsBypassed(wr.RequestUri))
                 {
                     // The system proxy chosen for this address is pinned as an explicit proxy so
                     // the user's default credentials can be attached to it.
