@@ -51,6 +51,19 @@ namespace FieldViewer.Tests
             Assert.Equal("Invalid number 'x' in xobj line 1.", err.Message);
             drw.Clear();
             Assert.Equal("Vtx = 0   |   Fac = 0", drw.ModelData());
+
+            // the legend first shown after the load: an edited minimum keeps the loaded maximum
+            drw = LoadedDrawer(ImporterXobjTests.Xobj);
+            drw.ShowPanels(true);
+            using (var form = new Form())
+            {
+                form.Controls.Add(drw);
+                form.Show();
+                Control panel = drw.Controls.Find("scalePanel", true)[0];
+                ((TorsaNor.Gr.ZenroNia.EngNumBoxFlt)panel.Controls.Find("numMin", true)[0]).Value = 3f;
+                Handler(panel, "numMin_NewValueFinished", EventArgs.Empty);
+                Assert.Equal(new[] { 0, 6, 11 }, new[] { 2.9f, 5.1f, 7.5f }.Select(GEngine.ScaleLevel));
+            }
         }
 
         [Fact]

@@ -52,6 +52,18 @@ namespace Gr.Tests
             {
                 Application.ThreadException -= onError;
             }
+
+            // The scale panel stays hidden until the user shows it: the field and range set
+            // before then are what it shows when it loads.
+            using (var form = new Form())
+            {
+                var panel = new TorsaNor.Gr.ZenroNia.ScalePanelCon();
+                panel.SetFieldAndRange(0f, 100f, 10f, 90f);
+                form.Controls.Add(panel);
+                form.Show();
+                Assert.Equal("1.000e+02", panel.Controls.Find("labMaxScale", true)[0].Text);
+                Assert.Equal(10f, ((TorsaNor.Gr.ZenroNia.EngNumBoxFlt)panel.Controls.Find("numMin", true)[0]).Value);
+            }
         }
     }
 }

@@ -93,11 +93,6 @@ namespace TorsaNor.Gr.ZenroNia
             numMax.ReadOnlyEx = !chbCustomScale.Checked;
             chbCustomScale.CheckedChanged += chbCustomScale_CheckedChanged;
 
-            labMinScale.Text = FormatScaleLabel(0);
-            labMaxScale.Text = FormatScaleLabel(0);
-
-            scaleValueMin = 0;
-            scaleValueMax = 0;
             VpisiSkalo();
 
             cbMode.MouseWheel += cbMode_MouseWheel;

@@ -27,8 +27,6 @@ namespace PTFieldView.Gr.ZenroNia
 
         private void ScalePanelCon_Load(object sender, EventArgs e)
         {
-            scaleValueMin = 0.0f;
-            scaleValueMax = 0.0f;
             // Handlers are attached on Load, so edits reach the host only after the control has
             // loaded.
             this.numMin.NewValueFinished += numMin_NewValueFinished;
