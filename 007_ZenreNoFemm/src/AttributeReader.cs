@@ -6,7 +6,7 @@ namespace ZenreNo.Femm
 {
     /// <summary>
     /// Parses one attribute line of "key=value" pairs separated by ';'. Used to read header lines
-    /// such as "#EFaceSet {...}" back from saved files.
+    /// such as "#SEFaces {...}" back from saved files.
     /// </summary>
     class AttributeReader
     {

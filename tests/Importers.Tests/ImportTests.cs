@@ -104,5 +104,9 @@ public class ImportTests : IDisposable
         string partDeck = "*PART, NAME=P\n" + deck.Substring(0, deck.IndexOf("*STEP"));
         var part = Task.Run(() => new ZenreNo.Inp.Engine(Deck("part.inp", partDeck), dir).ImportToFemm());
         Assert.Contains("No ASSEMBLY", Assert.Throws<AggregateException>(() => part.Wait(20000)).InnerException.Message);
+
+        // A geometry export step's face set is read back with its highest surface id.
+        new ZenreNo.Inp.Engine(Deck("geo.inp", deck.Replace("NAME=LC1", "NAME=LC1_EXPGEO")), dir).ImportToFemm();
+        Assert.Equal(1, ZenreNo.Femm.FEMM.Model.GetFemmMaxSurfaceId(Path.Combine(dir, "ModelGeo1.femm")));
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace ZenreNo.Femm.FEMM
 {
@@ -230,7 +231,8 @@ namespace ZenreNo.Femm.FEMM
                 w.WriteLine("*");
 
                 //EFaceSet
-                w.WriteLine("#SEFaces {Num=" + this.efaceSetItemList.Count.ToString() + "}" +
+                w.WriteLine("#SEFaces {Num=" + this.efaceSetItemList.Count.ToString() +
+                    "; MaxSurfaceId=" + this.efaceSetItemList.Select(e => e.SurfaceId).DefaultIfEmpty(0).Max().ToString() + "}" +
                     "  // Inx, SurfaceId, ElemId, EFaceId");
                 foreach (XEFaceSetItem e in this.efaceSetItemList)
                 {
@@ -788,7 +790,7 @@ namespace ZenreNo.Femm.FEMM
                         r.Close();
                         return result;
                     }
-                    if (l.Trim().StartsWith("#EFaceSet"))
+                    if (l.Trim().StartsWith("#SEFaces"))
                     {
                         break;
                     }
