@@ -414,7 +414,7 @@ namespace TorsaNor.Tools
 
             // Omogoči / onemogoči
             bool boo = toolStatus == ToolStatus.Running | toolStatus == ToolStatus.Aborting;
-            this.pnlWork.Enabled = !boo;
+            this.pnlWork.Enabled = !boo && Session.DsMain.LCasesImp.Count > 0;
         }
 
         private void UpdateDataTable()

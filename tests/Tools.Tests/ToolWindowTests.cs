@@ -46,6 +46,14 @@ namespace Tools.Tests
         {
             OpensAndCloses(() => new FeaCSysFrm(), () => new FeaCSysTraFrm(), () => new FeaMatFrm(),
                            () => new FeaSrfFrm(), () => new FeaLCaseFrm());
+
+            // A model without imported load cases leaves the materials' work panel locked.
+            ToolSession.Prepare();
+            Session.DsMain.LCasesImp.Clear();
+            var mat = new FeaMatFrm();
+            bool workEnabled = true;
+            ToolSession.OpenAndClose(mat, () => workEnabled = ((Panel)typeof(FeaMatFrm).GetField("pnlWork", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(mat)).Enabled);
+            Assert.False(workEnabled);
         }
 
         [Fact]
