@@ -1,5 +1,7 @@
+using System;
 using System.Data;
 using System.Globalization;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using RalnoVio.ZenroNia;
@@ -95,6 +97,25 @@ namespace Tools.Tests
 
                 Assert.Null(grid.TrenutnaVrstica());
                 Assert.Equal(-1, grid.IndeksTrenutneVrstice());
+            }
+        }
+
+        [Fact]
+        public void CmdGridDgv_ReadOnlyN4ColumnAndDataErrorOutsideAnEdit()
+        {
+            using (var form = new Form())
+            {
+                var grid = new CmdGridDgv();
+                form.Controls.Add(grid);
+                grid.DodajFltStolpecN4RO("Volume");
+                Assert.True(grid.Columns["Volume"].ReadOnly);
+                Assert.Equal("N4", grid.Columns["Volume"].DefaultCellStyle.Format);
+
+                // A value that fails while no cell is being edited (formatting) is reported too.
+                var boxes = ToolSession.OpenAndClose(form, () => typeof(CmdGridDgv)
+                    .GetMethod("SimpleDataGridView_DataError", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { grid, new DataGridViewDataErrorEventArgs(new FormatException("not a number"), 0, 0, DataGridViewDataErrorContexts.Formatting) }));
+                Assert.Contains(boxes, b => b.Contains("not a number"));
             }
         }
 

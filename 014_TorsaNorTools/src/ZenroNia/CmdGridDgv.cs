@@ -328,9 +328,10 @@ namespace TorsaNor.Tools.ZenroNia
 
         private void SimpleDataGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
-            // The typed text is read before the editor is cleared so the message can show it.
-            string badText = this.EditingControl.Text;
-            this.EditingControl.Text = string.Empty;
+            // While a cell is being edited, its typed text is read before the editor is cleared so
+            // the message can show it.
+            string badText = this.EditingControl?.Text;
+            if (this.EditingControl != null) this.EditingControl.Text = string.Empty;
             MessageBox.Show("Bad input data: " + badText + Environment.NewLine + e.Exception.Message,
                 MsgBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
@@ -824,6 +825,10 @@ namespace TorsaNor.Tools.ZenroNia
         public void DodajFltStolpecN4RO(string mapping)
         {
             DataGridViewTextBoxColumn c = NovFltStolpec(mapping);
+            c.DefaultCellStyle.Format = "N4";
+            c.DefaultCellStyle.ForeColor = Color.SteelBlue;
+            c.DefaultCellStyle.BackColor = Color.WhiteSmoke;
+            c.ReadOnly = true;
 
             Columns.Add(c);
         }
