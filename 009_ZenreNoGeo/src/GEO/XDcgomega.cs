@@ -7,6 +7,16 @@ namespace ZenreNo.Geo.GEO
     /// <summary>
     /// Rotational acceleration.
     /// </summary>
+    ///<remarks>
+    /// NASTRAN Keyword: DCGOMEGA
+    /// NASTRAN Link: https://docs.plm.automation.siemens.com/tdoc/nxnastran/2306/quick_reference_bk_pdf/bk/09_rom/DCGOMEGA.pdf
+    /// DCGOMEGA Format:
+    ///                      1    2    3    4    5    6    7    8    9   10
+    ///                |----|----|----|----|----|----|----|----|----|----|
+    /// DCGOMEGA              ALFAX ALFAY ALFAZ                             
+    ///         Example:
+    ///DCGOMEGA          10.1    0.0    0.0
+    /// </remarks>
     class XDcgomega
     {
         /// <summary>
