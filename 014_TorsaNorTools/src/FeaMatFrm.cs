@@ -239,9 +239,6 @@ namespace TorsaNor.Tools
 
             this.NastaviStatus(ToolStatus.Ready);
 
-            // Omogoči gumbe
-            this.pnlWork.Enabled = Session.DsMain.LCasesImp.Count > 0;
-
             // Prisilimo nalaganje lookup List
             this.cbvCSys_ItemsListRequired(this, EventArgs.Empty);
 
